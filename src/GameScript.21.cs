@@ -1,11 +1,8 @@
 using System.Collections;
-using I2.Loc;
 using Rewired;
-using RewiredConsts;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 
 public partial class GameScript : MonoBehaviour

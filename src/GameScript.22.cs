@@ -1,16 +1,13 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.AI;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.Sprites;
 using Rewired;
 using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Linq;
 using TMPro;
-using LitJson;
 
 public partial class GameScript : MonoBehaviour {
   /// <summary>

@@ -2,14 +2,12 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Rewired;
-using Rewired.Integration.UnityUI;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using TMPro;
 using System.Security.Cryptography;
 using System;
-using Rewired.UI;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
 

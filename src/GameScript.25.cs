@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SimpleJSON;
 using System;
-using Spine;
 
 public partial class GameScript : MonoBehaviour
 {

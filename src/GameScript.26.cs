@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Xml.Serialization;
-using ConnectionPackage;
 using TMPro;
 using UnityEngine.UI;
 using System.Net.Sockets;

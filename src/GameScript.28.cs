@@ -6,15 +6,15 @@ public partial class GameScript : MonoBehaviour
 		public void SelectAction(int a)
 		{
 				// Input is ignored until doneFading is set.
-				if (this.doneFading) {
+				if (doneFading) {
 						this.moveIcon.SetActive (false);
 						this.curAudioCounter = 0;
-						this.curBuildPage = 0;
-						this.curAction = a;
+						curBuildPage = 0;
+						curAction = a;
 						this.audio.PlayOneShot (this.clickSelect, MenuScript.soundEffectsVolume);
 						this.lastSelectedAction = a;
 						this.buildOptionBar.SetActive (false);
-						if (!this.isIndoor) {
+						if (!isIndoor) {
 								int num = a;
 								switch (num) {
 								case 0:
@@ -42,7 +42,7 @@ public partial class GameScript : MonoBehaviour
 								// Indoors the tab sprites and the item panel are rebuilt for the
 								// new action before the action handler runs. curBuildPage is reset
 								// first so the panel opens on page 0.
-								this.curBuildPage = 0;
+								curBuildPage = 0;
 								this.comingFromBottom = false;
 								this.RefreshBuildTopSprite ();
 								this.RefreshBuildPanel ();
@@ -75,16 +75,16 @@ public partial class GameScript : MonoBehaviour
 				this.SetWhiteSquareColor (0);
 				// Move and Destroy only switch from the menu to the tile cursor when edit mode is
 				// on. Otherwise only the square colour changes.
-				if (this.inEditMode) {
+				if (inEditMode) {
 						this.DisableMoveArrows ();
 						this.SetElevation ();
 						this.editRoomSelector.SetActive (true);
 						this.whiteSquareObj.SetActive (true);
 						this.SetButton (null);
-						this.SetPointerOnButton (this.bAction [this.curAction].GetComponent<RectTransform> ());
+						this.SetPointerOnButton (this.bAction [curAction].GetComponent<RectTransform> ());
 						this.canPlaceTile = false;
-						this.building = true;
-						this.inEditMode = false;
+						building = true;
+						inEditMode = false;
 						this.tileHoverObj.gameObject.SetActive (true);
 				}
 		}
@@ -92,16 +92,16 @@ public partial class GameScript : MonoBehaviour
 		private void SelectIndoorDestroy()
 		{
 				this.SetWhiteSquareColor (0);
-				if (this.inEditMode) {
+				if (inEditMode) {
 						this.DisableMoveArrows ();
 						this.SetElevation ();
 						this.editRoomSelector.SetActive (true);
 						this.whiteSquareObj.SetActive (true);
 						this.SetButton (null);
-						this.SetPointerOnButton (this.bAction [this.curAction].GetComponent<RectTransform> ());
+						this.SetPointerOnButton (this.bAction [curAction].GetComponent<RectTransform> ());
 						this.canPlaceTile = false;
-						this.building = true;
-						this.inEditMode = false;
+						building = true;
+						inEditMode = false;
 						this.tileHoverObj.gameObject.SetActive (true);
 				}
 		}
@@ -112,7 +112,7 @@ public partial class GameScript : MonoBehaviour
 				this.SetButton (this.buildTopObj [0]);
 				// SendMessage expects a receiver with SetTarget on the main camera. It logs an
 				// error if none exists.
-				Camera.main.SendMessage ("SetTarget", this.IndoorParentObj [this.curHouse].transform);
+				Camera.main.SendMessage ("SetTarget", this.IndoorParentObj [curHouse].transform);
 		}
 
 		private void SelectIndoorEssentials()
@@ -134,31 +134,31 @@ public partial class GameScript : MonoBehaviour
 
 		public void SelectBuildOption(int a)
 		{
-				if (this.doneFading) {
+				if (doneFading) {
 						this.audio.PlayOneShot (this.clickSelect, MenuScript.soundEffectsVolume);
 						this.curAudioCounter = 0;
 						this.curBuildOption = a;
-						if (this.inEditMode) {
+						if (inEditMode) {
 								int buildItemID = this.GetBuildItemID (a);
-								if (this.isIndoor) {
-										if (this.curAction == 2) {
+								if (isIndoor) {
+										if (curAction == 2) {
 												// Wallpaper and flooring apply at once, with no
 												// preview and no cost, and the menu stays in edit
 												// mode so more can be tried.
-												if (this.curBuildPage == 0) {
-														this.wallpaper [this.curHouse] = this.curBuildOption;
-														this.IndoorParentObj [this.curHouse].GetComponent<IndoorScript> ().ChangeWallpaper (this.wallpaper [this.curHouse]);
+												if (curBuildPage == 0) {
+														this.wallpaper [curHouse] = this.curBuildOption;
+														this.IndoorParentObj [curHouse].GetComponent<IndoorScript> ().ChangeWallpaper (this.wallpaper [curHouse]);
 												} else {
-														this.flooring [this.curHouse] = this.curBuildOption;
-														this.IndoorParentObj [this.curHouse].GetComponent<IndoorScript> ().ChangeFlooring (this.flooring [this.curHouse]);
+														this.flooring [curHouse] = this.curBuildOption;
+														this.IndoorParentObj [curHouse].GetComponent<IndoorScript> ().ChangeFlooring (this.flooring [curHouse]);
 												}
-										} else if (this.curAction == 3) {
+										} else if (curAction == 3) {
 												this.SetWhiteSquareEmpty ();
 												this.editRoomSelector.SetActive (true);
 												this.canPlaceTile = false;
-												this.building = true;
+												building = true;
 												this.audio.PlayOneShot (this.popSound, MenuScript.soundEffectsVolume);
-												this.inEditMode = false;
+												inEditMode = false;
 												this.tileHoverObj.gameObject.SetActive (true);
 												// This is a point test 0.05 below the hover tile,
 												// using a zero direction and distance. If something
@@ -176,13 +176,13 @@ public partial class GameScript : MonoBehaviour
 												}
 												this.DisableMoveArrows ();
 												this.BuildCost (this.GetBuildItemCost (buildItemID));
-												this.GenerateTempObject (a, this.curBuildPage);
-										} else if (this.curAction == 4) {
+												this.GenerateTempObject (a, curBuildPage);
+										} else if (curAction == 4) {
 												this.editRoomSelector.SetActive (true);
 												this.canPlaceTile = false;
-												this.building = true;
+												building = true;
 												this.audio.PlayOneShot (this.popSound, MenuScript.soundEffectsVolume);
-												this.inEditMode = false;
+												inEditMode = false;
 												this.tileHoverObj.gameObject.SetActive (true);
 												this.objCheckRay = new Vector2 (this.tileHoverObj.position.x, this.tileHoverObj.position.y - 0.05f);
 												this.objCheckRayHit = Physics2D.Raycast (this.objCheckRay, Vector2.zero, 0f, 1024);
@@ -193,8 +193,8 @@ public partial class GameScript : MonoBehaviour
 														this.debugSquare.position = PlayerController.pos;
 														this.playerTransform.position = b;
 												}
-												if (this.curBuildPage == 3) {
-														this.placingPainting = true;
+												if (curBuildPage == 3) {
+														placingPainting = true;
 														// The position is stored before the player is moved
 														// onto the wall, so it can be returned to
 														// afterwards.
@@ -202,112 +202,112 @@ public partial class GameScript : MonoBehaviour
 														this.SetPlayerPosToWall ();
 												}
 												this.BuildCost (this.GetBuildItemCost (buildItemID));
-												this.GenerateTempObject (a, this.curBuildPage);
+												this.GenerateTempObject (a, curBuildPage);
 										}
 								} else {
 										this.SetWhiteSquareColor (0);
 										this.audio.PlayOneShot (this.popSound, MenuScript.soundEffectsVolume);
 										// Flooring creates no preview object. Only the cost is
 										// shown.
-										if (this.curAction == 2) {
+										if (curAction == 2) {
 												this.SetWhiteSquareEmpty ();
 												this.editRoomSelector.SetActive (true);
 												this.canPlaceTile = false;
-												this.building = true;
-												this.inEditMode = false;
+												building = true;
+												inEditMode = false;
 												this.tileHoverObj.gameObject.SetActive (true);
 												this.SetElevation ();
 												this.menuBuildOptions.SetActive (false);
 												this.BuildCost (this.GetBuildItemCost (buildItemID));
-										} else if (this.curAction == 3) {
+										} else if (curAction == 3) {
 												this.SetWhiteSquareEmpty ();
 												this.editRoomSelector.SetActive (true);
 												this.canPlaceTile = false;
-												this.building = true;
-												this.inEditMode = false;
+												building = true;
+												inEditMode = false;
 												this.tileHoverObj.gameObject.SetActive (true);
 												this.SetWhiteSquareEmpty ();
 												this.SetElevation ();
 												this.BuildCost (this.GetBuildItemCost (buildItemID));
-												this.GenerateTempObject (a, this.curBuildPage);
-										} else if (this.curAction == 4) {
-												if (this.curBuildPage == 0) {
+												this.GenerateTempObject (a, curBuildPage);
+										} else if (curAction == 4) {
+												if (curBuildPage == 0) {
 														// For these pages a level of 1 means available. Any
 														// other level is treated as already built, and the
 														// item can't be placed again.
-														if (this.discoverLevel [buildItemID] == 1) {
+														if (discoverLevel [buildItemID] == 1) {
 																this.SetWhiteSquareEmpty ();
 																this.editRoomSelector.SetActive (true);
 																this.canPlaceTile = false;
-																this.building = true;
-																this.inEditMode = false;
+																building = true;
+																inEditMode = false;
 																this.tileHoverObj.gameObject.SetActive (true);
 																this.SetElevation ();
 																this.BuildCost (this.GetBuildItemCost (buildItemID));
-																this.GenerateTempObject (a, this.curBuildPage);
+																this.GenerateTempObject (a, curBuildPage);
 																this.menuBuildOptions.SetActive (false);
 														} else {
 																this.ErrorMessage ("I already built this!");
 														}
-												} else if (this.curBuildPage == 1) {
-														if (this.discoverLevel [buildItemID] == 1) {
+												} else if (curBuildPage == 1) {
+														if (discoverLevel [buildItemID] == 1) {
 																this.SetWhiteSquareEmpty ();
 																this.editRoomSelector.SetActive (true);
 																this.canPlaceTile = false;
-																this.building = true;
-																this.inEditMode = false;
+																building = true;
+																inEditMode = false;
 																this.tileHoverObj.gameObject.SetActive (true);
 																this.SetElevation ();
 																this.BuildCost (this.GetBuildItemCost (buildItemID));
-																this.GenerateTempObject (a, this.curBuildPage);
+																this.GenerateTempObject (a, curBuildPage);
 																this.menuBuildOptions.SetActive (false);
 														} else {
 																this.ErrorMessage ("I already built this!");
 														}
-												} else if (this.curBuildPage == 2) {
+												} else if (curBuildPage == 2) {
 														// The first five options on this page skip the
 														// once-only check and create no preview object.
 														if (a < 5) {
 																this.SetWhiteSquareEmpty ();
 																this.editRoomSelector.SetActive (true);
 																this.canPlaceTile = false;
-																this.building = true;
-																this.inEditMode = false;
+																building = true;
+																inEditMode = false;
 																this.tileHoverObj.gameObject.SetActive (true);
 																this.BuildCost (this.GetBuildItemCost (buildItemID));
 																this.menuBuildOptions.SetActive (false);
-														} else if (this.discoverLevel [buildItemID] == 1) {
+														} else if (discoverLevel [buildItemID] == 1) {
 																this.SetWhiteSquareEmpty ();
 																this.editRoomSelector.SetActive (true);
 																this.canPlaceTile = false;
-																this.building = true;
-																this.inEditMode = false;
+																building = true;
+																inEditMode = false;
 																this.tileHoverObj.gameObject.SetActive (true);
 																this.BuildCost (this.GetBuildItemCost (buildItemID));
-																this.GenerateTempObject (a, this.curBuildPage);
+																this.GenerateTempObject (a, curBuildPage);
 																this.menuBuildOptions.SetActive (false);
 														} else {
 																this.ErrorMessage ("I already built this!");
 														}
-												} else if (this.curBuildPage == 3) {
+												} else if (curBuildPage == 3) {
 														this.SetWhiteSquareEmpty ();
 														this.editRoomSelector.SetActive (true);
 														this.canPlaceTile = false;
-														this.building = true;
-														this.inEditMode = false;
+														building = true;
+														inEditMode = false;
 														this.tileHoverObj.gameObject.SetActive (true);
 														this.BuildCost (this.GetBuildItemCost (buildItemID));
-														this.GenerateTempObject (a, this.curBuildPage);
+														this.GenerateTempObject (a, curBuildPage);
 														this.menuBuildOptions.SetActive (false);
-												} else if (this.curBuildPage == 4) {
+												} else if (curBuildPage == 4) {
 														this.SetWhiteSquareEmpty ();
 														this.editRoomSelector.SetActive (true);
 														this.canPlaceTile = false;
-														this.building = true;
-														this.inEditMode = false;
+														building = true;
+														inEditMode = false;
 														this.tileHoverObj.gameObject.SetActive (true);
 														this.BuildCost (this.GetBuildItemCost (buildItemID));
-														this.GenerateTempObject (a, this.curBuildPage);
+														this.GenerateTempObject (a, curBuildPage);
 														this.menuBuildOptions.SetActive (false);
 												}
 										}
@@ -362,7 +362,7 @@ public partial class GameScript : MonoBehaviour
 				string text = string.Empty;
 				int buildItemID = this.GetBuildItemID (a);
 				text = this.GetBuildItemName (buildItemID);
-				if (this.isIndoor) {
+				if (isIndoor) {
 						// The item name must match a prefab under Resources/Object. Resources.Load
 						// returns null otherwise.
 						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + text)) as GameObject);
@@ -424,7 +424,7 @@ public partial class GameScript : MonoBehaviour
 				this.HoverAudio ();
 				this.buildOptionBar.SetActive (true);
 				this.txtBuildOptionName.text = this.GetBuildOptionName (a);
-				if (this.isIndoor) {
+				if (isIndoor) {
 						this.moveIcon.SetActive (false);
 						// The label bar is reparented onto the hovered button and placed 38.5
 						// units to its right.
@@ -447,7 +447,7 @@ public partial class GameScript : MonoBehaviour
 		private string GetBuildOptionName(int a)
 		{
 				string result = string.Empty;
-				if (this.isIndoor) {
+				if (isIndoor) {
 						switch (a) {
 						case 0:
 								result = "Move";
@@ -500,8 +500,8 @@ public partial class GameScript : MonoBehaviour
 		/// </summary>
 		private void RefreshBuildTopSprite()
 		{
-				int num = this.curAction;
-				if (this.isIndoor) {
+				int num = curAction;
+				if (isIndoor) {
 						if (num == 2) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [5];
 								this.buildTopImage [1].sprite = this.buildTopSprite [7];
@@ -563,66 +563,66 @@ public partial class GameScript : MonoBehaviour
 		private void RefreshBuildPanel()
 		{
 				int b = 0;
-				if (this.isIndoor) {
-						if (this.curAction == 2) {
-								if (this.curBuildPage == 0) {
+				if (isIndoor) {
+						if (curAction == 2) {
+								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "Wallpaper";
 										b = 240;
-								} else if (this.curBuildPage == 1) {
+								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "Flooring";
 										b = 280;
 								}
-						} else if (this.curAction == 3) {
-								if (this.curBuildPage == 0) {
+						} else if (curAction == 3) {
+								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "Beds";
 										b = 320;
-								} else if (this.curBuildPage == 1) {
+								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "Tables";
 										b = 360;
-								} else if (this.curBuildPage == 2) {
+								} else if (curBuildPage == 2) {
 										this.txtBuildPage.text = "Chairs";
 										b = 400;
-								} else if (this.curBuildPage == 3) {
+								} else if (curBuildPage == 3) {
 										this.txtBuildPage.text = "Lamps";
 										b = 440;
 								}
-						} else if (this.curAction == 4) {
-								if (this.curBuildPage == 0) {
+						} else if (curAction == 4) {
+								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "装饰 1";
 										b = 480;
-								} else if (this.curBuildPage == 1) {
+								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "装饰 2";
 										b = 520;
-								} else if (this.curBuildPage == 2) {
+								} else if (curBuildPage == 2) {
 										this.txtBuildPage.text = "装饰 3";
 										b = 560;
-								} else if (this.curBuildPage == 3) {
+								} else if (curBuildPage == 3) {
 										this.txtBuildPage.text = "Paintings";
 										b = 600;
 								}
 						}
-				} else if (this.curAction == 2) {
+				} else if (curAction == 2) {
 						this.txtBuildPage.text = "Ground";
 						b = 0;
-				} else if (this.curAction == 3) {
-						if (this.curBuildPage == 0) {
+				} else if (curAction == 3) {
+						if (curBuildPage == 0) {
 								this.txtBuildPage.text = "树和矿石";
 								b = 40;
 						} else {
 								this.txtBuildPage.text = "Crops";
 								b = 80;
 						}
-				} else if (this.curAction == 4) {
-						if (this.curBuildPage == 0) {
+				} else if (curAction == 4) {
+						if (curBuildPage == 0) {
 								this.txtBuildPage.text = "Houses";
 								b = 120;
-						} else if (this.curBuildPage == 1) {
+						} else if (curBuildPage == 1) {
 								this.txtBuildPage.text = "Structures";
 								b = 160;
-						} else if (this.curBuildPage == 2) {
+						} else if (curBuildPage == 2) {
 								this.txtBuildPage.text = "栅栏 + 独特小镇装饰";
 								b = 200;
-						} else if (this.curBuildPage == 3) {
+						} else if (curBuildPage == 3) {
 								this.txtBuildPage.text = "小镇装饰 1";
 								b = 640;
 						} else {
@@ -635,11 +635,11 @@ public partial class GameScript : MonoBehaviour
 				// anything else hides the slot. The highest b is 680, so discoverLevel and
 				// buildIconSprite need at least 720 entries.
 				for (int i = 0; i < 40; i++) {
-						if (this.discoverLevel [i + b] == 1) {
+						if (discoverLevel [i + b] == 1) {
 								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + b];
 								this.bBuildOption [i].SetActive (true);
 								this.buildCheck [i].SetActive (false);
-						} else if (this.discoverLevel [i + b] == 2) {
+						} else if (discoverLevel [i + b] == 2) {
 								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + b];
 								this.bBuildOption [i].SetActive (true);
 								this.buildCheck [i].SetActive (true);
@@ -919,7 +919,7 @@ public partial class GameScript : MonoBehaviour
 				// stone 10, weeds 36 and fruit 4. At level 10 they are chest 10, bug 15, magic 20,
 				// golden 10, stone 5, weeds 31 and fruit 9.
 				int num = UnityEngine.Random.Range (0, 100);
-				int[] upgradeLevelAndRemainder = this.GetUpgradeLevelAndRemainder (this.structureUpgradeEXP [50]);
+				int[] upgradeLevelAndRemainder = this.GetUpgradeLevelAndRemainder (structureUpgradeEXP [50]);
 				int num2 = 0;
 				int num3 = 0;
 				int num4 = 0;

@@ -2,13 +2,10 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine.SceneManagement;
-using UnityEngine.Rendering;
 using UnityEngine.Tilemaps;
 using UnityEngine.UI;
-using ActionCode;
 using TMPro;
 using Rewired;
-using UnityEngine.Audio;
 
 public partial class GameScript : MonoBehaviour
 {

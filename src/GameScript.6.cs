@@ -2,14 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Xml.Serialization;
 using Rewired;
-using Opsive.ThirdPersonController;
-using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
-using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.Tilemaps;
 using TMPro;
-using Opsive.ThirdPersonController.Input;
-using ScriptableObjectArchitecture;
 using UnityEngine.EventSystems;
 
 public partial class GameScript : MonoBehaviour

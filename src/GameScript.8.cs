@@ -76,7 +76,7 @@ private void TerricScared()
     /// does nothing and adds no wait. An empty list sets the cutscene flag and clears it again at
     /// once.
     /// </summary>
-    private IEnumerator Move(GameObject g, string[] s)
+    private IEnumerator Move(GameObject g, params string[] s)
     {
 
         // The player is told apart from NPCs by identity, so the player object must be exactly

@@ -29,12 +29,12 @@ namespace UnityEngine.Tilemaps
 				maxExclusive += weightedSprite.Weight;
 			}
 			int num2 = UnityEngine.Random.Range(0, maxExclusive);
-			// Weights are subtracted in list order. The first sprite that brings the roll to zero
-			// or below is used.
+			// Weights are subtracted in list order. The first sprite that brings the roll below
+			// zero is used.
 			foreach (WeightedSprite weightedSprite2 in this.Sprites)
 			{
 				num2 -= weightedSprite2.Weight;
-				if (num2 <= 0)
+				if (num2 < 0)
 				{
 					tileData.sprite = weightedSprite2.Sprite;
 					break;
