@@ -880,11 +880,11 @@ public partial class GameScript : MonoBehaviour
 
 		// Slots 0 and 1 get their own files, and any other slot value writes games2.json.
 		if (MenuScript.curSave == 0) {
-			path = Path.Combine( Application.persistentDataPath, "games0.json" );
+			path = System.IO.Path.Combine( Application.persistentDataPath, "games0.json" );
 		} else if (MenuScript.curSave == 1) {
-			path = Path.Combine( Application.persistentDataPath, "games1.json" );
+			path = System.IO.Path.Combine( Application.persistentDataPath, "games1.json" );
 		} else {
-			path = Path.Combine( Application.persistentDataPath, "games2.json" );
+			path = System.IO.Path.Combine( Application.persistentDataPath, "games2.json" );
 		}
 
 		//create the file on disk. If it exists, clear it.

@@ -108,6 +108,8 @@ public partial class GameScript : MonoBehaviour
     }
 
     void Start() {
+        StartCoroutine(LimitFPS());
+        SetData(MenuScript.gameData[MenuScript.curSave]);
     }
 
     private void RestoreMapDataFromMenuScript() {

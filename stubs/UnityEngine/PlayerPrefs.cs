@@ -72,5 +72,17 @@ namespace UnityEngine
             int value;
             return Load().ints.TryGetValue(key, out value) ? value : 0;
         }
+
+        public static int GetInt(string key, int defaultValue)
+        {
+            int value;
+            return Load().ints.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
+        public static float GetFloat(string key, float defaultValue)
+        {
+            float value;
+            return Load().floats.TryGetValue(key, out value) ? value : defaultValue;
+        }
     }
 }
