@@ -3,15 +3,13 @@ using UnityEngine;
 /// <summary>What each scene holds, as the engine's scene files would: the project's scripts on their objects.</summary>
 public static class Scenes
 {
-    // Layer 10 holds what the map scans find (buildings, furniture, trees).
-    const int MapLayer = 10;
-
     public static void Register()
     {
         StandIn.RegisterScene("Scene0", () => new GameObject("Menu").AddComponent<MenuScript>());
         StandIn.RegisterScene("Scene1", Town);
-        foreach (string house in new[] { "Willow's House", "Dalton's House" })
-            StandIn.RegisterPrefab("Object/" + house, () => Building(house, "house", new Vector2(0.4f, 0.3f)));
+        // Set only while hanging out with a townsperson (PlayerController.BeginHangout).
+        StandIn.SceneLeavesEmpty(typeof(PlayerController), "follower");
+        Prefabs.Register();
     }
 
     static void Town()
@@ -23,22 +21,27 @@ public static class Scenes
         cam.AddComponent<CameraScript>();
         cam.AddComponent<AudioSource>();
 
+        // Values the scene gives GameScript: the adjacency mask that leaving edit mode restores,
+        // and the size of the forest and cavern grids.
+        game.mask = 73551360;
+        game.forestWidth = game.forestHeight = game.CavernWidth = game.CavernHeight = 10;
+        game.maxForestChunks = game.maxCavernChunks = 20;
+
         GameObject player = new GameObject("Player");
-        player.AddComponent<PlayerController>();
+        PlayerController controller = player.AddComponent<PlayerController>();
         player.AddComponent<AudioSource>();
+        player.AddComponent<BoxCollider2D>().size = new Vector2(0.05f, 0.05f);
         game.playerTransform = player.transform;
+        game.borderTrees = new GameObject("Border Trees").AddComponent<BorderTrees>();
+        SceneScripts.Attach(game);
+        // The player's logical cell marker, which GameScript and the controller both move.
+        game.debugSquare = controller.debugSquare = new GameObject("Debug Square").transform;
+        controller.animatorSkin = game.skinSpriteObj.GetComponent<Animator>();
+        controller.animatorHair = game.hairSpriteObj.GetComponent<Animator>();
+        controller.animatorOutfit = game.outfitSpriteObj.GetComponent<Animator>();
 
         // The starting town that a new game scans into its first map: the two first townsfolk's houses.
-        Building("Willow's House", "house", new Vector2(0.4f, 0.3f)).transform.position = new Vector3(-0.3f, 0.35f, 0f);
-        Building("Dalton's House", "house", new Vector2(0.4f, 0.3f)).transform.position = new Vector3(0.9f, 0.35f, 0f);
-    }
-
-    static GameObject Building(string name, string tag, Vector2 size)
-    {
-        GameObject go = new GameObject(name);
-        go.tag = tag;
-        go.layer = MapLayer;
-        go.AddComponent<BoxCollider2D>().size = size;
-        return go;
+        Prefabs.House("Willow's House").transform.position = new Vector3(-0.4f, 0.2f, 0f);
+        Prefabs.House("Dalton's House").transform.position = new Vector3(0.8f, 0.2f, 0f);
     }
 }

@@ -431,11 +431,19 @@ public class WoodScript : MonoBehaviour
 
     /// <summary>
     /// Picks which GameScript.bloomLevel entry this node uses. It must be set before Request
-    /// reaches the bloom branch.
+    /// reaches the bloom branch: a fruit tree gets it through Bloom.
     /// </summary>
     void SetBloomNumber(int setTo)
     {
         bloomNumber = setTo;
+    }
+
+    /// <summary>
+    /// Sent to a fruit tree (tag "tree") with its own cell when it blooms, or is loaded in bloom.
+    /// </summary>
+    void Bloom(int cell)
+    {
+        SetBloomNumber(cell);
     }
 
     /// <summary>

@@ -69,6 +69,13 @@ namespace UnityEngine
             set { pitchValue = value; }
         }
 
+        /// <summary>The track that Play starts; only kept.</summary>
+        public AudioClip clip { get; set; }
+
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = true; }
+
         public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
 
         public void PlayOneShot(AudioClip clip, float volumeScale)

@@ -16,6 +16,8 @@ namespace UnityEngine
         static readonly List<string> sceneNames = new List<string>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>();
+        static readonly Dictionary<string, Func<string, GameObject>> folderBuilders = new Dictionary<string, Func<string, GameObject>>();
+        static readonly HashSet<string> leftEmpty = new HashSet<string>();
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
         static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<KeyValuePair<float, Object>> destroyLater = new List<KeyValuePair<float, Object>>();
@@ -45,6 +47,8 @@ namespace UnityEngine
             sceneNames.Clear();
             scenes.Clear();
             prefabBuilders.Clear();
+            folderBuilders.Clear();
+            leftEmpty.Clear();
             loaded.Clear();
             destroyQueue.Clear();
             destroyLater.Clear();
@@ -70,6 +74,18 @@ namespace UnityEngine
         {
             prefabBuilders[path] = build;
             loaded.Remove(path + "|" + typeof(GameObject).FullName);
+        }
+
+        /// <summary>Every prefab under a Resources folder ("Indoor/"): built from its name when no single path was registered.</summary>
+        public static void RegisterPrefabs(string folder, Func<string, GameObject> build)
+        {
+            folderBuilders[folder] = build;
+        }
+
+        /// <summary>An inspector reference that the scene leaves empty ("PlayerController.follower"): no placeholder is made for it.</summary>
+        public static void SceneLeavesEmpty(Type script, string field)
+        {
+            leftEmpty.Add(script.Name + "." + field);
         }
 
         /// <summary>Builds an object that is not in the scene (a prefab): no messages until it is instantiated.</summary>
@@ -549,13 +565,21 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>A placeholder for an inspector reference: a blank object (a panel, a marker) starts hidden, as a scene keeps them until the code shows one.</summary>
+        static Object InspectorPlaceholder(Type type, string name)
+        {
+            Object o = Placeholder(type, name, null);
+            if (o is GameObject go) go.SetActive(false);
+            return o;
+        }
+
         /// <summary>Fills each inspector reference of a script that the scene left empty with a placeholder.</summary>
         public static void FillInspectorFields(MonoBehaviour mb)
         {
             for (Type t = mb.GetType(); t != null && !IsEngineType(t); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!Serialized(f) || f.IsInitOnly) continue;
+                    if (!Serialized(f) || f.IsInitOnly || leftEmpty.Contains(t.Name + "." + f.Name)) continue;
                     Type ft = f.FieldType;
                     object value = f.GetValue(mb);
                     if (ft == typeof(string))
@@ -564,13 +588,13 @@ namespace UnityEngine
                     }
                     else if (Inspectable(ft))
                     {
-                        if (!Object.Alive((Object)value)) f.SetValue(mb, Placeholder(ft, f.Name, null));
+                        if (!Object.Alive((Object)value)) f.SetValue(mb, InspectorPlaceholder(ft, f.Name));
                     }
                     else if (ft.IsArray && Inspectable(ft.GetElementType()))
                     {
                         Array a = (Array)value ?? Array.CreateInstance(ft.GetElementType(), 0);
                         for (int i = 0; i < a.Length; i++)
-                            if (!Object.Alive((Object)a.GetValue(i))) a.SetValue(Placeholder(ft.GetElementType(), f.Name + " " + i, null), i);
+                            if (!Object.Alive((Object)a.GetValue(i))) a.SetValue(InspectorPlaceholder(ft.GetElementType(), f.Name + " " + i), i);
                         f.SetValue(mb, a);
                     }
                 }
@@ -584,9 +608,13 @@ namespace UnityEngine
         {
             string key = path + "|" + type.FullName;
             if (loaded.TryGetValue(key, out Object o) && Object.Alive(o)) return o;
+            o = null;
+            string folder = path.Substring(0, path.LastIndexOf('/') + 1);
             if (type == typeof(GameObject) && prefabBuilders.TryGetValue(path, out Func<GameObject> build))
                 o = Asset(build);
-            else
+            if (o == null && type == typeof(GameObject) && folder.Length > 0 && folderBuilders.TryGetValue(folder, out Func<string, GameObject> buildNamed))
+                o = Asset(() => buildNamed(path.Substring(folder.Length)));
+            if (o == null)
             {
                 string last = path.Substring(path.LastIndexOf('/') + 1);
                 bool was = buildingAsset;

@@ -16,6 +16,32 @@ public static class Engine
         StandIn.LoadSceneNow("Test");
     }
 
+    /// <summary>The program as the host starts it, with its save folder in a fresh temporary place.</summary>
+    public static void StartProgram()
+    {
+        StandIn.Reset();
+        Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Program.Start();
+    }
+
+    /// <summary>Starts the program again on the same save folder, as a second run of the host would.</summary>
+    public static void RestartProgram()
+    {
+        string saves = Application.persistentDataPath;
+        StandIn.Reset();
+        Application.persistentDataPath = saves;
+        Program.Start();
+    }
+
+    /// <summary>A new game from the menu, played through the intro until the player is free to move.</summary>
+    public static GameScript NewGame(string name)
+    {
+        StartProgram();
+        Program.Click("NewGame", name);
+        StandIn.Frames(900);
+        return Camera.main.GetComponent<GameScript>();
+    }
+
     public static T Add<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();

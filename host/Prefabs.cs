@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The prefabs under Resources that carry the project's scripts, with the tag, collider and layer
+/// that the code's raycasts and triggers test for. Each is a placeholder object, so it still hands
+/// out the art (SpriteRenderer, Animation, ...) that the code asks it for.
+/// </summary>
+public static class Prefabs
+{
+    const int TownsfolkLayer = 9;
+    // Layer 10 holds what the map scans find (buildings, furniture, trees).
+    const int MapLayer = 10;
+    // Layer 12 triggers: doors, items, the Womper (PlayerController.OnTriggerEnter2D).
+    const int TriggerLayer = 12;
+    const int FishLayer = 13;
+    // Layer 16: the doors that the player faces (GameScript.DoorCheck).
+    const int DoorLayer = 16;
+    // Layer 19: ground of level 1, which the edge nodes and the elevation check look for.
+    const int GroundLayer = 19;
+
+    static readonly HashSet<string> Townsfolk = new HashSet<string> { "Willow", "Dalton", "Dudley", "Laura", "Bubsy", "Ash", "Lilith", "Zana", "Terric", "Mel", "Maximilian", "Iris", "Stranger", "Gobby", "Gobby Traveler", "Gobby Merchant", "Mayor Wadsworth", "Hamilton", "Archmage Fiona", "Toad", "Olivia", "Freddy", "Harold Pockets", "Beeford" };
+    static readonly Dictionary<string, string> GobbyTags = new Dictionary<string, string> { { "Gobby", "gobby" }, { "Gobby Traveler", "gobbyTraveler" }, { "Gobby Merchant", "gobbyMerchant" } };
+    static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
+    static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
+    static readonly HashSet<string> ForestTrees = new HashSet<string>();
+
+    static Prefabs()
+    {
+        foreach (string kind in new[] { "", "Magic ", "Golden ", "Alm ", "Leif " })
+        {
+            foreach (string stage in new[] { "Tall ", "Medium ", "Small " }) ForestTrees.Add(stage + kind + "Tree");
+            ForestTrees.Add(kind == "" ? "Tree Stump" : kind + "Stump");
+        }
+    }
+
+    public static void Register()
+    {
+        StandIn.RegisterPrefabs("Object/", MapObject);
+        StandIn.RegisterPrefabs("Indoor/", Interior);
+        StandIn.RegisterPrefab("Forest Chunk Base", () => Chunk("Forest Chunk Base"));
+        StandIn.RegisterPrefab("Cavern Chunk Base", () => Chunk("Cavern Chunk Base"));
+        StandIn.RegisterPrefab("forestEdgeNode", () => With<EdgeNode>(Blank("forestEdgeNode")).gameObject);
+        StandIn.RegisterPrefab("CavernEdgeNode", () => With<EdgeNode>(Blank("CavernEdgeNode")).gameObject);
+    }
+
+    /// <summary>The prefab of that name under Resources/Object, or null for art only (a blank placeholder).</summary>
+    static GameObject MapObject(string name)
+    {
+        if (name.EndsWith("'s House") || name == "My House") return House(name);
+        if (Townsfolk.Contains(name))
+        {
+            string tag;
+            NPCScript npc = Put<NPCScript>(name, GobbyTags.TryGetValue(name, out tag) ? tag : "Untagged", TownsfolkLayer, 1, 1);
+            npc.isGobby = GobbyTags.ContainsKey(name);
+            return npc.gameObject;
+        }
+        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isTreeDebris = true).gameObject;
+        if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
+        if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
+        if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1).gameObject;
+        if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;
+        if (name == "Chest" || name == "Fancy Chest") return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c => c.isFancy = name == "Fancy Chest").gameObject;
+        if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
+        if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
+        if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
+        if (name == "Womper")
+        {
+            WomperScript womper = Put<WomperScript>(name, "Untagged", TriggerLayer, 1, 1);
+            womper.GetComponent<BoxCollider2D>().isTrigger = true;
+            return womper.gameObject;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// A house of 4 by 3 cells, its door in the bottom row, second cell: where the player who
+    /// comes out stands below (GameScript.GetOutsidePos) and faces it.
+    /// </summary>
+    public static GameObject House(string name)
+    {
+        GameObject door = Blank("door");
+        door.transform.localPosition = new Vector3(0.1f, 0f, 0f);
+        Put<DoorScript>(door, "Untagged", DoorLayer, 1, 1);
+        HouseScript house = Put<HouseScript>(name, "house", MapLayer, 4, 3, h => h.door = door);
+        door.transform.SetParent(house.transform, false);
+        return house.gameObject;
+    }
+
+    /// <summary>A room (Indoor/...) with its way out at the bottom: a door trigger that sends the player outside.</summary>
+    static GameObject Interior(string name)
+    {
+        GameObject room = With<IndoorScript>(Blank(name)).gameObject;
+        GameObject door = new GameObject("door");
+        door.tag = "door";
+        door.layer = TriggerLayer;
+        BoxCollider2D box = door.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.3f, 0.1f);
+        box.isTrigger = true;
+        door.transform.SetParent(room.transform, false);
+        return room;
+    }
+
+    /// <summary>A 0.9 by 0.9 chunk whose corner is its position, as the edge nodes' probes take it, and its four walls.</summary>
+    static GameObject Chunk(string name)
+    {
+        GameObject go = Blank(name);
+        go.layer = GroundLayer;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.9f, 0.9f);
+        box.offset = new Vector2(0.45f, 0.45f);
+        GameObject[] walls = new GameObject[4];
+        string[] sides = { "Wall Below", "Wall Left", "Wall Above", "Wall Right" };
+        for (int i = 0; i < 4; i++)
+        {
+            walls[i] = new GameObject(sides[i]);
+            walls[i].transform.SetParent(go.transform, false);
+        }
+        With<ChunkScript>(go, c => c.walls = walls);
+        return go;
+    }
+
+    static T Put<T>(string name, string tag, int layer, int width, int height, Action<T> set = null) where T : MonoBehaviour
+    {
+        return Put(Blank(name), tag, layer, width, height, set);
+    }
+
+    /// <summary>
+    /// The script on a map object of width by height cells. The object stands on its bottom-left
+    /// cell, which the probes 0.05 below a cell's point find (GameScript.ScanMapForObjects).
+    /// </summary>
+    static T Put<T>(GameObject go, string tag, int layer, int width, int height, Action<T> set = null) where T : MonoBehaviour
+    {
+        go.tag = tag;
+        go.layer = layer;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(width * 0.1f, height * 0.1f);
+        box.offset = new Vector2((width - 1) * 0.05f, (height - 1) * 0.05f - 0.05f);
+        return With(go, set);
+    }
+
+    static T With<T>(GameObject go, Action<T> set = null) where T : MonoBehaviour
+    {
+        T script = go.AddComponent<T>();
+        if (set != null) set(script);
+        StandIn.FillInspectorFields(script);
+        return script;
+    }
+
+    /// <summary>An object that hands out the engine components and children that the code asks for, as the prefab's art.</summary>
+    static GameObject Blank(string name)
+    {
+        return (GameObject)StandIn.Placeholder(typeof(GameObject), name, null);
+    }
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+
+/// <summary>The town scene's objects that carry the project's scripts, joined to the GameScript fields that name them.</summary>
+public static class SceneScripts
+{
+    public static void Attach(GameScript game)
+    {
+        GameObject music = new GameObject("Music Box");
+        music.AddComponent<AudioSource>();
+        music.AddComponent<MusicBox>();
+        game.musicBox = music;
+
+        game.mailboxObj = new GameObject("Mailbox");
+        game.mailboxObj.AddComponent<MailboxScript>();
+
+        // The Town Square, hidden until the map places it; on an event day it shows that event's stalls.
+        game.townSquareObj = new GameObject("Town Square");
+        game.townSquareObj.SetActive(false);
+        FarmersDay farmersDay = EventObj("Farmers Day", game).AddComponent<FarmersDay>();
+        farmersDay.itemSale = Stalls(farmersDay.gameObject);
+        MysteriousVisitor visitor = EventObj("Mysterious Visitor", game).AddComponent<MysteriousVisitor>();
+        visitor.itemSale = Stalls(visitor.gameObject);
+        game.townSquareObj.AddComponent<HouseScript>().eventObj = new[] { null, farmersDay.gameObject, visitor.gameObject };
+
+        // The player's look in three animated layers, each swapping its frames for the chosen sheet
+        // (GameScript.RefreshPlayer); GameScript names each layer twice.
+        game.playerSkin = game.skinSpriteObj = PlayerLayer("Skin", game);
+        game.playerHair = game.hairSpriteObj = PlayerLayer("Hair", game);
+        game.playerOutfit = game.outfitSpriteObj = PlayerLayer("Outfit", game);
+
+        // The prefabs that GameScript spawns the day's fish and bugs from; the map saves them as "Fish" and "Bug".
+        game.fishObj = Resources.Load<GameObject>("Object/Fish");
+        game.bugObj = Resources.Load<GameObject>("Object/Bug");
+    }
+
+    static GameObject EventObj(string name, GameScript game)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        go.transform.SetParent(game.townSquareObj.transform, false);
+        return go;
+    }
+
+    /// <summary>An event's five stalls, each selling one item.</summary>
+    static GameObject[] Stalls(GameObject parent)
+    {
+        GameObject[] stalls = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            stalls[i] = new GameObject("Stall " + i);
+            stalls[i].transform.SetParent(parent.transform, false);
+            stalls[i].AddComponent<ItemSale>();
+        }
+        return stalls;
+    }
+
+    static SpriteRenderer PlayerLayer(string name, GameScript game)
+    {
+        GameObject layer = new GameObject(name);
+        layer.transform.SetParent(game.playerTransform, false);
+        SpriteRenderer r = layer.AddComponent<SpriteRenderer>();
+        // The frame its animator shows, which ReSkinAnimation reads each frame.
+        r.sprite = (Sprite)StandIn.Placeholder(typeof(Sprite), name, null);
+        layer.AddComponent<Animator>();
+        layer.AddComponent<ReSkinAnimation>().isPlayer = true;
+        return r;
+    }
+}
