@@ -4,14 +4,19 @@ public partial class Dialogue : MonoBehaviour {
 	// Dialogue is made with new and has no GameObject of its own. What it changes in GameScript it
 	// sends to the main camera, which carries GameScript, as PlayerController does.
 
+	GameScript Game()
+	{
+		return Camera.main.GetComponent<GameScript>();
+	}
+
 	string N()
 	{
-		return MenuScript.playerName;
+		return Game().Name();
 	}
 
 	string TN()
 	{
-		return MenuScript.townName;
+		return Game().TownName();
 	}
 
 	string SN()
@@ -26,7 +31,7 @@ public partial class Dialogue : MonoBehaviour {
 
 	string TownNameUppercase()
 	{
-		return MenuScript.townName.ToUpper();
+		return TN().ToUpper();
 	}
 
 	/// <summary>
@@ -123,19 +128,8 @@ public partial class Dialogue : MonoBehaviour {
 		Camera.main.SendMessage("AddDewdrops", a);
 	}
 
-	/// <summary>
-	/// The same levels as GameScript's method of this name, which Dialogue can't call: level 1 plus
-	/// one for every 3 EXP, and the remainder.
-	/// </summary>
 	int[] GetUpgradeLevelAndRemainder(int exp)
 	{
-		int[] s = { 1, 0 };
-		while (exp > 2)
-		{
-			s[0]++;
-			exp -= 3;
-		}
-		s[1] = exp;
-		return s;
+		return Game().GetUpgradeLevelAndRemainder(exp);
 	}
 }

@@ -529,12 +529,12 @@ public partial class GameScript : MonoBehaviour
 		}
 	}
 
-	string Name ()
+	internal string Name ()
 	{
 		return MenuScript.playerName;
 	}
 
-	string TownName ()
+	internal string TownName ()
 	{
 		return MenuScript.townName;
 	}

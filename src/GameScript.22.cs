@@ -705,7 +705,7 @@ public partial class GameScript : MonoBehaviour {
     /// Level starts at 1 and rises by one for every 3 exp, leaving a remainder of 0 to 2. Exp 10
     /// gives level 4, remainder 1; exp 27 gives level 10.
     /// </summary>
-    private int[] GetUpgradeLevelAndRemainder(int exp){
+    internal int[] GetUpgradeLevelAndRemainder(int exp){
     int[] s = {1,0};
     while (exp > 2){
       s[0]++;
