@@ -1,0 +1,81 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Playing in town after the intro: walking, talking to townsfolk, the shops.</summary>
+public class TownTests
+{
+    static void Play(string input)
+    {
+        Program.Run(new StringReader(input));
+    }
+
+    /// <summary>A new game whose intro is played out: the player walks out of Willow's house and hears her to the end.</summary>
+    static GameScript FreeInTown(string name)
+    {
+        GameScript game = Engine.NewGame(name);
+        Play("key S 60\nwait 200\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Play("button Submit\nwait 40\n");
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.False(GameScript.talking || GameScript.interacting);
+        return game;
+    }
+
+    static void Walk(string key, int cells)
+    {
+        // A step of 0.1 takes about five frames at walking speed.
+        Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
+    }
+
+    static void AssertAt(float x, float y)
+    {
+        Assert.Equal(x, PlayerController.pos.x, 3);
+        Assert.Equal(y, PlayerController.pos.y, 3);
+    }
+
+    [Fact]
+    public void PlayerWalksCellByCellAndStopsAtWhatBlocks()
+    {
+        FreeInTown("Ann");
+        // Out of Willow's door, below her house (bottom-left cell -0.4, 0.2; four cells wide).
+        AssertAt(-0.3f, 0.1f);
+        Walk("W", 2);
+        AssertAt(-0.3f, 0.1f);
+        Assert.Equal(2, GameScript.facingDir);
+        Assert.Equal("Willow's House", GameScript.adjacentObj[2].name);
+
+        Walk("A", 2);
+        AssertAt(-0.5f, 0.1f);
+        Walk("S", 6);
+        AssertAt(-0.5f, -0.5f);
+        // Dalton stands at (0.7, -0.5): the walk right ends on the cell before him.
+        Walk("D", 15);
+        AssertAt(0.6f, -0.5f);
+        Assert.Equal("Dalton", GameScript.adjacentObj[3].name);
+        Assert.Empty(StandIn.Exceptions);
+    }
+
+    [Fact]
+    public void TalkToDaltonRunsToItsEndAndFreesThePlayer()
+    {
+        FreeInTown("Bo");
+        Walk("S", 6);
+        Walk("D", 10);
+        Assert.Equal("Dalton", GameScript.adjacentObj[GameScript.facingDir].name);
+
+        Play("button Submit\nwait 30\n");
+        Assert.True(GameScript.menuOpen);
+        Assert.Contains("[txtInteractName] Dalton", StandIn.Log);
+        Program.Click("Talk", null);
+        for (int i = 0; i < 30 && GameScript.talking; i++) Play("button Submit\nwait 40\n");
+
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.Contains("[txtDialogueName] Dalton", StandIn.Log);
+        Assert.Contains("[txtDialogueText] 希望你还记得我以前在冒险途中跟你讲过的那些笑话。", StandIn.Log);
+        // His first talk moves him on a stage and unlocks his house.
+        Assert.Equal(2, GameScript.townsfolkLevel[2]);
+        Assert.False(GameScript.talking || GameScript.interacting || GameScript.menuOpen);
+        Walk("W", 1);
+        AssertAt(0.6f, -0.4f);
+    }
+}
