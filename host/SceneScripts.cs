@@ -16,6 +16,12 @@ public static class SceneScripts
         // The Town Square, hidden until the map places it; on an event day it shows that event's stalls.
         game.townSquareObj = new GameObject("Town Square");
         game.townSquareObj.SetActive(false);
+        // Layer 25: a landmark that the map scan saves by name and DestroyMapObjects only hides. Its
+        // box (8 by 7 cells, standing on its bottom-left cell) centres the event day's camera pan.
+        game.townSquareObj.layer = 25;
+        BoxCollider2D square = game.townSquareObj.AddComponent<BoxCollider2D>();
+        square.size = new Vector2(0.8f, 0.7f);
+        square.offset = new Vector2(0.35f, 0.25f);
         FarmersDay farmersDay = EventObj("Farmers Day", game).AddComponent<FarmersDay>();
         farmersDay.itemSale = Stalls(farmersDay.gameObject);
         MysteriousVisitor visitor = EventObj("Mysterious Visitor", game).AddComponent<MysteriousVisitor>();
@@ -41,7 +47,10 @@ public static class SceneScripts
         return go;
     }
 
-    /// <summary>An event's five stalls, each selling one item.</summary>
+    /// <summary>
+    /// An event's five stalls, each selling one item: a row of cells inside the square, on layer 26,
+    /// whose faced stall GameScript.Interact sells from (MenuBuy of the stall's number).
+    /// </summary>
     static GameObject[] Stalls(GameObject parent)
     {
         GameObject[] stalls = new GameObject[5];
@@ -50,6 +59,11 @@ public static class SceneScripts
             stalls[i] = new GameObject("Stall " + i);
             stalls[i].transform.SetParent(parent.transform, false);
             stalls[i].AddComponent<ItemSale>();
+            stalls[i].layer = 26;
+            stalls[i].transform.localPosition = new Vector3(0.2f + 0.1f * i, 0.4f, 0f);
+            BoxCollider2D box = stalls[i].AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
         }
         return stalls;
     }

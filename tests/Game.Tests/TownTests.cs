@@ -78,4 +78,52 @@ public class TownTests
         Walk("W", 1);
         AssertAt(0.6f, -0.4f);
     }
+
+    [Fact]
+    public void FarmersDayStallSellsItsItemForDewdrops()
+    {
+        // A saved town whose Town Square stands with its bottom-left cell at (-1.4, -1.5) (map cell
+        // 10 + 10 * 50), 500 dewdrops, and Farmers Day (event 1) on the calendar for tomorrow.
+        FreeInTown("Cy");
+        Program.Click("QuickSave", null);
+        string file = Path.Combine(Application.persistentDataPath, "games0.json");
+        GameData data = JsonUtility.FromJson<GameData>(File.ReadAllText(file));
+        string[] cells = data.mapObjectString.Split('/');
+        cells[510] = "Town Square";
+        data.mapObjectString = string.Join("/", cells);
+        data.calendarEvents[GameScript.day + GameScript.week * 7 + GameScript.season * 28] = 1;
+        data.dew = 500;
+        File.WriteAllText(file, JsonUtility.ToJson(data));
+        // The new day places the townsfolk, weeds and bugs at random: a fixed seed keeps the walk's way clear.
+        UnityEngine.Random.InitState(7);
+        Engine.RestartProgram();
+        Play("wait 2\nclick ContinueGame 0\nwait 300\nclick EndOfDayNext\nwait 800\n");
+        Assert.Contains("[txtPanelEvent] 农民节！", StandIn.Log);
+        Assert.False(GameScript.interacting);
+
+        // The stalls stand in a row inside the square; the first is at (-1.2, -1.1). Face it from below.
+        AssertAt(-0.3f, 0.1f);
+        Walk("A", 1);
+        Walk("S", 13);
+        Walk("A", 8);
+        Walk("W", 1);
+        AssertAt(-1.2f, -1.2f);
+        GameObject stall = GameScript.adjacentObj[2];
+        Assert.Equal("0", stall.name);
+        int item = GameScript.eventInfoInt[0];
+        int had = data.inventory[item];
+
+        Play("button Submit\nwait 30\n");
+        Program.Click("Purchase", null);
+        Play("wait 60\n");
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        // The stall asks three times the item's value, and the menu showed that price.
+        int paid = 500 - GameScript.actualDew;
+        Assert.True(paid > 0);
+        Assert.Contains("[txtMenuBuyCost] " + paid, StandIn.Log);
+        Program.Click("QuickSave", null);
+        Assert.Equal(had + 1, JsonUtility.FromJson<GameData>(File.ReadAllText(file)).inventory[item]);
+        Assert.False(stall.activeSelf);
+        Assert.Equal(0, GameScript.eventInfoInt[0]);
+    }
 }
