@@ -22,6 +22,7 @@ public static class Engine
         StandIn.Reset();
         Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Start();
+        StandIn.Frame();
     }
 
     /// <summary>Starts the program again on the same save folder, as a second run of the host would.</summary>
@@ -31,6 +32,7 @@ public static class Engine
         StandIn.Reset();
         Application.persistentDataPath = saves;
         Program.Start();
+        StandIn.Frame();
     }
 
     /// <summary>A new game from the menu, played through the intro until the player is free to move.</summary>
