@@ -56,7 +56,7 @@ public static class Prefabs
             npc.isGobby = GobbyTags.ContainsKey(name);
             return npc.gameObject;
         }
-        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isTreeDebris = true).gameObject;
+        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, TreeDebris).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
         if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
         if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1).gameObject;
@@ -119,6 +119,15 @@ public static class Prefabs
         }
         With<ChunkScript>(go, c => c.walls = walls);
         return go;
+    }
+
+    /// <summary>A forest tree's sprites per stage, 0 stump to 3 tall, in each season's set (WoodScript.SetNormal).</summary>
+    static void TreeDebris(WoodScript w)
+    {
+        w.isTreeDebris = true;
+        w.treeDebris = new Sprite[4];
+        w.treeDebrisW = new Sprite[4];
+        w.treeDebrisA = new Sprite[4];
     }
 
     static T Put<T>(string name, string tag, int layer, int width, int height, Action<T> set = null) where T : MonoBehaviour
