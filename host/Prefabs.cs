@@ -25,6 +25,8 @@ public static class Prefabs
     static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
     static readonly HashSet<string> ForestTrees = new HashSet<string>();
+    // The deposits in the order of their ore, item 80 + tier (GameScript.MineSuccess).
+    static readonly string[] Ores = { "Stone Deposit", "Magicite Deposit", "Orichalcum Deposit", "Wyvernite Deposit", "Dragalium Deposit" };
 
     static Prefabs()
     {
@@ -58,6 +60,7 @@ public static class Prefabs
         }
         if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, TreeDebris).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
+        if (Array.IndexOf(Ores, name) >= 0) return Put<OreScript>(name, "ore", MapLayer, 1, 1, o => o.tier = Array.IndexOf(Ores, name)).gameObject;
         if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
         if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1).gameObject;
         if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;

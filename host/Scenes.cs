@@ -44,14 +44,16 @@ public static class Scenes
         Prefabs.House("Willow's House").transform.position = new Vector3(-0.4f, 0.2f, 0f);
         Prefabs.House("Dalton's House").transform.position = new Vector3(0.8f, 0.2f, 0f);
 
-        // West of Willow's house a tree, a bug above it and, below it, a pond of 5 by 4 cells on
-        // layer 14 (the water that fishing and ResetFish probe for) with a fish in it.
+        // East of Willow's door a stone deposit; west of her house a tree, a bug above it and, below
+        // it, a pond of 5 by 4 cells on layer 14 (the water that fishing and ResetFish probe for)
+        // with a fish in it.
         GameObject pond = new GameObject("Pond");
         pond.layer = 14;
         pond.transform.position = new Vector3(-1.0f, -0.8f, 0f);
         BoxCollider2D water = pond.AddComponent<BoxCollider2D>();
         water.size = new Vector2(0.5f, 0.4f);
         water.offset = new Vector2(0.2f, 0.1f);
+        MapObject("Stone Deposit", 0.1f, 0.1f);
         MapObject("Tall Tree", -0.9f, 0.1f);
         MapObject("Bug", -0.8f, 0.4f);
         MapObject("Fish", -0.8f, -0.7f);

@@ -65,6 +65,20 @@ public class HobbyTests
     }
 
     [Fact]
+    public void MiningADepositGivesItsOre()
+    {
+        InTown();
+        Walk("D");
+        GameObject deposit = GameScript.adjacentObj[3];
+        Assert.Equal("Stone Deposit", deposit.name);
+        GetTool(723);
+        Press();
+        Assert.True(deposit == null);
+        Assert.Equal(1, Inventory()[80]);
+        Assert.Contains("[txtPickupNotification 0] +1 Stone", StandIn.Log);
+    }
+
+    [Fact]
     public void BugCaughtWithTheNetGoesIntoTheInventory()
     {
         InTown();
