@@ -25,6 +25,8 @@ public static class Prefabs
     static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
     static readonly HashSet<string> ForestTrees = new HashSet<string>();
+    // The deposits in the order of their ore, item 80 + tier (GameScript.MineSuccess).
+    static readonly string[] Ores = { "Stone Deposit", "Magicite Deposit", "Orichalcum Deposit", "Wyvernite Deposit", "Dragalium Deposit" };
 
     static Prefabs()
     {
@@ -56,8 +58,9 @@ public static class Prefabs
             npc.isGobby = GobbyTags.ContainsKey(name);
             return npc.gameObject;
         }
-        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isTreeDebris = true).gameObject;
+        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, TreeDebris).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
+        if (Array.IndexOf(Ores, name) >= 0) return Put<OreScript>(name, "ore", MapLayer, 1, 1, o => o.tier = Array.IndexOf(Ores, name)).gameObject;
         if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
         if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1).gameObject;
         if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;
@@ -119,6 +122,15 @@ public static class Prefabs
         }
         With<ChunkScript>(go, c => c.walls = walls);
         return go;
+    }
+
+    /// <summary>A forest tree's sprites per stage, 0 stump to 3 tall, in each season's set (WoodScript.SetNormal).</summary>
+    static void TreeDebris(WoodScript w)
+    {
+        w.isTreeDebris = true;
+        w.treeDebris = new Sprite[4];
+        w.treeDebrisW = new Sprite[4];
+        w.treeDebrisA = new Sprite[4];
     }
 
     static T Put<T>(string name, string tag, int layer, int width, int height, Action<T> set = null) where T : MonoBehaviour
