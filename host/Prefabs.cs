@@ -59,7 +59,7 @@ public static class Prefabs
         if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isTreeDebris = true).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
         if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
-        if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1).gameObject;
+        if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1, c => Crop(c, name)).gameObject;
         if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;
         if (name == "Chest" || name == "Fancy Chest") return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c => c.isFancy = name == "Fancy Chest").gameObject;
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
@@ -73,6 +73,19 @@ public static class Prefabs
         }
         return null;
     }
+
+    /// <summary>
+    /// A crop's tier is its place among the crop items 140 to 149 (GameScript.PickCropSuccess gives
+    /// item 140 + tier); maxHP is the days it grows until ripe: Dalton tells that a carrot takes
+    /// about 2, and the others are not told, so they take as long.
+    /// </summary>
+    static void Crop(CropScript crop, string name)
+    {
+        crop.tier = Array.IndexOf(CropItems, name);
+        crop.maxHP = 2;
+    }
+
+    static readonly string[] CropItems = { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
 
     /// <summary>
     /// A house of 4 by 3 cells, its door in the bottom row, second cell: where the player who

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Tilemaps;
 
 /// <summary>The town scene's objects that carry the project's scripts, joined to the GameScript fields that name them.</summary>
 public static class SceneScripts
@@ -31,6 +32,40 @@ public static class SceneScripts
         // The prefabs that GameScript spawns the day's fish and bugs from; the map saves them as "Fish" and "Bug".
         game.fishObj = Resources.Load<GameObject>("Object/Fish");
         game.bugObj = Resources.Load<GameObject>("Object/Bug");
+        TownGrid(game);
+    }
+
+    /// <summary>
+    /// The town's tilemaps under one grid of 0.1 cells: a cell spans x +-0.05 around a map point
+    /// and the 0.1 below it (the code reads a cell 0.05 below a point). Tilled soil is the ground
+    /// that crops go on: its collider is on layer 24 (GameScript.SpawnObject).
+    /// </summary>
+    static void TownGrid(GameScript game)
+    {
+        // The scene's tile references (TileBase) are tile assets: each a blank Tile.
+        StandIn.Concrete(typeof(TileBase), typeof(Tile));
+        GameObject grid = new GameObject("Grid");
+        grid.transform.position = new Vector3(-0.05f, 0f, 0f);
+        grid.transform.localScale = new Vector3(0.1f, 0.1f, 1f);
+        game.tilemapElevationHeight2 = TownTilemap(grid, "ElevationHeight2");
+        game.tilemapElevationHeight1 = TownTilemap(grid, "ElevationHeight1");
+        game.tilemapElevationEdges2 = TownTilemap(grid, "ElevationEdges2");
+        game.tilemapElevationEdges1 = TownTilemap(grid, "ElevationEdges1");
+        game.tilemapWater = TownTilemap(grid, "Water");
+        game.tilemapTilledSoil = TownTilemap(grid, "TilledSoil");
+        game.tilemapFlooring = TownTilemap(grid, "Flooring");
+        game.tilemapFence = TownTilemap(grid, "Fence");
+        game.tilemapStairs = TownTilemap(grid, "Stairs");
+        game.tilemapGrass = TownTilemap(grid, "Grass");
+        game.tilemapTilledSoil.gameObject.layer = 24;
+        game.tilledSoilCollider = game.tilemapTilledSoil.gameObject.AddComponent<TilemapCollider2D>();
+    }
+
+    static Tilemap TownTilemap(GameObject grid, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(grid.transform, false);
+        return go.AddComponent<Tilemap>();
     }
 
     static GameObject EventObj(string name, GameScript game)

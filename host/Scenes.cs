@@ -26,6 +26,9 @@ public static class Scenes
         game.mask = 73551360;
         game.forestWidth = game.forestHeight = game.CavernWidth = game.CavernHeight = 10;
         game.maxForestChunks = game.maxCavernChunks = 20;
+        // The build panel's 40 option slots, which RefreshBuildPanel fills for a page.
+        game.buildOptionIcon = new UnityEngine.UI.Image[40];
+        game.bBuildOption = new GameObject[40];
 
         GameObject player = new GameObject("Player");
         PlayerController controller = player.AddComponent<PlayerController>();

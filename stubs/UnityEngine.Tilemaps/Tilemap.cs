@@ -33,8 +33,9 @@ namespace UnityEngine.Tilemaps
     }
 
     /// <summary>
-    /// Cells of size 1: cell (x, y, z) covers [x, x+1) x [y, y+1) x [z, z+1) shifted by the
-    /// object's position. As in Unity, a tile gives its data (the sprite) when it is set.
+    /// Cells of size 1 in the object's space, as under a Grid: cell (x, y, z) covers [x, x+1) x
+    /// [y, y+1) x [z, z+1) scaled by the object's scale and shifted by its position. As in Unity,
+    /// a tile gives its data (the sprite) when it is set.
     /// </summary>
     public class Tilemap : Component
     {
@@ -93,15 +94,15 @@ namespace UnityEngine.Tilemaps
 
         public Vector3Int WorldToCell(Vector3 worldPosition)
         {
-            Vector3 p = transform.position;
-            return new Vector3Int(Floor(worldPosition.x - p.x), Floor(worldPosition.y - p.y), Floor(worldPosition.z - p.z));
+            Vector3 p = transform.position, s = transform.lossyScale;
+            return new Vector3Int(Floor((worldPosition.x - p.x) / s.x), Floor((worldPosition.y - p.y) / s.y), Floor((worldPosition.z - p.z) / s.z));
         }
 
         /// <summary>The cell's lower-left corner in the world.</summary>
         public Vector3 CellToWorld(Vector3Int cellPosition)
         {
-            Vector3 p = transform.position;
-            return new Vector3(p.x + cellPosition.x, p.y + cellPosition.y, p.z + cellPosition.z);
+            Vector3 p = transform.position, s = transform.lossyScale;
+            return new Vector3(p.x + cellPosition.x * s.x, p.y + cellPosition.y * s.y, p.z + cellPosition.z * s.z);
         }
 
         static int Floor(float f) { return (int)Math.Floor(f); }
@@ -144,7 +145,7 @@ namespace UnityEngine.Tilemaps
         }
     }
 
-    /// <summary>A collider made of the filled cells of the Tilemap on the same object, each a 1x1 box.</summary>
+    /// <summary>A collider made of the filled cells of the Tilemap on the same object, each a box of one cell.</summary>
     public class TilemapCollider2D : Collider2D
     {
         Tilemap Map()
@@ -158,13 +159,20 @@ namespace UnityEngine.Tilemaps
         /// <summary>World position of cell (0, 0)'s lower-left corner.</summary>
         Vector2 Origin(Tilemap map)
         {
-            Vector3 p = map.transform.position;
-            return new Vector2(p.x + offset.x, p.y + offset.y);
+            Vector3 p = map.transform.position, s = Size(map);
+            return new Vector2(p.x + offset.x * s.x, p.y + offset.y * s.y);
         }
 
-        static ColliderBox CellBox(Vector2 origin, int x, int y)
+        /// <summary>A cell's size in the world: the object's scale.</summary>
+        static Vector2 Size(Tilemap map)
         {
-            return new ColliderBox(origin.x + x, origin.y + y, origin.x + x + 1f, origin.y + y + 1f);
+            Vector3 s = map.transform.lossyScale;
+            return new Vector2(s.x, s.y);
+        }
+
+        static ColliderBox CellBox(Vector2 origin, Vector2 size, int x, int y)
+        {
+            return new ColliderBox(origin.x + x * size.x, origin.y + y * size.y, origin.x + (x + 1) * size.x, origin.y + (y + 1) * size.y);
         }
 
         internal override bool WorldBounds(out ColliderBox bounds)
@@ -173,8 +181,8 @@ namespace UnityEngine.Tilemaps
             Tilemap map = Map();
             int minX, minY, maxX, maxY;
             if (map == null || !map.ColumnBounds(out minX, out minY, out maxX, out maxY)) return false;
-            Vector2 o = Origin(map);
-            bounds = new ColliderBox(o.x + minX, o.y + minY, o.x + maxX + 1f, o.y + maxY + 1f);
+            Vector2 o = Origin(map), c = Size(map);
+            bounds = new ColliderBox(o.x + minX * c.x, o.y + minY * c.y, o.x + (maxX + 1) * c.x, o.y + (maxY + 1) * c.y);
             return true;
         }
 
@@ -191,21 +199,21 @@ namespace UnityEngine.Tilemaps
         {
             Tilemap map = Map();
             if (map == null || map.ColumnCount == 0) return;
-            Vector2 o = Origin(map);
-            // Cell x touches [area.minX, area.maxX] when o.x + x <= area.maxX and o.x + x + 1 >= area.minX.
-            double fromX = Math.Ceiling(area.minX - o.x - 1f), toX = Math.Floor(area.maxX - o.x);
-            double fromY = Math.Ceiling(area.minY - o.y - 1f), toY = Math.Floor(area.maxY - o.y);
+            Vector2 o = Origin(map), c = Size(map);
+            // Cell x touches [area.minX, area.maxX] when o.x + x * c.x <= area.maxX and o.x + (x + 1) * c.x >= area.minX.
+            double fromX = Math.Ceiling((area.minX - o.x) / c.x - 1f), toX = Math.Floor((area.maxX - o.x) / c.x);
+            double fromY = Math.Ceiling((area.minY - o.y) / c.y - 1f), toY = Math.Floor((area.maxY - o.y) / c.y);
             if (toX < fromX || toY < fromY) return;
             if ((toX - fromX + 1) * (toY - fromY + 1) <= map.ColumnCount)
             {
                 for (int x = (int)fromX; x <= (int)toX; x++)
                     for (int y = (int)fromY; y <= (int)toY; y++)
-                        if (map.HasColumn(x, y)) into.Add(CellBox(o, x, y));
+                        if (map.HasColumn(x, y)) into.Add(CellBox(o, c, x, y));
                 return;
             }
             foreach (long key in map.ColumnKeys)
             {
-                ColliderBox b = CellBox(o, Tilemap.ColumnX(key), Tilemap.ColumnY(key));
+                ColliderBox b = CellBox(o, c, Tilemap.ColumnX(key), Tilemap.ColumnY(key));
                 if (b.Overlaps(area)) into.Add(b);
             }
         }
@@ -215,8 +223,8 @@ namespace UnityEngine.Tilemaps
         {
             Tilemap map = Map();
             if (map == null) return false;
-            Vector2 o = Origin(map);
-            return map.HasColumn((int)Math.Floor(x - o.x), (int)Math.Floor(y - o.y));
+            Vector2 o = Origin(map), c = Size(map);
+            return map.HasColumn((int)Math.Floor((x - o.x) / c.x), (int)Math.Floor((y - o.y) / c.y));
         }
 
         internal override float RayEnter(float ox, float oy, float dx, float dy, float maxDistance)
@@ -226,11 +234,11 @@ namespace UnityEngine.Tilemaps
             if (map == null) return -1f;
             ColliderBox bounds;
             if (!WorldBounds(out bounds) || bounds.RayEnter(ox, oy, dx, dy, maxDistance) < 0f) return -1f;
-            Vector2 o = Origin(map);
+            Vector2 o = Origin(map), c = Size(map);
             float nearest = -1f;
             foreach (long key in map.ColumnKeys)
             {
-                float at = CellBox(o, Tilemap.ColumnX(key), Tilemap.ColumnY(key)).RayEnter(ox, oy, dx, dy, maxDistance);
+                float at = CellBox(o, c, Tilemap.ColumnX(key), Tilemap.ColumnY(key)).RayEnter(ox, oy, dx, dy, maxDistance);
                 if (at >= 0f && (nearest < 0f || at < nearest)) nearest = at;
             }
             return nearest;
