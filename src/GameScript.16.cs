@@ -441,10 +441,10 @@ public partial class GameScript : MonoBehaviour
                         AddItem(1, 1);
                         tilemapFlooring.SetTile(new Vector3Int(tilePos.x + a, tilePos.y + b, 0), null);
                     }
-                    if (tilemapFlooring.HasTile(new Vector3Int(tilePos.x + a, tilePos.y + b, 0)))
+                    if (tilemapTilledSoil.HasTile(new Vector3Int(tilePos.x + a, tilePos.y + b, 0)))
                     {
                         AddItem(2, 1);
-                        tilemapFlooring.SetTile(new Vector3Int(tilePos.x + a, tilePos.y + b, 0), null);
+                        tilemapTilledSoil.SetTile(new Vector3Int(tilePos.x + a, tilePos.y + b, 0), null);
                     }
 
                     if (tilemapFence.HasTile(new Vector3Int(tilePos.x + a, tilePos.y + b, 0)))
