@@ -88,7 +88,7 @@ public partial class GameScript : MonoBehaviour
 
     void FadeInFast()
     {
-        StartCoroutine(FadeIn2());
+        StartCoroutine(FadeInFast2());
     }
 
     void FadeOut()
