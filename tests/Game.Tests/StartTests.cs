@@ -49,4 +49,16 @@ public class StartTests
         Assert.Equal(first.inventory, second.inventory);
         Assert.Equal(first.mapString, second.mapString);
     }
+
+    [Fact]
+    public void ContinuingAnEmptySlotStartsItsFirstDay()
+    {
+        Engine.StartProgram();
+        Program.Click("ContinueGame", "2");
+        StandIn.Frames(900);
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.Equal(1, GameScript.day);
+        Assert.Contains("[txtDaysPlayed] Day 1 of Spring", StandIn.Log);
+        Assert.Equal(string.Empty, Saved(2).playerName);
+    }
 }
