@@ -64,8 +64,7 @@ public class CreaturesTests
         Assert.Equal(new[] { "CatchBugSuccess" }, cam.got);
     }
 
-    [Fact]
-    public void WomperWandersOneStepUnlessWalledIn()
+    static WomperScript Wandering(bool walledIn)
     {
         WomperScript womper = null;
         Engine.Scene(() =>
@@ -76,22 +75,21 @@ public class CreaturesTests
             womper.permanentDir = -1;
             womper.speed = 1f;
             womper.waitTime = 60f;
+            if (walledIn) Wall(new Vector3(3f, 3f, 0f), 1f, 10);
         });
+        return womper;
+    }
+
+    [Fact]
+    public void WomperWandersOneStepUnlessWalledIn()
+    {
+        WomperScript womper = Wandering(false);
         StandIn.Frames(30);
         Vector3 p = womper.transform.position;
         Assert.Equal(0.1f, System.Math.Abs(p.x - 3f) + System.Math.Abs(p.y - 3f), 3);
         Assert.Empty(StandIn.Exceptions);
 
-        Engine.Scene(() =>
-        {
-            womper = Engine.Add<WomperScript>("Womper");
-            womper.transform.position = new Vector3(3f, 3f, 0f);
-            womper.activeAI = true;
-            womper.permanentDir = -1;
-            womper.speed = 1f;
-            womper.waitTime = 60f;
-            Wall(new Vector3(3f, 3f, 0f), 1f, 10);
-        });
+        womper = Wandering(true);
         StandIn.Frames(30);
         Assert.Equal(new Vector3(3f, 3f, 0f), womper.transform.position);
     }
