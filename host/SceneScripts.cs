@@ -14,6 +14,11 @@ public static class SceneScripts
         game.mailboxObj = new GameObject("Mailbox");
         game.mailboxObj.AddComponent<MailboxScript>();
 
+        // The experience popup that AddEXP copies onto the canvas (shown) and tells its text.
+        game.canvasObj = new GameObject("Canvas");
+        game.addEXPObj = StandIn.Asset(() => new GameObject("addEXPObj"));
+        StandIn.FillInspectorFields(game.addEXPObj.AddComponent<EXPPopup>());
+
         // The Town Square, hidden until the map places it; on an event day it shows that event's stalls.
         game.townSquareObj = new GameObject("Town Square");
         game.townSquareObj.SetActive(false);
