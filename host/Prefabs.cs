@@ -51,6 +51,13 @@ public static class Prefabs
     static GameObject MapObject(string name)
     {
         if (name.EndsWith("'s House") || name == "My House") return House(name);
+        // A town building that the scan tags "structure": its interior is the building's own (house 20).
+        if (name == "Tavern")
+        {
+            GameObject tavern = House(name);
+            tavern.tag = "structure";
+            return tavern;
+        }
         if (Townsfolk.Contains(name))
         {
             string tag;
@@ -115,7 +122,36 @@ public static class Prefabs
         box.size = new Vector2(0.3f, 0.1f);
         box.isTrigger = true;
         door.transform.SetParent(room.transform, false);
+        if (name == "Tavern Indoor") Kitchen(room);
         return room;
+    }
+
+    /// <summary>
+    /// The tavern's kitchen (GameScript.Kitchen): the ingredients table, faced from its left to
+    /// take an ingredient back and from its right (x of 110.15 or more) to add one; the three
+    /// stations in the row above, faced from below, each playing its KitchenAnim; the recipe book
+    /// and the pantry. The room itself shows the pantry's dewdrop mark (EnableExcla, DisableExcla).
+    /// </summary>
+    static void Kitchen(GameObject room)
+    {
+        With<MailboxScript>(room);
+        Furniture(room, "Ingredients", 0.2f, 0.4f);
+        foreach (string station in new[] { "Bubble", "Sizzle", "Chop" })
+            With<KitchenObj>(Furniture(room, station, 0.3f + 0.1f * Array.IndexOf(new[] { "Bubble", "Sizzle", "Chop" }, station), 0.6f));
+        Furniture(room, "Recipes", 0.1f, 0.6f);
+        Furniture(room, "Pantry", 0f, 0.6f);
+    }
+
+    static GameObject Furniture(GameObject room, string name, float x, float y)
+    {
+        GameObject go = Blank(name);
+        go.layer = MapLayer;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.1f, 0.1f);
+        box.offset = new Vector2(0f, -0.05f);
+        go.transform.localPosition = new Vector3(x, y, 0f);
+        go.transform.SetParent(room.transform, false);
+        return go;
     }
 
     /// <summary>A 0.9 by 0.9 chunk whose corner is its position, as the edge nodes' probes take it, and its four walls.</summary>

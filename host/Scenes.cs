@@ -29,6 +29,8 @@ public static class Scenes
         // The build panel's 40 option slots, which RefreshBuildPanel fills for a page.
         game.buildOptionIcon = new UnityEngine.UI.Image[40];
         game.bBuildOption = new GameObject[40];
+        // The inventory's ten page buttons (items by forty, the last the tools).
+        game.inventoryTopButton = new GameObject[10];
 
         GameObject player = new GameObject("Player");
         PlayerController controller = player.AddComponent<PlayerController>();

@@ -44,6 +44,15 @@ public static class Engine
         return Camera.main.GetComponent<GameScript>();
     }
 
+    /// <summary>A new game whose player has walked out of Willow's house and heard her out, free in town.</summary>
+    public static GameScript InTown(string name)
+    {
+        GameScript game = NewGame(name);
+        Program.Run(new System.IO.StringReader("key S 60\nwait 200\n"));
+        for (int i = 0; i < 40 && GameScript.talking; i++) Program.Run(new System.IO.StringReader("button Submit\nwait 40\n"));
+        return game;
+    }
+
     public static T Add<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();

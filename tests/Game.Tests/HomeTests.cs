@@ -1,0 +1,130 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Cooking in the tavern, the quest board and the mailbox, each played from a new game.</summary>
+public class HomeTests
+{
+    static void Play(string input)
+    {
+        Program.Run(new StringReader(input));
+    }
+
+    static string Repeat(string input, int times)
+    {
+        return string.Concat(Enumerable.Repeat(input, times));
+    }
+
+    static void Walk(string key, int cells)
+    {
+        Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
+    }
+
+    static GameObject Faced()
+    {
+        return GameScript.adjacentObj[GameScript.facingDir];
+    }
+
+    /// <summary>What the townsfolk's unlocks send the game; the popup is taken with a press.</summary>
+    static void Unlock(int id)
+    {
+        Camera.main.SendMessage("Unlock", id);
+        Play("wait 20\nbutton Submit\nwait 30\n");
+    }
+
+    static void Gift(int id, int q)
+    {
+        Camera.main.SendMessage("AddItemMsg", new[] { id, q });
+    }
+
+    /// <summary>Edit mode: the build page's option placed where the cursor is moved to, then back out.</summary>
+    static void Place(int page, int option, string moves)
+    {
+        Program.Click("EditMode", null);
+        Play("wait 60\n");
+        Program.Click("SelectAction", "4");
+        Program.Click("HoverTopBuildButton", page.ToString());
+        Program.Click("SelectTopBuildButton", page.ToString());
+        Program.Click("SelectBuildOption", option.ToString());
+        Play(moves + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+        Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+    }
+
+    static string SaveFile()
+    {
+        return Path.Combine(Application.persistentDataPath, "games0.json");
+    }
+
+    static GameData Saved()
+    {
+        Program.Click("QuickSave", null);
+        return JsonUtility.FromJson<GameData>(File.ReadAllText(SaveFile()));
+    }
+
+    /// <summary>The game saved, changed as <paramref name="change"/> says, and continued in a second run.</summary>
+    static void ContinueChanged(System.Action<GameData> change)
+    {
+        GameData data = Saved();
+        change(data);
+        File.WriteAllText(SaveFile(), JsonUtility.ToJson(data));
+        Engine.RestartProgram();
+        Play("wait 2\nclick ContinueGame 0\nwait 300\n");
+    }
+
+    [Fact]
+    public void DishCookedInTheTavernGoesIntoThePantry()
+    {
+        Engine.InTown("Cook");
+        Unlock(160);
+        Gift(60, 20);
+        Gift(100, 20);
+        // The Tavern, on the structures page, five cells below the player; its door is its second cell.
+        Place(1, 0, Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        // Bubsy's first visit to the tavern, a scene for when she lives in town, is taken as seen.
+        ContinueChanged(d => d.cutsceneLevel[7] = 1);
+        Walk("D", 2);
+        Walk("W", 1);
+        Play("button Submit\nwait 200\n");
+        Assert.Equal(20, GameScript.curHouse);
+        Gift(120, 3);
+        Play("wait 20\n");
+        Gift(140, 3);
+        Play("wait 20\nbutton Submit\nwait 30\n");
+
+        // From the right of the ingredients table: a Slimeapple and a Carrot from the fruit and vegetable page.
+        Walk("D", 3);
+        Walk("W", 3);
+        Walk("A", 1);
+        Assert.Equal("Ingredients", Faced().name);
+        Play("button Submit\nwait 30\n");
+        Program.Click("HoverTopInventoryButton", "3");
+        Program.Click("SelectItem", "0");
+        Program.Click("SelectItem", "20");
+        Play("button Cancel\nwait 30\n");
+        // The bubble pot above: the new recipe is cooked, and its unlock popup taken.
+        Walk("W", 2);
+        Assert.Equal("Bubble", Faced().name);
+        Play("button Submit\nwait 60\nbutton Submit\nwait 60\n");
+        Assert.Contains("[txtUnlockName] Bubbly Dragon", StandIn.Log);
+        Assert.Contains("[txtEXP] +10 Cooking经验", StandIn.Log);
+
+        // The recipe book cooks a known recipe at once from the inventory.
+        Walk("A", 2);
+        Walk("W", 1);
+        Assert.Equal("Recipes", Faced().name);
+        Play("button Submit\nwait 60\n");
+        Assert.Contains("[txtRecipesUnlocked] 1/40", StandIn.Log);
+        Program.Click("HoverRecipeButton", "1");
+        Program.Click("InstantlyCookRecipe", "1");
+        Play("button Cancel\nwait 60\n");
+        Assert.Contains("[txtTimesCooked] 2", StandIn.Log);
+        Assert.False(GameScript.interacting);
+
+        GameData saved = Saved();
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.Equal(1, saved.inventory[120]);
+        Assert.Equal(1, saved.inventory[140]);
+        Assert.Equal(new[] { 1, 1, -1 }, saved.pantryItem.Take(3));
+    }
+}
