@@ -127,4 +127,77 @@ public class HomeTests
         Assert.Equal(1, saved.inventory[140]);
         Assert.Equal(new[] { 1, 1, -1 }, saved.pantryItem.Take(3));
     }
+
+    [Fact]
+    public void WoodcuttingQuestFromTheBoardIsDoneAndPaid()
+    {
+        Engine.InTown("Quin");
+        Unlock(208);
+        Unlock(726);
+        Gift(61, 4);
+        // The Quest Board two cells right of the player, by Willow's door.
+        Place(2, 8, Repeat("axis Horizontal 1 3\nwait 12\n", 2));
+        ContinueChanged(d => { });
+        // A seed whose new day asks Willow, the one townsperson in town, for four trees cut.
+        Random.InitState(117);
+        Program.Click("EndOfDayNext", null);
+        StandIn.Frames(400);
+        Assert.Contains("Generated Quest.    questType: 2     questId: 2    questTownsfolk:1questQ:4", StandIn.Log);
+
+        // The tree west of Willow's house, cut down in four chops.
+        Walk("A", 6);
+        Walk("W", 1);
+        Walk("A", 1);
+        Assert.Equal("Tall Tree", Faced().name);
+        Play(Repeat("button Submit\nwait 40\n", 4) + "wait 30\n");
+        Walk("S", 1);
+        Walk("D", 6);
+        Walk("W", 1);
+        Walk("D", 1);
+        Assert.Equal("Quest Board", Faced().name);
+        Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtQuest 0] （ 完 成 ） 非 常 感 谢 ， Quin！ 我 会 给 你 一 些 露 珠 ！ ", StandIn.Log);
+        Program.Click("ClaimQuestReward", "0");
+        Play("wait 120\nbutton Cancel\nwait 30\n");
+
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        GameData saved = Saved();
+        Assert.Equal(20, saved.dew);
+        Assert.Equal(0, saved.questType[0]);
+        Assert.Equal(1, saved.questsCompleted);
+    }
+
+    [Fact]
+    public void MilestoneMailIsReadAtThePlacedMailboxForItsReward()
+    {
+        Engine.InTown("Mae");
+        Unlock(205);
+        Gift(60, 1);
+        Gift(100, 1);
+        // The Mailbox, the cursor moved three cells right and two down.
+        Place(2, 5, Repeat("axis Horizontal 1 3\nwait 12\n", 3) + Repeat("axis Vertical -1 3\nwait 12\n", 2));
+        // Woodcutting experience at level 5, the first milestone; the next morning brings its letter.
+        ContinueChanged(d => d.hobbyEXP[2] = 42);
+        Program.Click("EndOfDayNext", null);
+        StandIn.Frames(400);
+        GameObject mailbox = StandIn.SceneObjects.Single(o => o.name == "Mailbox" && o.GetComponent<BoxCollider2D>() != null);
+        Assert.True(mailbox.GetComponent<MailboxScript>().excla.activeSelf);
+        int[] before = Saved().inventory;
+
+        Walk("W", 1);
+        Walk("D", 1);
+        Assert.Same(mailbox, Faced());
+        Play("button Submit\nwait 30\n");
+        Program.Click("SelectUnreadMail", null);
+        Assert.Contains("[txtMailDesc] 亲爱的Mae,\n\n做得好，竟然能到达5级伐木技能。给你份礼物！希望你会喜欢。\n\n-Willow", StandIn.Log);
+        Program.Click("AcceptMailReward", null);
+        Play("wait 30\n");
+
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.False(mailbox.GetComponent<MailboxScript>().excla.activeSelf);
+        Assert.False(GameScript.interacting);
+        GameData saved = Saved();
+        Assert.Equal(5, saved.hobbyMilestone[2]);
+        Assert.True(Enumerable.Range(0, before.Length).Sum(i => saved.inventory[i] - before[i]) > 0);
+    }
 }
