@@ -39,6 +39,7 @@ public static class Engine
     public static GameScript NewGame(string name)
     {
         StartProgram();
+        Program.Click("SelectSave", "0");
         Program.Click("NewGame", name);
         StandIn.Frames(900);
         return Camera.main.GetComponent<GameScript>();
