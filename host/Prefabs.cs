@@ -65,6 +65,17 @@ public static class Prefabs
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
         if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
+        if (name.EndsWith(" Bed"))
+        {
+            // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
+            GameObject bed = Blank(name);
+            bed.tag = "bed";
+            bed.layer = MapLayer;
+            BoxCollider2D box = bed.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            return bed;
+        }
         if (name == "Womper")
         {
             WomperScript womper = Put<WomperScript>(name, "Untagged", TriggerLayer, 1, 1);

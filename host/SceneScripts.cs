@@ -28,6 +28,16 @@ public static class SceneScripts
         visitor.itemSale = Stalls(visitor.gameObject);
         game.townSquareObj.AddComponent<HouseScript>().eventObj = new[] { null, farmersDay.gameObject, visitor.gameObject };
 
+        // The Marketplace, hidden until the map places it: layer 25 like the square, its box 11 by 7
+        // cells from its bottom-left cell (GetOpenSpacesAroundMarketplace keeps two cells around it).
+        game.MarketplaceObj = new GameObject("Marketplace");
+        game.MarketplaceObj.SetActive(false);
+        game.MarketplaceObj.layer = 25;
+        BoxCollider2D market = game.MarketplaceObj.AddComponent<BoxCollider2D>();
+        market.size = new Vector2(1.1f, 0.7f);
+        market.offset = new Vector2(0.5f, 0.25f);
+        ItemStands(game);
+
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
         game.playerSkin = game.skinSpriteObj = PlayerLayer("Skin", game);
@@ -66,6 +76,32 @@ public static class SceneScripts
             box.offset = new Vector2(0f, -0.05f);
         }
         return stalls;
+    }
+
+    /// <summary>
+    /// The Marketplace's eight stands in a row, each a cell tagged "stand" and named by its number
+    /// (GameScript.Interact), on layer 10 which the adjacency probe finds, with the sprite of what it
+    /// holds as a child (RefreshItemStands).
+    /// </summary>
+    static void ItemStands(GameScript game)
+    {
+        for (int i = 0; i < 8; i++)
+        {
+            GameObject stand = new GameObject("" + i);
+            stand.transform.SetParent(game.MarketplaceObj.transform, false);
+            stand.transform.localPosition = new Vector3(0.1f + 0.1f * i, 0.3f, 0f);
+            stand.tag = "stand";
+            stand.layer = 10;
+            BoxCollider2D box = stand.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            GameObject item = new GameObject("Item");
+            item.AddComponent<SpriteRenderer>();
+            item.transform.SetParent(stand.transform, false);
+            item.SetActive(false);
+            game.itemStandObj[i] = stand;
+            game.itemStandSpriteObj[i] = item;
+        }
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

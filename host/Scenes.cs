@@ -26,6 +26,8 @@ public static class Scenes
         game.mask = 73551360;
         game.forestWidth = game.forestHeight = game.CavernWidth = game.CavernHeight = 10;
         game.maxForestChunks = game.maxCavernChunks = 20;
+        // The inventory's ten top buttons (its pages), which ItemStand and CloseInventory go through.
+        game.inventoryTopButton = new GameObject[10];
 
         GameObject player = new GameObject("Player");
         PlayerController controller = player.AddComponent<PlayerController>();

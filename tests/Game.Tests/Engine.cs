@@ -44,6 +44,34 @@ public static class Engine
         return Camera.main.GetComponent<GameScript>();
     }
 
+    public static void Play(string input)
+    {
+        Program.Run(new System.IO.StringReader(input));
+    }
+
+    /// <summary>A new game whose intro is played out: the player walks out of Willow's house and hears her to the end.</summary>
+    public static GameScript FreeInTown(string name)
+    {
+        GameScript game = NewGame(name);
+        Play("key S 60\nwait 200\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Play("button Submit\nwait 40\n");
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.False(GameScript.talking || GameScript.interacting);
+        return game;
+    }
+
+    public static void Walk(string key, int cells)
+    {
+        // A step of 0.1 takes about five frames at walking speed.
+        Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
+    }
+
+    public static void AssertAt(float x, float y)
+    {
+        Assert.Equal(x, PlayerController.pos.x, 3);
+        Assert.Equal(y, PlayerController.pos.y, 3);
+    }
+
     public static T Add<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();

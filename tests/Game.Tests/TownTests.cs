@@ -5,33 +5,13 @@ using Xunit;
 /// <summary>Playing in town after the intro: walking, talking to townsfolk, the shops.</summary>
 public class TownTests
 {
-    static void Play(string input)
-    {
-        Program.Run(new StringReader(input));
-    }
+    static void Play(string input) { Engine.Play(input); }
 
-    /// <summary>A new game whose intro is played out: the player walks out of Willow's house and hears her to the end.</summary>
-    static GameScript FreeInTown(string name)
-    {
-        GameScript game = Engine.NewGame(name);
-        Play("key S 60\nwait 200\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Play("button Submit\nwait 40\n");
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
-        Assert.False(GameScript.talking || GameScript.interacting);
-        return game;
-    }
+    static GameScript FreeInTown(string name) { return Engine.FreeInTown(name); }
 
-    static void Walk(string key, int cells)
-    {
-        // A step of 0.1 takes about five frames at walking speed.
-        Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
-    }
+    static void Walk(string key, int cells) { Engine.Walk(key, cells); }
 
-    static void AssertAt(float x, float y)
-    {
-        Assert.Equal(x, PlayerController.pos.x, 3);
-        Assert.Equal(y, PlayerController.pos.y, 3);
-    }
+    static void AssertAt(float x, float y) { Engine.AssertAt(x, y); }
 
     [Fact]
     public void PlayerWalksCellByCellAndStopsAtWhatBlocks()

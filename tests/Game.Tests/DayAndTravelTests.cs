@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Ending the day: selling at the Marketplace stands, going to bed, travelling out of town.</summary>
+public class DayAndTravelTests
+{
+    static void NoExceptions()
+    {
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+    }
+
+    /// <summary>A new game played free, saved, changed as <paramref name="change"/> says, and continued into its next day.</summary>
+    static void Continued(string name, Action<GameData> change)
+    {
+        Engine.FreeInTown(name);
+        Program.Click("QuickSave", null);
+        string file = Path.Combine(Application.persistentDataPath, "games0.json");
+        GameData data = JsonUtility.FromJson<GameData>(File.ReadAllText(file));
+        change(data);
+        File.WriteAllText(file, JsonUtility.ToJson(data));
+        // The new day places the townsfolk, weeds and bugs at random: a fixed seed keeps the walks' way clear.
+        UnityEngine.Random.InitState(7);
+        Engine.RestartProgram();
+        Engine.Play("wait 2\nclick ContinueGame 0\nwait 300\nclick EndOfDayNext\nwait 800\n");
+        Engine.AssertAt(-0.3f, 0.1f);
+    }
+
+    static void PlaceOnMap(GameData data, int cell, string thing)
+    {
+        string[] cells = data.mapObjectString.Split('/');
+        cells[cell] = thing;
+        data.mapObjectString = string.Join("/", cells);
+    }
+
+    /// <summary>
+    /// My House with its bottom-left cell at (0.8, -0.3) (map cell 32 + 22 * 50), its door above
+    /// (0.9, -0.4); in its room (the first 9 by 8 cells of the indoor map) a bed at (9.7, 0.3).
+    /// </summary>
+    static void MyHouseWithBed(GameData data)
+    {
+        PlaceOnMap(data, 32 + 22 * 50, "My House");
+        string[] room = data.indoorMapObjectString.Split('/');
+        room[1 + 2 * 9] = "Plain Bed";
+        data.indoorMapObjectString = string.Join("/", room);
+    }
+
+    /// <summary>From below My House's door: in, through Willow's first visit, to the bed, and to sleep.</summary>
+    static void SleepInMyBed()
+    {
+        Engine.Walk("W", 1);
+        Assert.Equal("My House", GameScript.adjacentObj[2].name);
+        Engine.Play("button Submit\nwait 60\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Play("button Submit\nwait 40\n");
+        // Her visit leaves the player beside the bed, facing it.
+        Engine.Walk("A", 1);
+        Assert.Equal("Plain Bed", GameScript.adjacentObj[1].name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtQuestionDestroy] 要睡觉吗？", StandIn.Log);
+        Program.Click("YesToMiniQuestion", null);
+        Engine.Play("wait 600\n");
+        Program.Click("EndOfDayNext", null);
+        Engine.Play("wait 600\n");
+    }
+
+    [Fact]
+    public void ItemOnAStandSellsAtTheEndOfTheDay()
+    {
+        // The Marketplace with its bottom-left cell at (-0.4, -0.8), map cell 20 + 17 * 50: its
+        // stands 0 to 7 stand in a row at y -0.5 from x -0.3. Three wood (item 41) in the bag.
+        Continued("Di", d =>
+        {
+            PlaceOnMap(d, 20 + 17 * 50, "Marketplace");
+            MyHouseWithBed(d);
+            d.inventory[41] = 3;
+        });
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Engine.Walk("S", 10);
+        Assert.Equal("0", GameScript.adjacentObj[0].name);
+
+        // The stand opens the bag; wood is on its second page. Each pick fills a stand and moves on
+        // to the next empty one; Cancel twice closes the bag.
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("HoverTopInventoryButton", "1");
+        Program.Click("SelectTopInventoryButton", "1");
+        Program.Click("SelectItem", "1");
+        Program.Click("SelectItem", "1");
+        Engine.Play("button Cancel\nwait 10\nbutton Cancel\nwait 30\n");
+        Assert.Equal(new[] { 41, 41, -1 }, game.itemStand[0..3]);
+        Assert.False(GameScript.interacting);
+
+        Engine.Walk("D", 12);
+        SleepInMyBed();
+        // Sold overnight: the stands show dewdrops for the wood's value, 10 each.
+        Assert.Equal(new[] { 9999, 9999, -1 }, game.itemStand[0..3]);
+        Assert.Equal(new[] { 10, 10 }, game.itemStandValue[0..2]);
+
+        // Out of the house (its door is at the room's bottom), back to stand 0, and pick them all up.
+        Engine.Walk("D", 2);
+        Engine.Walk("S", 3);
+        Engine.Play("wait 60\n");
+        Engine.AssertAt(0.9f, -0.4f);
+        Engine.Walk("A", 12);
+        Engine.Walk("S", 1);
+        int dew = GameScript.actualDew;
+        Engine.Play("button Submit\nwait 60\n");
+        NoExceptions();
+        Assert.Equal(dew + 20, GameScript.actualDew);
+        Assert.Equal(-1, game.itemStand[0]);
+        Assert.Equal(-1, game.itemStand[1]);
+        Assert.Contains("[txtPickupNotification 0] +10露珠", StandIn.Log);
+        Assert.False(GameScript.interacting);
+    }
+}
