@@ -14,17 +14,26 @@ public class DayAndTravelTests
     /// <summary>A new game played free, saved, changed as <paramref name="change"/> says, and continued into its next day.</summary>
     static void Continued(string name, Action<GameData> change)
     {
+        // The new game places its weeds, bugs and events at random, and so does each new day: fixed
+        // seeds keep the walks' way clear.
+        UnityEngine.Random.InitState(3);
         Engine.FreeInTown(name);
         Program.Click("QuickSave", null);
         string file = Path.Combine(Application.persistentDataPath, "games0.json");
         GameData data = JsonUtility.FromJson<GameData>(File.ReadAllText(file));
         change(data);
         File.WriteAllText(file, JsonUtility.ToJson(data));
-        // The new day places the townsfolk, weeds and bugs at random: a fixed seed keeps the walks' way clear.
         UnityEngine.Random.InitState(7);
         Engine.RestartProgram();
-        Engine.Play("wait 2\nclick ContinueGame 0\nwait 300\nclick EndOfDayNext\nwait 800\n");
+        Engine.Play("wait 2\nclick ContinueGame 0\nwait 120\n");
         Engine.AssertAt(-0.3f, 0.1f);
+    }
+
+    /// <summary>Frames until <paramref name="done"/>, ten at a time, at most 3000.</summary>
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) StandIn.Frames(10);
+        Assert.True(done());
     }
 
     static void PlaceOnMap(GameData data, int cell, string thing)
@@ -59,9 +68,12 @@ public class DayAndTravelTests
         Engine.Play("button Submit\nwait 30\n");
         Assert.Contains("[txtQuestionDestroy] 要睡觉吗？", StandIn.Log);
         Program.Click("YesToMiniQuestion", null);
-        Engine.Play("wait 600\n");
+        // The day's summary, then its Next: the new day's card, until the player is free again.
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Until(() => game.bEndOfDayConfirm.activeSelf);
         Program.Click("EndOfDayNext", null);
-        Engine.Play("wait 600\n");
+        Until(() => !GameScript.interacting);
+        Engine.Play("wait 60\n");
     }
 
     [Fact]
@@ -110,6 +122,47 @@ public class DayAndTravelTests
         Assert.Equal(-1, game.itemStand[0]);
         Assert.Equal(-1, game.itemStand[1]);
         Assert.Contains("[txtPickupNotification 0] +10露珠", StandIn.Log);
+        Assert.False(GameScript.interacting);
+    }
+    [Fact]
+    public void BedInMyHouseEndsTheDayRested()
+    {
+        // A bed also in Willow's room (the indoor map's second 72 cells), at (15.0, 0.3).
+        Continued("Ed", d =>
+        {
+            MyHouseWithBed(d);
+            string[] room = d.indoorMapObjectString.Split('/');
+            room[72 + 4 + 2 * 9] = "Plain Bed";
+            d.indoorMapObjectString = string.Join("/", room);
+        });
+        // Willow's bed is not the player's to sleep in. (The doors are looked for on a step: one
+        // aside and back, since the player has stood still since the town was loaded.)
+        Engine.Walk("A", 1);
+        Engine.Walk("D", 1);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.Walk("W", 2);
+        Assert.Equal("Plain Bed", GameScript.adjacentObj[2].name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtSelfDialogueText] 我怎么在这里谁啊，这又不是我的床！", StandIn.Log);
+        Assert.DoesNotContain("[txtQuestionDestroy] 要睡觉吗？", StandIn.Log);
+        for (int i = 0; i < 10 && (GameScript.talking || GameScript.interacting); i++) Engine.Play("button Submit\nwait 40\n");
+        Engine.Walk("S", 3);
+        Engine.Play("wait 60\n");
+        Engine.AssertAt(-0.3f, 0.1f);
+
+        Engine.Walk("S", 5);
+        Engine.Walk("D", 12);
+        int day = GameScript.day, played = GameScript.daysPlayed;
+        SleepInMyBed();
+        NoExceptions();
+        Assert.Equal(day + 1, GameScript.day);
+        Assert.Equal(played + 1, GameScript.daysPlayed);
+        // A night in one's own bed gives the longer day, and the new day was saved.
+        Assert.Equal(125, GameScript.maxDayEXP);
+        Assert.Contains(StandIn.Log, line => line.StartsWith("[txtErrorMessage] 美美地睡了一觉后"));
+        GameData saved = JsonUtility.FromJson<GameData>(File.ReadAllText(Path.Combine(Application.persistentDataPath, "games0.json")));
+        Assert.Equal(day + 1, saved.day);
         Assert.False(GameScript.interacting);
     }
 }
