@@ -37,6 +37,7 @@ public static class SceneScripts
         market.size = new Vector2(1.1f, 0.7f);
         market.offset = new Vector2(0.5f, 0.25f);
         ItemStands(game);
+        ForestEntrance(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -76,6 +77,31 @@ public static class SceneScripts
             box.offset = new Vector2(0f, -0.05f);
         }
         return stalls;
+    }
+
+    /// <summary>
+    /// The Forest Entrance's three whirlybugs, named for GameScript.Interact, on layer 10 where the
+    /// adjacency probe finds them (TravelToLocation puts them in a row); and Fiona, who walks in the
+    /// Lilith cutscene there as townsfolk do (an NPCScript).
+    /// </summary>
+    static void ForestEntrance(GameScript game)
+    {
+        game.forestEntrance = new GameObject("Forest Entrance");
+        game.forestEntrance.SetActive(false);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject bug = new GameObject("Whirlybug");
+            bug.transform.SetParent(game.forestEntrance.transform, false);
+            bug.layer = 10;
+            BoxCollider2D box = bug.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            bug.AddComponent<Animator>();
+            game.whirlybugObj[i] = bug;
+        }
+        game.fionaObj = Object.Instantiate(Resources.Load<GameObject>("Object/Archmage Fiona"));
+        game.fionaObj.name = "Fiona";
+        game.fionaObj.SetActive(false);
     }
 
     /// <summary>

@@ -42,8 +42,12 @@ public static class Scenes
         controller.animatorHair = game.hairSpriteObj.GetComponent<Animator>();
         controller.animatorOutfit = game.outfitSpriteObj.GetComponent<Animator>();
 
-        // The starting town that a new game scans into its first map: the two first townsfolk's houses.
+        // The starting town that a new game scans into its first map: the two first townsfolk's houses,
+        // under the town's object, which travelling hides (TravelToLocation).
+        game.mainTownObj = new GameObject("Main Town");
         Prefabs.House("Willow's House").transform.position = new Vector3(-0.4f, 0.2f, 0f);
         Prefabs.House("Dalton's House").transform.position = new Vector3(0.8f, 0.2f, 0f);
+        foreach (GameObject go in StandIn.SceneObjects)
+            if (go.tag == "house") go.transform.SetParent(game.mainTownObj.transform, true);
     }
 }

@@ -165,4 +165,42 @@ public class DayAndTravelTests
         Assert.Equal(day + 1, saved.day);
         Assert.False(GameScript.interacting);
     }
+
+    [Fact]
+    public void BalloonToTheForestEntranceWhirlybugIntoTheForestAndBackOut()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Fy");
+        // The air balloon menu's destination: the Forest Entrance, where Lilith and Fiona meet the
+        // player the first time.
+        Program.Click("TravelToLocation", "Forest Entrance");
+        Engine.Play("wait 200\n");
+        Assert.Equal("Forest Entrance", GameScript.curLocation);
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Play("button Submit\nwait 40\n");
+        Assert.Contains("[txtDialogueName] Fiona", StandIn.Log);
+        // Lilith walks off; then to the first whirlybug, at (0.4, -0.3).
+        Engine.Play("wait 400\n");
+        Engine.Walk("D", 6);
+        Engine.Walk("S", 10);
+        Assert.Equal("Whirlybug", GameScript.adjacentObj[0].name);
+        Engine.Play("button Submit\nwait 300\n");
+        NoExceptions();
+        Assert.Equal("Endless Forest", GameScript.curLocation);
+        Assert.False(GameScript.interacting);
+        // The forest was grown from chunk (0, 0), and the player stands on one of its chunks.
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Assert.NotNull(game.forestParentObj.transform.Find("Chunk 0"));
+        Vector2 at = PlayerController.pos;
+        Assert.Contains(StandIn.SceneObjects, go => go.activeInHierarchy && go.name.StartsWith("Chunk ")
+            && at.x >= go.transform.position.x && at.x <= go.transform.position.x + 0.9f
+            && at.y >= go.transform.position.y && at.y <= go.transform.position.y + 0.9f);
+
+        // Leaving goes back out to the entrance on foot, below the balloon.
+        Program.Click("QuitGame", null);
+        Engine.Play("wait 120\n");
+        NoExceptions();
+        Assert.Equal("Forest Entrance", GameScript.curLocation);
+        Engine.AssertAt(-0.2f, 0.1f);
+        Assert.False(GameScript.interacting);
+    }
 }
