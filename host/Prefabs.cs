@@ -25,6 +25,8 @@ public static class Prefabs
     static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
     static readonly HashSet<string> ForestTrees = new HashSet<string>();
+    // The deposits in the order of their ore, item 80 + tier (GameScript.MineSuccess).
+    static readonly string[] Ores = { "Stone Deposit", "Magicite Deposit", "Orichalcum Deposit", "Wyvernite Deposit", "Dragalium Deposit" };
 
     static Prefabs()
     {
@@ -56,10 +58,11 @@ public static class Prefabs
             npc.isGobby = GobbyTags.ContainsKey(name);
             return npc.gameObject;
         }
-        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isTreeDebris = true).gameObject;
+        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, TreeDebris).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
+        if (Array.IndexOf(Ores, name) >= 0) return Put<OreScript>(name, "ore", MapLayer, 1, 1, o => o.tier = Array.IndexOf(Ores, name)).gameObject;
         if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
-        if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1).gameObject;
+        if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1, c => Crop(c, name)).gameObject;
         if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;
         if (name == "Chest" || name == "Fancy Chest") return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c => c.isFancy = name == "Fancy Chest").gameObject;
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
@@ -84,6 +87,19 @@ public static class Prefabs
         }
         return null;
     }
+
+    /// <summary>
+    /// A crop's tier is its place among the crop items 140 to 149 (GameScript.PickCropSuccess gives
+    /// item 140 + tier); maxHP is the days it grows until ripe: Dalton tells that a carrot takes
+    /// about 2, and the others are not told, so they take as long.
+    /// </summary>
+    static void Crop(CropScript crop, string name)
+    {
+        crop.tier = Array.IndexOf(CropItems, name);
+        crop.maxHP = 2;
+    }
+
+    static readonly string[] CropItems = { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
 
     /// <summary>
     /// A house of 4 by 3 cells, its door in the bottom row, second cell: where the player who
@@ -130,6 +146,15 @@ public static class Prefabs
         }
         With<ChunkScript>(go, c => c.walls = walls);
         return go;
+    }
+
+    /// <summary>A forest tree's sprites per stage, 0 stump to 3 tall, in each season's set (WoodScript.SetNormal).</summary>
+    static void TreeDebris(WoodScript w)
+    {
+        w.isTreeDebris = true;
+        w.treeDebris = new Sprite[4];
+        w.treeDebrisW = new Sprite[4];
+        w.treeDebrisA = new Sprite[4];
     }
 
     static T Put<T>(string name, string tag, int layer, int width, int height, Action<T> set = null) where T : MonoBehaviour

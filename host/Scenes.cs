@@ -26,6 +26,9 @@ public static class Scenes
         game.mask = 73551360;
         game.forestWidth = game.forestHeight = game.CavernWidth = game.CavernHeight = 10;
         game.maxForestChunks = game.maxCavernChunks = 20;
+        // The build panel's 40 option slots, which RefreshBuildPanel fills for a page.
+        game.buildOptionIcon = new UnityEngine.UI.Image[40];
+        game.bBuildOption = new GameObject[40];
         // The inventory's ten top buttons (its pages), which ItemStand and CloseInventory go through.
         game.inventoryTopButton = new GameObject[10];
 
@@ -42,12 +45,32 @@ public static class Scenes
         controller.animatorHair = game.hairSpriteObj.GetComponent<Animator>();
         controller.animatorOutfit = game.outfitSpriteObj.GetComponent<Animator>();
 
-        // The starting town that a new game scans into its first map: the two first townsfolk's houses,
-        // under the town's object, which travelling hides (TravelToLocation).
+        // The starting town that a new game scans into its first map: the two first townsfolk's houses
+        // and what lies around them, all under the town's object, which travelling hides (TravelToLocation).
         game.mainTownObj = new GameObject("Main Town");
+        System.Collections.Generic.List<GameObject> before = new System.Collections.Generic.List<GameObject>(StandIn.SceneObjects);
         Prefabs.House("Willow's House").transform.position = new Vector3(-0.4f, 0.2f, 0f);
         Prefabs.House("Dalton's House").transform.position = new Vector3(0.8f, 0.2f, 0f);
+
+        // East of Willow's door a stone deposit; west of her house a tree, a bug above it and, below
+        // it, a pond of 5 by 4 cells on layer 14 (the water that fishing and ResetFish probe for)
+        // with a fish in it.
+        GameObject pond = new GameObject("Pond");
+        pond.layer = 14;
+        pond.transform.position = new Vector3(-1.0f, -0.8f, 0f);
+        BoxCollider2D water = pond.AddComponent<BoxCollider2D>();
+        water.size = new Vector2(0.5f, 0.4f);
+        water.offset = new Vector2(0.2f, 0.1f);
+        MapObject("Stone Deposit", 0.1f, 0.1f);
+        MapObject("Tall Tree", -0.9f, 0.1f);
+        MapObject("Bug", -0.8f, 0.4f);
+        MapObject("Fish", -0.8f, -0.7f);
         foreach (GameObject go in StandIn.SceneObjects)
-            if (go.tag == "house") go.transform.SetParent(game.mainTownObj.transform, true);
+            if (go.transform.parent == null && !before.Contains(go)) go.transform.SetParent(game.mainTownObj.transform, true);
+    }
+
+    static void MapObject(string name, float x, float y)
+    {
+        Object.Instantiate(Resources.Load<GameObject>("Object/" + name), new Vector3(x, y, 0f), Quaternion.identity).name = name;
     }
 }

@@ -20,6 +20,8 @@ public static class Engine
     public static void StartProgram()
     {
         StandIn.Reset();
+        // A fresh process starts on slot 0; a test that continued another slot must not carry it over.
+        MenuScript.curSave = 0;
         Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Start();
         StandIn.Frame();
