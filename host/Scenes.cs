@@ -29,7 +29,7 @@ public static class Scenes
         // The build panel's 40 option slots, which RefreshBuildPanel fills for a page.
         game.buildOptionIcon = new UnityEngine.UI.Image[40];
         game.bBuildOption = new GameObject[40];
-        // The inventory's ten page buttons (items by forty, the last the tools).
+        // The inventory's ten top buttons (its pages), which ItemStand and CloseInventory go through.
         game.inventoryTopButton = new GameObject[10];
 
         GameObject player = new GameObject("Player");
@@ -45,7 +45,10 @@ public static class Scenes
         controller.animatorHair = game.hairSpriteObj.GetComponent<Animator>();
         controller.animatorOutfit = game.outfitSpriteObj.GetComponent<Animator>();
 
-        // The starting town that a new game scans into its first map: the two first townsfolk's houses.
+        // The starting town that a new game scans into its first map: the two first townsfolk's houses
+        // and what lies around them, all under the town's object, which travelling hides (TravelToLocation).
+        game.mainTownObj = new GameObject("Main Town");
+        System.Collections.Generic.List<GameObject> before = new System.Collections.Generic.List<GameObject>(StandIn.SceneObjects);
         Prefabs.House("Willow's House").transform.position = new Vector3(-0.4f, 0.2f, 0f);
         Prefabs.House("Dalton's House").transform.position = new Vector3(0.8f, 0.2f, 0f);
 
@@ -62,6 +65,8 @@ public static class Scenes
         MapObject("Tall Tree", -0.9f, 0.1f);
         MapObject("Bug", -0.8f, 0.4f);
         MapObject("Fish", -0.8f, -0.7f);
+        foreach (GameObject go in StandIn.SceneObjects)
+            if (go.transform.parent == null && !before.Contains(go)) go.transform.SetParent(game.mainTownObj.transform, true);
     }
 
     static void MapObject(string name, float x, float y)

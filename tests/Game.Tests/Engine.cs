@@ -20,6 +20,8 @@ public static class Engine
     public static void StartProgram()
     {
         StandIn.Reset();
+        // A fresh process starts on slot 0; a test that continued another slot must not carry it over.
+        MenuScript.curSave = 0;
         Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.Start();
         StandIn.Frame();
@@ -45,13 +47,32 @@ public static class Engine
         return Camera.main.GetComponent<GameScript>();
     }
 
-    /// <summary>A new game whose player has walked out of Willow's house and heard her out, free in town.</summary>
-    public static GameScript InTown(string name)
+    public static void Play(string input)
+    {
+        Program.Run(new System.IO.StringReader(input));
+    }
+
+    /// <summary>A new game whose intro is played out: the player walks out of Willow's house and hears her to the end.</summary>
+    public static GameScript FreeInTown(string name)
     {
         GameScript game = NewGame(name);
-        Program.Run(new System.IO.StringReader("key S 60\nwait 200\n"));
-        for (int i = 0; i < 40 && GameScript.talking; i++) Program.Run(new System.IO.StringReader("button Submit\nwait 40\n"));
+        Play("key S 60\nwait 200\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Play("button Submit\nwait 40\n");
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Assert.False(GameScript.talking || GameScript.interacting);
         return game;
+    }
+
+    public static void Walk(string key, int cells)
+    {
+        // A step of 0.1 takes about five frames at walking speed.
+        Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
+    }
+
+    public static void AssertAt(float x, float y)
+    {
+        Assert.Equal(x, PlayerController.pos.x, 3);
+        Assert.Equal(y, PlayerController.pos.y, 3);
     }
 
     public static T Add<T>(string name) where T : Component

@@ -75,7 +75,7 @@ public class HomeTests
     [Fact]
     public void DishCookedInTheTavernGoesIntoThePantry()
     {
-        Engine.InTown("Cook");
+        Engine.FreeInTown("Cook");
         Unlock(160);
         Gift(60, 20);
         Gift(100, 20);
@@ -131,7 +131,7 @@ public class HomeTests
     [Fact]
     public void WoodcuttingQuestFromTheBoardIsDoneAndPaid()
     {
-        Engine.InTown("Quin");
+        Engine.FreeInTown("Quin");
         Unlock(208);
         Unlock(726);
         Gift(61, 4);
@@ -170,7 +170,7 @@ public class HomeTests
     [Fact]
     public void MilestoneMailIsReadAtThePlacedMailboxForItsReward()
     {
-        Engine.InTown("Mae");
+        Engine.FreeInTown("Mae");
         Unlock(205);
         Gift(60, 1);
         Gift(100, 1);
