@@ -1,16 +1,10 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Ending the day: selling at the Marketplace stands, going to bed, travelling out of town.</summary>
 public class DayAndTravelTests
 {
-    static void NoExceptions()
-    {
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
-    }
-
     /// <summary>A new game played free, saved, changed as <paramref name="change"/> says, and continued into its next day.</summary>
     static void Continued(string name, Action<GameData> change)
     {
@@ -18,14 +12,7 @@ public class DayAndTravelTests
         // seeds keep the walks' way clear.
         UnityEngine.Random.InitState(3);
         Engine.FreeInTown(name);
-        Program.Click("QuickSave", null);
-        string file = Path.Combine(Application.persistentDataPath, "games0.json");
-        GameData data = JsonUtility.FromJson<GameData>(File.ReadAllText(file));
-        change(data);
-        File.WriteAllText(file, JsonUtility.ToJson(data));
-        UnityEngine.Random.InitState(7);
-        Engine.RestartProgram();
-        Engine.Play("wait 2\nclick ContinueGame 0\nwait 120\n");
+        Engine.ContinueChanged(change, seed: 7);
         Engine.AssertAt(-0.3f, 0.1f);
     }
 
@@ -61,7 +48,7 @@ public class DayAndTravelTests
         Engine.Walk("W", 1);
         Assert.Equal("My House", GameScript.adjacentObj[2].name);
         Engine.Play("button Submit\nwait 60\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Play("button Submit\nwait 40\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
         // Her visit leaves the player beside the bed, facing it.
         Engine.Walk("A", 1);
         Assert.Equal("Plain Bed", GameScript.adjacentObj[1].name);
@@ -117,7 +104,7 @@ public class DayAndTravelTests
         Engine.Walk("S", 1);
         int dew = GameScript.actualDew;
         Engine.Play("button Submit\nwait 60\n");
-        NoExceptions();
+        Engine.NoExceptions();
         Assert.Equal(dew + 20, GameScript.actualDew);
         Assert.Equal(-1, game.itemStand[0]);
         Assert.Equal(-1, game.itemStand[1]);
@@ -146,7 +133,7 @@ public class DayAndTravelTests
         Engine.Play("button Submit\nwait 30\n");
         Assert.Contains("[txtSelfDialogueText] 我怎么在这里谁啊，这又不是我的床！", StandIn.Log);
         Assert.DoesNotContain("[txtQuestionDestroy] 要睡觉吗？", StandIn.Log);
-        for (int i = 0; i < 10 && (GameScript.talking || GameScript.interacting); i++) Engine.Play("button Submit\nwait 40\n");
+        for (int i = 0; i < 10 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
         Engine.Walk("S", 3);
         Engine.Play("wait 60\n");
         Engine.AssertAt(-0.3f, 0.1f);
@@ -155,13 +142,13 @@ public class DayAndTravelTests
         Engine.Walk("D", 12);
         int day = GameScript.day, played = GameScript.daysPlayed;
         SleepInMyBed();
-        NoExceptions();
+        Engine.NoExceptions();
         Assert.Equal(day + 1, GameScript.day);
         Assert.Equal(played + 1, GameScript.daysPlayed);
         // A night in one's own bed gives the longer day, and the new day was saved.
         Assert.Equal(125, GameScript.maxDayEXP);
         Assert.Contains(StandIn.Log, line => line.StartsWith("[txtErrorMessage] 美美地睡了一觉后"));
-        GameData saved = JsonUtility.FromJson<GameData>(File.ReadAllText(Path.Combine(Application.persistentDataPath, "games0.json")));
+        GameData saved = Engine.ReadSave();
         Assert.Equal(day + 1, saved.day);
         Assert.False(GameScript.interacting);
     }
@@ -176,7 +163,7 @@ public class DayAndTravelTests
         Program.Click("TravelToLocation", "Forest Entrance");
         Engine.Play("wait 200\n");
         Assert.Equal("Forest Entrance", GameScript.curLocation);
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Play("button Submit\nwait 40\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
         Assert.Contains("[txtDialogueName] Fiona", StandIn.Log);
         // Lilith walks off; then to the first whirlybug, at (0.4, -0.3).
         Engine.Play("wait 400\n");
@@ -184,7 +171,7 @@ public class DayAndTravelTests
         Engine.Walk("S", 10);
         Assert.Equal("Whirlybug", GameScript.adjacentObj[0].name);
         Engine.Play("button Submit\nwait 300\n");
-        NoExceptions();
+        Engine.NoExceptions();
         Assert.Equal("Endless Forest", GameScript.curLocation);
         Assert.False(GameScript.interacting);
         // The forest was grown from chunk (0, 0), and the player stands on one of its chunks.
@@ -198,7 +185,7 @@ public class DayAndTravelTests
         // Leaving goes back out to the entrance on foot, below the balloon.
         Program.Click("QuitGame", null);
         Engine.Play("wait 120\n");
-        NoExceptions();
+        Engine.NoExceptions();
         Assert.Equal("Forest Entrance", GameScript.curLocation);
         Engine.AssertAt(-0.2f, 0.1f);
         Assert.False(GameScript.interacting);

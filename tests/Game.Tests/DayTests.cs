@@ -14,7 +14,7 @@ public class DayTests
         int played = GameScript.daysPlayed;
         Program.Click("EndOfDayNext", null);
         StandIn.Frames(400);
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Engine.NoExceptions();
         Assert.Equal(new[] { 1, 0, 0, 2 }, new[] { GameScript.day, GameScript.week, GameScript.season, GameScript.year });
         Assert.Equal(played + 1, GameScript.daysPlayed);
         Assert.Contains("[txtNewDaySeason] Day 1 of Spring", StandIn.Log);

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,9 +49,28 @@ public static class Engine
         return Camera.main.GetComponent<GameScript>();
     }
 
+    /// <summary>Runs the host's input commands in <paramref name="input"/>, one a line.</summary>
     public static void Play(string input)
     {
-        Program.Run(new System.IO.StringReader(input));
+        Program.Run(new StringReader(input));
+    }
+
+    /// <summary>The input <paramref name="input"/> written <paramref name="times"/> times over.</summary>
+    public static string Repeat(string input, int times)
+    {
+        return string.Concat(Enumerable.Repeat(input, times));
+    }
+
+    /// <summary>One press of Submit, then 40 frames.</summary>
+    public static void Press()
+    {
+        Play("button Submit\nwait 40\n");
+    }
+
+    /// <summary>Fails with the exceptions' text if the scripts threw any.</summary>
+    public static void NoExceptions()
+    {
+        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
     }
 
     /// <summary>A new game whose intro is played out: the player walks out of Willow's house and hears her to the end.</summary>
@@ -57,24 +78,83 @@ public static class Engine
     {
         GameScript game = NewGame(name);
         Play("key S 60\nwait 200\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Play("button Submit\nwait 40\n");
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Press();
+        NoExceptions();
         Assert.False(GameScript.talking || GameScript.interacting);
         return game;
     }
 
+    /// <summary>Holds <paramref name="key"/> for about <paramref name="cells"/> cells' walk, then waits 10 frames.</summary>
     public static void Walk(string key, int cells)
     {
         // A step of 0.1 takes about five frames at walking speed.
         Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
     }
 
+    /// <summary>Asserts the player stands at (<paramref name="x"/>, <paramref name="y"/>).</summary>
     public static void AssertAt(float x, float y)
     {
         Assert.Equal(x, PlayerController.pos.x, 3);
         Assert.Equal(y, PlayerController.pos.y, 3);
     }
 
+    /// <summary>The object the player faces (null if none).</summary>
+    public static GameObject Faced()
+    {
+        return GameScript.adjacentObj[GameScript.facingDir];
+    }
+
+    /// <summary>What the townsfolk's gifts send the game: <paramref name="q"/> of item <paramref name="id"/>.</summary>
+    public static void Gift(int id, int q)
+    {
+        Camera.main.SendMessage("AddItemMsg", new[] { id, q });
+    }
+
+    /// <summary>What the townsfolk's unlocks send the game (Dialogue sends Unlock), its popup then taken.</summary>
+    public static void Unlock(int id)
+    {
+        Camera.main.SendMessage("Unlock", id);
+        TakeUnlock();
+    }
+
+    /// <summary>Takes the unlock popup that is showing with a press of Submit, once it can be taken.</summary>
+    public static void TakeUnlock()
+    {
+        Play("wait 20\nbutton Submit\nwait 30\n");
+    }
+
+    /// <summary>The path of save slot <paramref name="slot"/>'s file.</summary>
+    public static string SaveFile(int slot = 0)
+    {
+        return Path.Combine(Application.persistentDataPath, "games" + slot + ".json");
+    }
+
+    /// <summary>What save slot <paramref name="slot"/>'s file holds now (nothing is saved first).</summary>
+    public static GameData ReadSave(int slot = 0)
+    {
+        return JsonUtility.FromJson<GameData>(File.ReadAllText(SaveFile(slot)));
+    }
+
+    /// <summary>The game quick-saved, and what its file (slot 0) then holds.</summary>
+    public static GameData Saved()
+    {
+        Program.Click("QuickSave", null);
+        return ReadSave();
+    }
+
+    /// <summary>The game saved, changed as <paramref name="change"/> says, and slot 0 continued 300 frames in a second run (Random seeded with <paramref name="seed"/> just before, if given); returns the changed data.</summary>
+    public static GameData ContinueChanged(Action<GameData> change, int? seed = null)
+    {
+        GameData data = Saved();
+        change(data);
+        File.WriteAllText(SaveFile(), JsonUtility.ToJson(data));
+        if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
+        RestartProgram();
+        Play("wait 2\nclick ContinueGame 0\nwait 300\n");
+        return data;
+    }
+
+    /// <summary>A new object named <paramref name="name"/> with a <typeparamref name="T"/> added.</summary>
     public static T Add<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();

@@ -1,54 +1,9 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class FarmTests
 {
-    static void Play(string input)
-    {
-        Program.Run(new StringReader(input));
-    }
-
-    static string Repeat(string input, int times)
-    {
-        return string.Concat(Enumerable.Repeat(input, times));
-    }
-
-    /// <summary>A new game whose player has walked out of Willow's house and heard her out.</summary>
-    static GameScript InTown(string name)
-    {
-        GameScript game = Engine.NewGame(name);
-        Play("key S 60\nwait 200\n");
-        for (int i = 0; i < 40 && GameScript.talking; i++) Play("button Submit\nwait 40\n");
-        Assert.False(GameScript.talking);
-        Assert.False(GameScript.interacting);
-        return game;
-    }
-
-    /// <summary>What the townsfolk's gifts and unlocks send the game; an unlock shows a panel that a press takes.</summary>
-    static void Gift(int id, int q)
-    {
-        Camera.main.SendMessage("AddItemMsg", new[] { id, q });
-    }
-
-    static void Unlock(int id)
-    {
-        Camera.main.SendMessage("Unlock", id);
-        TakeUnlock();
-    }
-
-    static void TakeUnlock()
-    {
-        Play("wait 20\nbutton Submit\nwait 30\n");
-    }
-
-    static GameData Saved()
-    {
-        Program.Click("QuickSave", null);
-        return JsonUtility.FromJson<GameData>(File.ReadAllText(Path.Combine(Application.persistentDataPath, "games0.json")));
-    }
-
     static int Pickups(string item)
     {
         return StandIn.Log.Count(l => l == "[txtPickupNotification 0] +1 " + item);
@@ -57,33 +12,33 @@ public class FarmTests
     [Fact]
     public void TilledCarrotRipensOverTwoNightsAndIsPicked()
     {
-        GameScript game = InTown("Fern");
-        Gift(2, 20);
+        GameScript game = Engine.FreeInTown("Fern");
+        Engine.Gift(2, 20);
         // The first carrot seeds unlock the carrot crop.
-        Gift(140, 6);
-        TakeUnlock();
-        Unlock(720);
+        Engine.Gift(140, 6);
+        Engine.TakeUnlock();
+        Engine.Unlock(720);
         Vector3 at = game.playerTransform.position;
         Vector3Int cell = game.tilemapTilledSoil.WorldToCell(at - new Vector3(0f, 0.05f, 0f));
 
         // Edit mode: till the ground under the cursor, then plant a carrot on it.
         Program.Click("EditMode", null);
-        Play("wait 60\n");
+        Engine.Play("wait 60\n");
         Program.Click("SelectAction", "2");
         Program.Click("SelectBuildOption", "1");
-        Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 10\n");
+        Engine.Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 10\n");
         Assert.True(game.tilemapTilledSoil.HasTile(cell));
-        Play("button Cancel\nwait 20\n");
+        Engine.Play("button Cancel\nwait 20\n");
         Program.Click("SelectAction", "3");
         Program.Click("HoverTopBuildButton", "1");
         Program.Click("SelectTopBuildButton", "1");
         Program.Click("SelectBuildOption", "0");
-        Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 10\n");
-        Play(Repeat("button Cancel\nwait 20\n", 3) + "button Cancel\nwait 80\n");
+        Engine.Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 10\n");
+        Engine.Play(Engine.Repeat("button Cancel\nwait 20\n", 3) + "button Cancel\nwait 80\n");
         Assert.Contains(StandIn.SceneObjects, o => o.name == "Carrot" && o.activeInHierarchy && Vector3.Distance(o.transform.position, at) < 0.01f);
 
         // Step beside it, face it: not ripe yet.
-        Play("key D 3\nwait 20\nkey W 3\nwait 20\nbutton Submit\nwait 60\n");
+        Engine.Play("key D 3\nwait 20\nkey W 3\nwait 20\nbutton Submit\nwait 60\n");
         Assert.Equal(0, Pickups("Carrot"));
 
         for (int night = 0; night < 2; night++)
@@ -91,10 +46,10 @@ public class FarmTests
             Program.Click("EndOfDayNext", null);
             StandIn.Frames(400);
         }
-        Play("button Submit\nwait 60\n");
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.NoExceptions();
         Assert.Equal(1, Pickups("Carrot"));
-        GameData saved = Saved();
+        GameData saved = Engine.Saved();
         Assert.Equal(19, saved.inventory[2]);
         Assert.Equal(6, saved.inventory[140]);
         Assert.Contains("Carrot", saved.mapObjectString.Split('/'));
@@ -103,31 +58,31 @@ public class FarmTests
     [Fact]
     public void HousePlacedAndMovedIsSavedWhereItWasPutDown()
     {
-        InTown("Hal");
-        Unlock(123);
-        Gift(60, 8);
-        Gift(100, 8);
+        Engine.FreeInTown("Hal");
+        Engine.Unlock(123);
+        Engine.Gift(60, 8);
+        Engine.Gift(100, 8);
 
         Program.Click("EditMode", null);
-        Play("wait 60\n");
+        Engine.Play("wait 60\n");
         Program.Click("SelectAction", "4");
         Program.Click("HoverTopBuildButton", "0");
         Program.Click("SelectTopBuildButton", "0");
         Program.Click("SelectBuildOption", "3");
-        Play(Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+        Engine.Play(Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
         GameObject house = StandIn.SceneObjects.Single(o => o.name == "Dudley's House");
         Vector3 placed = house.transform.position;
 
         // Move: pick it up, carry it three cells right, put it down; then leave edit mode.
         Program.Click("SelectAction", "0");
-        Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n" + Repeat("axis Horizontal 1 3\nwait 12\n", 3) + "button Submit 3\nwait 30\n");
-        Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+        Engine.Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n" + Engine.Repeat("axis Horizontal 1 3\nwait 12\n", 3) + "button Submit 3\nwait 30\n");
+        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
         Vector3 moved = house.transform.position;
         Assert.Equal(0.3f, moved.x - placed.x, 3);
         Assert.Equal(placed.y, moved.y, 3);
 
-        GameData saved = Saved();
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        GameData saved = Engine.Saved();
+        Engine.NoExceptions();
         Assert.Equal(0, saved.inventory[60]);
         Assert.Equal(2, saved.discoverLevel[123]);
         string[] map = saved.mapObjectString.Split('/');

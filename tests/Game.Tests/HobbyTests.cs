@@ -1,44 +1,9 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class HobbyTests
 {
-    /// <summary>A new game played through Willow's welcome outside her house, the player then free in town.</summary>
-    static GameScript InTown()
-    {
-        GameScript game = Engine.NewGame("Hal");
-        Program.Run(new StringReader("key S 60\nwait 200\n"));
-        for (int i = 0; i < 40 && GameScript.talking; i++) Press();
-        Assert.False(GameScript.talking);
-        return game;
-    }
-
-    static void Walk(string key)
-    {
-        Program.Run(new StringReader("key " + key + " 60\nwait 20\n"));
-    }
-
-    static void Press()
-    {
-        Program.Run(new StringReader("button Submit\nwait 40\n"));
-    }
-
-    /// <summary>The tool as the townsfolk's talks give it (Dialogue sends Unlock), its popup accepted.</summary>
-    static void GetTool(int id)
-    {
-        Camera.main.SendMessage("Unlock", id);
-        StandIn.Frames(20);
-        Program.Click("TryToAcceptUnlock", null);
-    }
-
-    static int[] Inventory()
-    {
-        Program.Click("QuickSave", null);
-        return JsonUtility.FromJson<GameData>(File.ReadAllText(Path.Combine(Application.persistentDataPath, "games0.json"))).inventory;
-    }
-
     static int[] Gained(int[] before, int[] after)
     {
         return Enumerable.Range(0, after.Length).SelectMany(i => Enumerable.Repeat(i, after[i] - before[i])).ToArray();
@@ -47,19 +12,19 @@ public class HobbyTests
     [Fact]
     public void ChoppingATreeDownToNothingGivesWoodEachChop()
     {
-        InTown();
-        Walk("A");
+        Engine.FreeInTown("Hal");
+        Engine.Walk("A", 12);
         GameObject tree = GameScript.adjacentObj[1];
         Assert.Equal("Tall Tree", tree.name);
-        GetTool(726);
+        Engine.Unlock(726);
         foreach (string stage in new[] { "Medium Tree", "Small Tree", "Tree Stump" })
         {
-            Press();
+            Engine.Press();
             Assert.Equal(stage, tree.name);
         }
-        Press();
+        Engine.Press();
         Assert.True(tree == null);
-        Assert.Equal(4, Inventory()[40]);
+        Assert.Equal(4, Engine.Saved().inventory[40]);
         Assert.Contains("[txtPickupNotification 0] +4 Wood", StandIn.Log);
         Assert.Empty(StandIn.Exceptions);
     }
@@ -67,32 +32,32 @@ public class HobbyTests
     [Fact]
     public void MiningADepositGivesItsOre()
     {
-        InTown();
-        Walk("D");
+        Engine.FreeInTown("Hal");
+        Engine.Walk("D", 12);
         GameObject deposit = GameScript.adjacentObj[3];
         Assert.Equal("Stone Deposit", deposit.name);
-        GetTool(723);
-        Press();
+        Engine.Unlock(723);
+        Engine.Press();
         Assert.True(deposit == null);
-        Assert.Equal(1, Inventory()[80]);
+        Assert.Equal(1, Engine.Saved().inventory[80]);
         Assert.Contains("[txtPickupNotification 0] +1 Stone", StandIn.Log);
     }
 
     [Fact]
     public void BugCaughtWithTheNetGoesIntoTheInventory()
     {
-        InTown();
-        Walk("A");
-        Walk("W");
+        Engine.FreeInTown("Hal");
+        Engine.Walk("A", 12);
+        Engine.Walk("W", 12);
         GameObject bug = GameScript.adjacentObj[2];
         Assert.Equal("Bug", bug.name);
-        GetTool(729);
-        int[] before = Inventory();
+        Engine.Unlock(729);
+        int[] before = Engine.Saved().inventory;
         // A seed whose roll lets the bug be caught rather than hop away.
         Random.InitState(2);
-        Press();
+        Engine.Press();
         Assert.True(bug == null);
-        int[] got = Gained(before, Inventory());
+        int[] got = Gained(before, Engine.Saved().inventory);
         Assert.Single(got);
         Assert.InRange(got[0], 200, 291);
         Assert.False(GameScript.interacting);
@@ -101,21 +66,21 @@ public class HobbyTests
     [Fact]
     public void FishThatBitesIsReeledInAndKept()
     {
-        GameScript game = InTown();
-        Walk("A");
-        Walk("S");
+        GameScript game = Engine.FreeInTown("Hal");
+        Engine.Walk("A", 12);
+        Engine.Walk("S", 12);
         Assert.Equal("Pond", GameScript.adjacentObj[0].name);
         GameObject fish = StandIn.SceneObjects.Single(o => o.name == "Fish");
-        GetTool(732);
-        int[] before = Inventory();
-        Press();
+        Engine.Unlock(732);
+        int[] before = Engine.Saved().inventory;
+        Engine.Press();
         Assert.True(GameScript.fishing);
         // The splash at the bobber shows the bite.
         for (int f = 0; f < 300 && game.particleWaterObj.transform.position.z != -3f; f++) StandIn.Frame();
-        Press();
+        Engine.Press();
         Assert.False(GameScript.fishing);
         Assert.True(fish == null);
-        int[] got = Gained(before, Inventory());
+        int[] got = Gained(before, Engine.Saved().inventory);
         Assert.Single(got);
         Assert.Contains(got[0], new[] { 160, 164, 168, 249, 250, 284 });
     }
@@ -123,25 +88,25 @@ public class HobbyTests
     [Fact]
     public void FishingNeedsARodAndScaresTheFishWhenReeledInBeforeABite()
     {
-        InTown();
-        Walk("A");
-        Walk("S");
+        Engine.FreeInTown("Hal");
+        Engine.Walk("A", 12);
+        Engine.Walk("S", 12);
         GameObject fish = StandIn.SceneObjects.Single(o => o.name == "Fish");
-        Press();
+        Engine.Press();
         Assert.False(GameScript.fishing);
         Assert.Contains("[txtSelfDialogueText] 我还没有钓竿呢！", StandIn.Log);
-        Press();
+        Engine.Press();
         Assert.False(GameScript.interacting);
 
-        GetTool(732);
-        int[] before = Inventory();
-        Press();
+        Engine.Unlock(732);
+        int[] before = Engine.Saved().inventory;
+        Engine.Press();
         Assert.True(GameScript.fishing);
-        Press();
+        Engine.Press();
         Assert.False(GameScript.fishing);
         Assert.True(fish != null && !fish.GetComponent<BoxCollider2D>().enabled);
         StandIn.Frames(90);
         Assert.True(fish == null);
-        Assert.Empty(Gained(before, Inventory()));
+        Assert.Empty(Gained(before, Engine.Saved().inventory));
     }
 }

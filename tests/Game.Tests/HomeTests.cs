@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,123 +5,70 @@ using Xunit;
 /// <summary>Cooking in the tavern, the quest board and the mailbox, each played from a new game.</summary>
 public class HomeTests
 {
-    static void Play(string input)
-    {
-        Program.Run(new StringReader(input));
-    }
-
-    static string Repeat(string input, int times)
-    {
-        return string.Concat(Enumerable.Repeat(input, times));
-    }
-
-    static void Walk(string key, int cells)
-    {
-        Play("key " + key + " " + (cells * 5) + "\nwait 10\n");
-    }
-
-    static GameObject Faced()
-    {
-        return GameScript.adjacentObj[GameScript.facingDir];
-    }
-
-    /// <summary>What the townsfolk's unlocks send the game; the popup is taken with a press.</summary>
-    static void Unlock(int id)
-    {
-        Camera.main.SendMessage("Unlock", id);
-        Play("wait 20\nbutton Submit\nwait 30\n");
-    }
-
-    static void Gift(int id, int q)
-    {
-        Camera.main.SendMessage("AddItemMsg", new[] { id, q });
-    }
-
     /// <summary>Edit mode: the build page's option placed where the cursor is moved to, then back out.</summary>
     static void Place(int page, int option, string moves)
     {
         Program.Click("EditMode", null);
-        Play("wait 60\n");
+        Engine.Play("wait 60\n");
         Program.Click("SelectAction", "4");
         Program.Click("HoverTopBuildButton", page.ToString());
         Program.Click("SelectTopBuildButton", page.ToString());
         Program.Click("SelectBuildOption", option.ToString());
-        Play(moves + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
-        Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
-    }
-
-    static string SaveFile()
-    {
-        return Path.Combine(Application.persistentDataPath, "games0.json");
-    }
-
-    static GameData Saved()
-    {
-        Program.Click("QuickSave", null);
-        return JsonUtility.FromJson<GameData>(File.ReadAllText(SaveFile()));
-    }
-
-    /// <summary>The game saved, changed as <paramref name="change"/> says, and continued in a second run.</summary>
-    static void ContinueChanged(System.Action<GameData> change)
-    {
-        GameData data = Saved();
-        change(data);
-        File.WriteAllText(SaveFile(), JsonUtility.ToJson(data));
-        Engine.RestartProgram();
-        Play("wait 2\nclick ContinueGame 0\nwait 300\n");
+        Engine.Play(moves + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
     }
 
     [Fact]
     public void DishCookedInTheTavernGoesIntoThePantry()
     {
         Engine.FreeInTown("Cook");
-        Unlock(160);
-        Gift(60, 20);
-        Gift(100, 20);
+        Engine.Unlock(160);
+        Engine.Gift(60, 20);
+        Engine.Gift(100, 20);
         // The Tavern, on the structures page, five cells below the player; its door is its second cell.
-        Place(1, 0, Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        Place(1, 0, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
         // Bubsy's first visit to the tavern, a scene for when she lives in town, is taken as seen.
-        ContinueChanged(d => d.cutsceneLevel[7] = 1);
-        Walk("D", 2);
-        Walk("W", 1);
-        Play("button Submit\nwait 200\n");
+        Engine.ContinueChanged(d => d.cutsceneLevel[7] = 1);
+        Engine.Walk("D", 2);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
         Assert.Equal(20, GameScript.curHouse);
-        Gift(120, 3);
-        Play("wait 20\n");
-        Gift(140, 3);
-        Play("wait 20\nbutton Submit\nwait 30\n");
+        Engine.Gift(120, 3);
+        Engine.Play("wait 20\n");
+        Engine.Gift(140, 3);
+        Engine.Play("wait 20\nbutton Submit\nwait 30\n");
 
         // From the right of the ingredients table: a Slimeapple and a Carrot from the fruit and vegetable page.
-        Walk("D", 3);
-        Walk("W", 3);
-        Walk("A", 1);
-        Assert.Equal("Ingredients", Faced().name);
-        Play("button Submit\nwait 30\n");
+        Engine.Walk("D", 3);
+        Engine.Walk("W", 3);
+        Engine.Walk("A", 1);
+        Assert.Equal("Ingredients", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
         Program.Click("HoverTopInventoryButton", "3");
         Program.Click("SelectItem", "0");
         Program.Click("SelectItem", "20");
-        Play("button Cancel\nwait 30\n");
+        Engine.Play("button Cancel\nwait 30\n");
         // The bubble pot above: the new recipe is cooked, and its unlock popup taken.
-        Walk("W", 2);
-        Assert.Equal("Bubble", Faced().name);
-        Play("button Submit\nwait 60\nbutton Submit\nwait 60\n");
+        Engine.Walk("W", 2);
+        Assert.Equal("Bubble", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\nbutton Submit\nwait 60\n");
         Assert.Contains("[txtUnlockName] Bubbly Dragon", StandIn.Log);
         Assert.Contains("[txtEXP] +10 Cooking经验", StandIn.Log);
 
         // The recipe book cooks a known recipe at once from the inventory.
-        Walk("A", 2);
-        Walk("W", 1);
-        Assert.Equal("Recipes", Faced().name);
-        Play("button Submit\nwait 60\n");
+        Engine.Walk("A", 2);
+        Engine.Walk("W", 1);
+        Assert.Equal("Recipes", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
         Assert.Contains("[txtRecipesUnlocked] 1/40", StandIn.Log);
         Program.Click("HoverRecipeButton", "1");
         Program.Click("InstantlyCookRecipe", "1");
-        Play("button Cancel\nwait 60\n");
+        Engine.Play("button Cancel\nwait 60\n");
         Assert.Contains("[txtTimesCooked] 2", StandIn.Log);
         Assert.False(GameScript.interacting);
 
-        GameData saved = Saved();
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        GameData saved = Engine.Saved();
+        Engine.NoExceptions();
         Assert.Equal(1, saved.inventory[120]);
         Assert.Equal(1, saved.inventory[140]);
         Assert.Equal(new[] { 1, 1, -1 }, saved.pantryItem.Take(3));
@@ -132,12 +78,12 @@ public class HomeTests
     public void WoodcuttingQuestFromTheBoardIsDoneAndPaid()
     {
         Engine.FreeInTown("Quin");
-        Unlock(208);
-        Unlock(726);
-        Gift(61, 4);
+        Engine.Unlock(208);
+        Engine.Unlock(726);
+        Engine.Gift(61, 4);
         // The Quest Board two cells right of the player, by Willow's door.
-        Place(2, 8, Repeat("axis Horizontal 1 3\nwait 12\n", 2));
-        ContinueChanged(d => { });
+        Place(2, 8, Engine.Repeat("axis Horizontal 1 3\nwait 12\n", 2));
+        Engine.ContinueChanged(d => { });
         // A seed whose new day asks Willow, the one townsperson in town, for four trees cut.
         Random.InitState(117);
         Program.Click("EndOfDayNext", null);
@@ -145,23 +91,23 @@ public class HomeTests
         Assert.Contains("Generated Quest.    questType: 2     questId: 2    questTownsfolk:1questQ:4", StandIn.Log);
 
         // The tree west of Willow's house, cut down in four chops.
-        Walk("A", 6);
-        Walk("W", 1);
-        Walk("A", 1);
-        Assert.Equal("Tall Tree", Faced().name);
-        Play(Repeat("button Submit\nwait 40\n", 4) + "wait 30\n");
-        Walk("S", 1);
-        Walk("D", 6);
-        Walk("W", 1);
-        Walk("D", 1);
-        Assert.Equal("Quest Board", Faced().name);
-        Play("button Submit\nwait 30\n");
+        Engine.Walk("A", 6);
+        Engine.Walk("W", 1);
+        Engine.Walk("A", 1);
+        Assert.Equal("Tall Tree", Engine.Faced().name);
+        Engine.Play(Engine.Repeat("button Submit\nwait 40\n", 4) + "wait 30\n");
+        Engine.Walk("S", 1);
+        Engine.Walk("D", 6);
+        Engine.Walk("W", 1);
+        Engine.Walk("D", 1);
+        Assert.Equal("Quest Board", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
         Assert.Contains("[txtQuest 0] （ 完 成 ） 非 常 感 谢 ， Quin！ 我 会 给 你 一 些 露 珠 ！ ", StandIn.Log);
         Program.Click("ClaimQuestReward", "0");
-        Play("wait 120\nbutton Cancel\nwait 30\n");
+        Engine.Play("wait 120\nbutton Cancel\nwait 30\n");
 
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
-        GameData saved = Saved();
+        Engine.NoExceptions();
+        GameData saved = Engine.Saved();
         Assert.Equal(20, saved.dew);
         Assert.Equal(0, saved.questType[0]);
         Assert.Equal(1, saved.questsCompleted);
@@ -171,32 +117,32 @@ public class HomeTests
     public void MilestoneMailIsReadAtThePlacedMailboxForItsReward()
     {
         Engine.FreeInTown("Mae");
-        Unlock(205);
-        Gift(60, 1);
-        Gift(100, 1);
+        Engine.Unlock(205);
+        Engine.Gift(60, 1);
+        Engine.Gift(100, 1);
         // The Mailbox, the cursor moved three cells right and two down.
-        Place(2, 5, Repeat("axis Horizontal 1 3\nwait 12\n", 3) + Repeat("axis Vertical -1 3\nwait 12\n", 2));
+        Place(2, 5, Engine.Repeat("axis Horizontal 1 3\nwait 12\n", 3) + Engine.Repeat("axis Vertical -1 3\nwait 12\n", 2));
         // Woodcutting experience at level 5, the first milestone; the next morning brings its letter.
-        ContinueChanged(d => d.hobbyEXP[2] = 42);
+        Engine.ContinueChanged(d => d.hobbyEXP[2] = 42);
         Program.Click("EndOfDayNext", null);
         StandIn.Frames(400);
         GameObject mailbox = StandIn.SceneObjects.Single(o => o.name == "Mailbox" && o.GetComponent<BoxCollider2D>() != null);
         Assert.True(mailbox.GetComponent<MailboxScript>().excla.activeSelf);
-        int[] before = Saved().inventory;
+        int[] before = Engine.Saved().inventory;
 
-        Walk("W", 1);
-        Walk("D", 1);
-        Assert.Same(mailbox, Faced());
-        Play("button Submit\nwait 30\n");
+        Engine.Walk("W", 1);
+        Engine.Walk("D", 1);
+        Assert.Same(mailbox, Engine.Faced());
+        Engine.Play("button Submit\nwait 30\n");
         Program.Click("SelectUnreadMail", null);
         Assert.Contains("[txtMailDesc] 亲爱的Mae,\n\n做得好，竟然能到达5级伐木技能。给你份礼物！希望你会喜欢。\n\n-Willow", StandIn.Log);
         Program.Click("AcceptMailReward", null);
-        Play("wait 30\n");
+        Engine.Play("wait 30\n");
 
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Engine.NoExceptions();
         Assert.False(mailbox.GetComponent<MailboxScript>().excla.activeSelf);
         Assert.False(GameScript.interacting);
-        GameData saved = Saved();
+        GameData saved = Engine.Saved();
         Assert.Equal(5, saved.hobbyMilestone[2]);
         Assert.True(Enumerable.Range(0, before.Length).Sum(i => saved.inventory[i] - before[i]) > 0);
     }

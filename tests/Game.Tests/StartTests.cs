@@ -1,15 +1,9 @@
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class StartTests
 {
-    static GameData Saved(int slot)
-    {
-        return JsonUtility.FromJson<GameData>(File.ReadAllText(Path.Combine(Application.persistentDataPath, "games" + slot + ".json")));
-    }
-
     [Fact]
     public void NewGameReachesTheTownsFirstDay()
     {
@@ -19,7 +13,7 @@ public class StartTests
         Assert.Equal(1, GameScript.day);
         Assert.Contains("[txtDaysPlayed] Day 1 of Spring", StandIn.Log);
         Assert.False(GameScript.interacting);
-        Assert.Equal("Alice", Saved(0).playerName);
+        Assert.Equal("Alice", Engine.ReadSave(0).playerName);
     }
 
     [Fact]
@@ -31,8 +25,7 @@ public class StartTests
         GameScript.dew = 40;
         GameObject shell = new GameObject("5");
         Camera.main.SendMessage("PickupItem", new PackagePickup(5, shell));
-        Program.Click("QuickSave", null);
-        GameData first = Saved(0);
+        GameData first = Engine.Saved();
         Assert.Equal(1, first.inventory[5]);
 
         GameScript.day = 0;
@@ -40,12 +33,11 @@ public class StartTests
         Engine.RestartProgram();
         Program.Click("ContinueGame", "0");
         StandIn.Frames(300);
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Engine.NoExceptions();
         Assert.Equal("Bea", MenuScript.playerName);
         Assert.Equal(5, GameScript.day);
         Assert.Equal(40, GameScript.dew);
-        Program.Click("QuickSave", null);
-        GameData second = Saved(0);
+        GameData second = Engine.Saved();
         Assert.Equal(first.inventory, second.inventory);
         Assert.Equal(first.mapString, second.mapString);
     }
@@ -56,9 +48,9 @@ public class StartTests
         Engine.StartProgram();
         Program.Click("ContinueGame", "2");
         StandIn.Frames(900);
-        Assert.True(StandIn.Exceptions.Count == 0, string.Join("\n", StandIn.Exceptions));
+        Engine.NoExceptions();
         Assert.Equal(1, GameScript.day);
         Assert.Contains("[txtDaysPlayed] Day 1 of Spring", StandIn.Log);
-        Assert.Equal(string.Empty, Saved(2).playerName);
+        Assert.Equal(string.Empty, Engine.ReadSave(2).playerName);
     }
 }
