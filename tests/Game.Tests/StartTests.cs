@@ -28,9 +28,15 @@ public class StartTests
         GameData first = Engine.Saved();
         Assert.Equal(1, first.inventory[5]);
 
+        // The settings menu's volume buttons keep their level for the next run too.
+        Program.Click("ChangeMusicVolume", "0");
+        Assert.Equal(0.9f, MenuScript.musicVolume, 3);
+
         GameScript.day = 0;
         GameScript.dew = 0;
+        MenuScript.musicVolume = 1f;
         Engine.RestartProgram();
+        Assert.Equal(0.9f, MenuScript.musicVolume, 3);
         Program.Click("ContinueGame", "0");
         StandIn.Frames(300);
         Engine.NoExceptions();
