@@ -41,8 +41,6 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
 
-        public bool CompareTag(string value) { return go.tag == value; }
-
         public void SendMessage(string methodName) { go.SendMessage(methodName); }
 
         public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
@@ -71,8 +69,6 @@ namespace UnityEngine
                     StandIn.Call(mb, value ? "OnEnable" : "OnDisable");
             }
         }
-
-        public bool isActiveAndEnabled { get { return enabledFlag && go != null && go.activeInHierarchy; } }
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -98,8 +94,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-
-        public bool useGUILayout = true;
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -137,19 +131,9 @@ namespace UnityEngine
             if (routine != null) StandIn.Stop(routine);
         }
 
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine c in coroutines.ToArray())
-                if (c.routine.GetType().Name.Contains("<" + methodName + ">")) StandIn.Stop(c);
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines.ToArray()) StandIn.Stop(c);
         }
-
-        public void Invoke(string methodName, float time) { StartCoroutine(StandIn.InvokeLater(this, methodName, time)); }
-
-        public void CancelInvoke() { StopCoroutine("InvokeLater"); }
     }
 }

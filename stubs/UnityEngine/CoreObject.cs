@@ -20,7 +20,7 @@ namespace UnityEngine
             set { objectName = value; }
         }
 
-        public int GetInstanceID() { return instanceId; }
+        internal int GetInstanceID() { return instanceId; }
 
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
@@ -174,8 +174,6 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToArray())
                 Collect(child.gameObject, includeInactive, found);
         }
-
-        public bool CompareTag(string value) { return tag == value; }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 

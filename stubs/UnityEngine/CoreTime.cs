@@ -8,23 +8,20 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime { get { return StandIn.FrameSeconds * timeScale; } }
         public static float unscaledDeltaTime { get { return StandIn.FrameSeconds; } }
-        public static float fixedDeltaTime = 0.02f;
         public static int frameCount { get; private set; }
 
         internal static void Advance()
         {
             frameCount++;
             time += deltaTime;
-            unscaledTime += unscaledDeltaTime;
         }
 
         internal static void Reset()
         {
             timeScale = 1f;
-            time = unscaledTime = 0f;
+            time = 0f;
             frameCount = 0;
         }
     }
@@ -87,6 +84,5 @@ namespace UnityEngine
 
         public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
 
-        public static float GetAxisRaw(string name) { return GetAxis(name); }
     }
 }

@@ -74,8 +74,6 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
 
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
         public void SetParent(Transform p) { SetParent(p, true); }
 
         public void SetParent(Transform p, bool worldPositionStays)
@@ -112,25 +110,7 @@ namespace UnityEngine
             return t;
         }
 
-        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-
-        public void SetAsLastSibling()
-        {
-            if (parentTransform == null) return;
-            parentTransform.children.Remove(this);
-            parentTransform.children.Add(this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            if (parentTransform == null) return;
-            parentTransform.children.Remove(this);
-            parentTransform.children.Insert(0, this);
-        }
-
         public void Translate(Vector3 translation) { position = position + translation; }
-
-        public void Translate(float x, float y, float z) { position = position + new Vector3(x, y, z); }
 
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }

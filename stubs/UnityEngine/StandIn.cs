@@ -344,13 +344,6 @@ namespace UnityEngine
             return received;
         }
 
-        internal static IEnumerator InvokeLater(MonoBehaviour mb, string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            object r = Invoke(mb, methodName, null);
-            if (r is IEnumerator e) mb.StartCoroutine(e);
-        }
-
         // ---- coroutines ----
 
         internal static void Step(Coroutine c)
