@@ -44,6 +44,8 @@ public static class SceneScripts
         market.offset = new Vector2(0.5f, 0.25f);
         ItemStands(game);
         ForestEntrance(game);
+        AirBalloon(game);
+        CavernEntrance(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -168,6 +170,56 @@ public static class SceneScripts
             game.itemStandObj[i] = stand;
             game.itemStandSpriteObj[i] = item;
         }
+    }
+
+    /// <summary>
+    /// A cell of the scene under <paramref name="parent"/> at (<paramref name="x"/>, <paramref name="y"/>),
+    /// on <paramref name="layer"/>, found by the probes 0.05 below a cell's point.
+    /// </summary>
+    static GameObject Cell(GameObject parent, string name, int layer, float x, float y)
+    {
+        GameObject go = new GameObject(name);
+        go.layer = layer;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.1f, 0.1f);
+        box.offset = new Vector2(0f, -0.05f);
+        go.transform.SetParent(parent.transform, false);
+        go.transform.localPosition = new Vector3(x, y, 0f);
+        return go;
+    }
+
+    /// <summary>
+    /// The Air Balloon Platform, hidden until the map or the build menu places it: layer 25 like the
+    /// square, 6 by 4 cells from its bottom-left cell. The balloon's door (layer 16, named
+    /// airBalloonDoor) is the cell that a traveller arriving at the platform's point + (0.5, 0.3)
+    /// walks down through (TravelToLocation2); the balloon table (layer 10) opens the travel map.
+    /// </summary>
+    static void AirBalloon(GameScript game)
+    {
+        game.airBalloonPlatformObj = new GameObject("Air Balloon Platform");
+        game.airBalloonPlatformObj.SetActive(false);
+        game.airBalloonPlatformObj.layer = 25;
+        BoxCollider2D box = game.airBalloonPlatformObj.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.6f, 0.4f);
+        box.offset = new Vector2(0.25f, 0.1f);
+        Cell(game.airBalloonPlatformObj, "airBalloonDoor", 16, 0.5f, 0.2f);
+        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.2f, 0f);
+    }
+
+    /// <summary>
+    /// The Cavern Entrance: the balloon's door below where the balloon lands (0.6, 0.6); the
+    /// cavern's door (a layer 12 trigger tagged door, named doorCavern) above where the player
+    /// comes back out at (-0.4, 0.2), and on it the blocker shown once the cavern was explored.
+    /// </summary>
+    static void CavernEntrance(GameScript game)
+    {
+        game.CavernEntrance = new GameObject("Cavern Entrance");
+        game.CavernEntrance.SetActive(false);
+        Cell(game.CavernEntrance, "airBalloonDoor", 16, 0.6f, 0.5f);
+        GameObject door = Cell(game.CavernEntrance, "doorCavern", 12, -0.4f, 0.35f);
+        door.tag = "door";
+        door.GetComponent<BoxCollider2D>().isTrigger = true;
+        game.cavernBlocker = Cell(game.CavernEntrance, "Cavern Block", 10, -0.4f, 0.3f);
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

@@ -1,0 +1,57 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Places out of town: the Dust Cavern, the air balloon, the museum.</summary>
+public class PlacesTests
+{
+    [Fact]
+    public void CavernEntranceIntoTheDustCavernMiningASpireAndBackOut()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Cy");
+        // The Novice Axe: dust spires are cut as trees are.
+        Engine.Unlock(726);
+        Program.Click("TravelToLocation", "Cavern Entrance");
+        Engine.Play("wait 200\n");
+        // Stepped down out of the balloon, free to walk.
+        Assert.Equal("Cavern Entrance", GameScript.curLocation);
+        Engine.AssertAt(0.6f, 0.4f);
+        Assert.False(GameScript.interacting);
+
+        // The cavern's door is up at (-0.4, 0.3): the cavern is grown and the player put in it.
+        Engine.Walk("A", 10);
+        Engine.Walk("S", 1);
+        Engine.Play("wait 200\n");
+        Engine.NoExceptions();
+        Assert.Equal("Dust Cavern", GameScript.curLocation);
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Assert.NotNull(game.CavernParentObj.transform.Find("Chunk 0"));
+        Assert.False(GameScript.interacting);
+
+        // A tall spire two cells right and one down, past an ore: one cut takes it a stage down for a Dust (item 296).
+        Engine.Walk("W", 1);
+        Engine.Walk("D", 4);
+        Engine.Walk("S", 1);
+        Assert.Equal("Dust Spire 3", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Assert.Equal("Dust Spire 2", Engine.Faced().name);
+        Assert.Contains("[txtPickupNotification 0] +1 Dust", StandIn.Log);
+
+        // Leaving comes out on foot below the door, which is now blocked for the day.
+        Program.Click("QuitGame", null);
+        Engine.Play("wait 120\n");
+        Assert.Equal("Cavern Entrance", GameScript.curLocation);
+        Engine.AssertAt(-0.4f, 0.2f);
+        Assert.Equal("Cavern Block", GameScript.adjacentObj[2].name);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Equal("Cavern Entrance", GameScript.curLocation);
+        Assert.Contains("[txtSelfDialogueText] \"小心！因球球怪肆虐暂停开放。请明日再来！\"", StandIn.Log);
+        Engine.NoExceptions();
+        GameData saved = Engine.Saved();
+        Assert.Equal(1, saved.inventory[296]);
+        Assert.Equal(1, saved.enteredCavernCount);
+        Assert.True(saved.exploredCavernToday);
+    }
+}
