@@ -192,7 +192,8 @@ public static class SceneScripts
     /// The Air Balloon Platform, hidden until the map or the build menu places it: layer 25 like the
     /// square, 6 by 4 cells from its bottom-left cell. The balloon's door (layer 16, named
     /// airBalloonDoor) is the cell that a traveller arriving at the platform's point + (0.5, 0.3)
-    /// walks down through (TravelToLocation2); the balloon table (layer 10) opens the travel map.
+    /// walks down through (TravelToLocation2); the balloon table (layer 10), in front of its second cell, opens
+    /// the travel map. The table stands outside the platform's box, which the build preview probes.
     /// </summary>
     static void AirBalloon(GameScript game)
     {
@@ -203,7 +204,7 @@ public static class SceneScripts
         box.size = new Vector2(0.6f, 0.4f);
         box.offset = new Vector2(0.25f, 0.1f);
         Cell(game.airBalloonPlatformObj, "airBalloonDoor", 16, 0.5f, 0.2f);
-        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.2f, 0f);
+        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.2f, -0.1f);
     }
 
     /// <summary>

@@ -54,4 +54,51 @@ public class PlacesTests
         Assert.Equal(1, saved.enteredCavernCount);
         Assert.True(saved.exploredCavernToday);
     }
+
+    [Fact]
+    public void AirBalloonPlatformBuiltInTownFliesOutAndBack()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Bo");
+        Engine.Unlock(168);
+        Engine.Gift(60, 1);
+        Engine.Gift(100, 1);
+        // Edit mode, the structures page, the platform (structure 168): put down five cells below
+        // the player, at (-0.3, -0.4), for a plank and a brick.
+        Program.Click("EditMode", null);
+        Engine.Play("wait 60\n");
+        Program.Click("SelectAction", "4");
+        Program.Click("HoverTopBuildButton", "1");
+        Program.Click("SelectTopBuildButton", "1");
+        Program.Click("SelectBuildOption", "8");
+        Engine.Play(Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        GameObject platform = game.airBalloonPlatformObj;
+        Assert.True(platform.activeInHierarchy);
+        Assert.Equal(-0.3f, platform.transform.position.x, 3);
+        Assert.Equal(-0.4f, platform.transform.position.y, 3);
+        Assert.Contains("Air Balloon Platform", Engine.Saved().mapObjectString.Split('/'));
+
+        // Its table, in front of it, opens the travel map; a destination flies there.
+        Engine.Walk("S", 1);
+        Engine.Walk("D", 1);
+        Assert.Equal("balloonTable", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.True(game.menuAirBalloon.activeSelf);
+        Assert.True(GameScript.interacting);
+        Program.Click("TravelToLocation", "Cavern Entrance");
+        Engine.Play("wait 200\n");
+        Assert.Equal("Cavern Entrance", GameScript.curLocation);
+        Assert.False(platform.activeInHierarchy);
+
+        // Leaving flies home: the player steps out of the balloon, two cells down through its door.
+        Program.Click("QuitGame", null);
+        Engine.Play("wait 200\n");
+        Engine.NoExceptions();
+        Assert.Equal("Town", GameScript.curLocation);
+        Assert.True(platform.activeInHierarchy);
+        Engine.AssertAt(0.2f, -0.3f);
+        Assert.False(GameScript.interacting);
+    }
 }
