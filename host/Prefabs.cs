@@ -58,6 +58,13 @@ public static class Prefabs
             tavern.tag = "structure";
             return tavern;
         }
+        // The Museum likewise (house 21), its interior the scene's museum room (GameScript.museumIndoorObj).
+        if (name == "Museum")
+        {
+            GameObject museum = House(name);
+            museum.tag = "structure";
+            return museum;
+        }
         if (Townsfolk.Contains(name))
         {
             string tag;

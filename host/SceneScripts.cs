@@ -46,6 +46,7 @@ public static class SceneScripts
         ForestEntrance(game);
         AirBalloon(game);
         CavernEntrance(game);
+        Museum(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -221,6 +222,19 @@ public static class SceneScripts
         door.tag = "door";
         door.GetComponent<BoxCollider2D>().isTrigger = true;
         game.cavernBlocker = Cell(game.CavernEntrance, "Cavern Block", 10, -0.4f, 0.3f);
+    }
+
+    /// <summary>
+    /// The museum's interior, the room of house 21 (at x 10 + 21 * 5) with its way out at the
+    /// bottom; in its front room a stand for the rare item 300 (layer 10, tagged museumStand, named
+    /// by its item), which GameScript.Interact offers to donate.
+    /// </summary>
+    static void Museum(GameScript game)
+    {
+        game.museumIndoorObj = Object.Instantiate(Resources.Load<GameObject>("Indoor/Museum Indoor"), new Vector3(115f, 0f, 0f), Quaternion.identity);
+        game.museumIndoorObj.name = "Museum Indoor";
+        game.museumIndoorObj.SetActive(false);
+        Cell(game.museumIndoorObj, "300", 10, 0f, 0.3f).tag = "museumStand";
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

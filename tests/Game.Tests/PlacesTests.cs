@@ -101,4 +101,46 @@ public class PlacesTests
         Engine.AssertAt(0.2f, -0.3f);
         Assert.False(GameScript.interacting);
     }
+
+    [Fact]
+    public void RareItemDonatedAtTheMuseumsFrontRoomStand()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Mu");
+        Engine.Unlock(161);
+        Engine.Gift(60, 10);
+        Engine.Gift(100, 10);
+        // The Museum (structure 161), five cells below the player; its door is its second cell.
+        Program.Click("EditMode", null);
+        Engine.Play("wait 60\n");
+        Program.Click("SelectAction", "4");
+        Program.Click("HoverTopBuildButton", "1");
+        Program.Click("SelectTopBuildButton", "1");
+        Program.Click("SelectBuildOption", "1");
+        Engine.Play(Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+        // Laura's first visit to the museum, a scene for when she lives in town, is taken as seen.
+        Engine.ContinueChanged(d => d.cutsceneLevel[5] = 1);
+        Engine.Walk("D", 2);
+        Engine.Walk("W", 1);
+        Assert.Equal("Museum", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(21, GameScript.curHouse);
+
+        // A Moon Present (item 300), and up to its stand in the front room: asked, and donated.
+        Engine.Gift(300, 1);
+        Engine.Play("wait 20\n");
+        Engine.Walk("W", 1);
+        Assert.Equal("300", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtQuestionDestroy] \"Moon Present\" goes here. Will you donate one?", StandIn.Log);
+        Program.Click("YesToMiniQuestion", null);
+        Engine.Play("wait 30\n");
+        Engine.NoExceptions();
+        Assert.False(GameScript.interacting);
+        GameData saved = Engine.Saved();
+        Assert.Equal(0, saved.inventory[300]);
+        Assert.True(saved.museumDonatedItem[300]);
+        Assert.Equal(1, saved.museumDonations);
+    }
 }
