@@ -9,6 +9,8 @@ public static class Scenes
         StandIn.RegisterScene("Scene1", Town);
         // Set only while hanging out with a townsperson (PlayerController.BeginHangout).
         StandIn.SceneLeavesEmpty(typeof(PlayerController), "follower");
+        // A townsperson leads another only after SetFollower; the prefabs leave it empty.
+        StandIn.SceneLeavesEmpty(typeof(NPCScript), "follower");
         Prefabs.Register();
     }
 
