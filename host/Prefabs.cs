@@ -58,6 +58,13 @@ public static class Prefabs
             tavern.tag = "structure";
             return tavern;
         }
+        // The player's office, a building (house 23) with a room of its own.
+        if (name == "My Office")
+        {
+            GameObject office = House(name);
+            office.tag = "structure";
+            return office;
+        }
         if (Townsfolk.Contains(name))
         {
             string tag;
@@ -134,6 +141,12 @@ public static class Prefabs
         box.isTrigger = true;
         door.transform.SetParent(room.transform, false);
         if (name == "Tavern Indoor") Kitchen(room);
+        // The office's two town beauty stands (GameScript.Interact): the appraisal and the count of what it counts.
+        if (name == "My Office Indoor")
+        {
+            Furniture(room, "Town Beauty", 0f, 0.4f);
+            Furniture(room, "Town Beauty 2", 0.2f, 0.4f);
+        }
         return room;
     }
 

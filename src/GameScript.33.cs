@@ -439,9 +439,9 @@ public partial class GameScript : MonoBehaviour {
         txtOldBeautyTitle.text = GetTownBeautyTag(oldTownBeautyLvl);
         int newTownBeautyLvl = CalculateTownBeauty();
         panelTownBeauty.SetActive(true);
-        // With no change, appraising is not reset here.
         if (oldTownBeautyLvl == newTownBeautyLvl)
         {
+            appraising = false;
         } else
         {
             bool wasPositive = false;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Townsfolk as friends (hanging out, compliments), each played from a new game.</summary>
+/// <summary>Townsfolk as friends (hanging out, compliments) and the town beauty appraisal, each played from a new game.</summary>
 public class FriendsTests
 {
     static GameObject Townsperson(string name)
@@ -86,6 +86,60 @@ public class FriendsTests
         Engine.Play("button Submit\nwait 30\n");
         Assert.True(GameScript.menuOpen);
         Assert.False(game.bCompliment.activeSelf);
+        Engine.NoExceptions();
+    }
+
+    [Fact]
+    public void TownBeautyIsAppraisedAtTheOfficeStand()
+    {
+        Engine.FreeInTown("Kit");
+        // My Office stands with its bottom-left cell at (-1.4, -1.5) (map cell 10 + 10 * 50), the
+        // Tavern beside it; Willow's first visit to the office is taken as seen.
+        Engine.ContinueChanged(d =>
+        {
+            string[] cells = d.mapObjectString.Split('/');
+            cells[510] = "My Office";
+            cells[505] = "Tavern";
+            d.mapObjectString = string.Join("/", cells);
+            d.cutsceneLevel[8] = 1;
+        });
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Engine.Walk("A", 1);
+        Engine.Walk("S", 17);
+        Engine.Walk("A", 9);
+        Engine.Walk("W", 1);
+        Assert.Equal("My Office", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(23, GameScript.curHouse);
+        Engine.Walk("W", 2);
+        Assert.Equal("Town Beauty", Engine.Faced().name);
+
+        // Two houses (100 each) and two buildings (200 each): 600, up from 0, a Plain town now.
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtTownBeautyLvl] 0", StandIn.Log);
+        Program.Click("Appraise", null);
+        Engine.Play("wait 300\nbutton Cancel\nwait 30\n");
+        Assert.Contains("[txtDif] +600", StandIn.Log);
+        Assert.Contains("[txtOldBeautyTitle] Plain", StandIn.Log);
+        Assert.False(GameScript.interacting);
+        Assert.Equal(600, Engine.Saved().townBeautyLvl);
+
+        // Appraised again with nothing changed, the stand lets the player go.
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtTownBeautyLvl] 600", StandIn.Log);
+        Program.Click("Appraise", null);
+        Engine.Play("wait 120\nbutton Cancel\nwait 30\n");
+        Assert.False(GameScript.interacting);
+        Assert.False(game.menuTownBeauty.activeSelf);
+
+        // The second stand counts what the beauty is made of.
+        Engine.Walk("D", 2);
+        Engine.Walk("W", 1);
+        Assert.Equal("Town Beauty 2", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtTownObjects] 2\n2\n0/15\n0\n0", StandIn.Log);
+        Engine.Play("button Cancel\nwait 30\n");
+        Assert.False(GameScript.interacting);
         Engine.NoExceptions();
     }
 }
