@@ -51,19 +51,13 @@ public static class Prefabs
     static GameObject MapObject(string name)
     {
         if (name.EndsWith("'s House") || name == "My House") return House(name);
-        // A town building that the scan tags "structure": its interior is the building's own (house 20).
-        if (name == "Tavern")
+        // Town buildings that the scan tags "structure": the Tavern (house 20), the Museum (21, its
+        // interior the scene's museum room, GameScript.museumIndoorObj) and the player's office (23).
+        if (name == "Tavern" || name == "Museum" || name == "My Office")
         {
-            GameObject tavern = House(name);
-            tavern.tag = "structure";
-            return tavern;
-        }
-        // The Museum likewise (house 21), its interior the scene's museum room (GameScript.museumIndoorObj).
-        if (name == "Museum")
-        {
-            GameObject museum = House(name);
-            museum.tag = "structure";
-            return museum;
+            GameObject building = House(name);
+            building.tag = "structure";
+            return building;
         }
         if (Townsfolk.Contains(name))
         {
@@ -141,6 +135,12 @@ public static class Prefabs
         box.isTrigger = true;
         door.transform.SetParent(room.transform, false);
         if (name == "Tavern Indoor") Kitchen(room);
+        // The office's two town beauty stands (GameScript.Interact): the appraisal and the count of what it counts.
+        if (name == "My Office Indoor")
+        {
+            Furniture(room, "Town Beauty", 0f, 0.4f);
+            Furniture(room, "Town Beauty 2", 0.2f, 0.4f);
+        }
         return room;
     }
 
