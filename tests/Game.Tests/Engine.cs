@@ -155,6 +155,23 @@ public static class Engine
     }
 
     /// <summary>A new object named <paramref name="name"/> with a <typeparamref name="T"/> added.</summary>
+    /// <summary>Edit mode's build action: the page's option put down where the cursor is moved to.</summary>
+    public static void Place(int page, int option, string moves)
+    {
+        Program.Click("EditMode", null);
+        Play("wait 60\n");
+        Program.Click("SelectAction", "4");
+        Program.Click("HoverTopBuildButton", page.ToString());
+        Program.Click("SelectTopBuildButton", page.ToString());
+        Program.Click("SelectBuildOption", option.ToString());
+        Play(moves + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+    }
+
+    public static void LeaveEditMode()
+    {
+        Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+    }
+
     public static T Add<T>(string name) where T : Component
     {
         return new GameObject(name).AddComponent<T>();

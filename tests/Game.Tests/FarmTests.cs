@@ -63,13 +63,7 @@ public class FarmTests
         Engine.Gift(60, 8);
         Engine.Gift(100, 8);
 
-        Program.Click("EditMode", null);
-        Engine.Play("wait 60\n");
-        Program.Click("SelectAction", "4");
-        Program.Click("HoverTopBuildButton", "0");
-        Program.Click("SelectTopBuildButton", "0");
-        Program.Click("SelectBuildOption", "3");
-        Engine.Play(Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
+        Engine.Place(0, 3, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
         GameObject house = StandIn.SceneObjects.Single(o => o.name == "Dudley's House");
         Vector3 placed = house.transform.position;
 

@@ -8,14 +8,8 @@ public class HomeTests
     /// <summary>Edit mode: the build page's option placed where the cursor is moved to, then back out.</summary>
     static void Place(int page, int option, string moves)
     {
-        Program.Click("EditMode", null);
-        Engine.Play("wait 60\n");
-        Program.Click("SelectAction", "4");
-        Program.Click("HoverTopBuildButton", page.ToString());
-        Program.Click("SelectTopBuildButton", page.ToString());
-        Program.Click("SelectBuildOption", option.ToString());
-        Engine.Play(moves + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
-        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+        Engine.Place(page, option, moves);
+        Engine.LeaveEditMode();
     }
 
     [Fact]

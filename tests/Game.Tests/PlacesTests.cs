@@ -65,14 +65,8 @@ public class PlacesTests
         Engine.Gift(100, 1);
         // Edit mode, the structures page, the platform (structure 168): put down five cells below
         // the player, at (-0.3, -0.4), for a plank and a brick.
-        Program.Click("EditMode", null);
-        Engine.Play("wait 60\n");
-        Program.Click("SelectAction", "4");
-        Program.Click("HoverTopBuildButton", "1");
-        Program.Click("SelectTopBuildButton", "1");
-        Program.Click("SelectBuildOption", "8");
-        Engine.Play(Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
-        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+        Engine.Place(1, 8, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        Engine.LeaveEditMode();
         GameScript game = Camera.main.GetComponent<GameScript>();
         GameObject platform = game.airBalloonPlatformObj;
         Assert.True(platform.activeInHierarchy);
@@ -111,14 +105,8 @@ public class PlacesTests
         Engine.Gift(60, 10);
         Engine.Gift(100, 10);
         // The Museum (structure 161), five cells below the player; its door is its second cell.
-        Program.Click("EditMode", null);
-        Engine.Play("wait 60\n");
-        Program.Click("SelectAction", "4");
-        Program.Click("HoverTopBuildButton", "1");
-        Program.Click("SelectTopBuildButton", "1");
-        Program.Click("SelectBuildOption", "1");
-        Engine.Play(Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5) + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
-        Engine.Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");
+        Engine.Place(1, 1, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        Engine.LeaveEditMode();
         // Laura's first visit to the museum, a scene for when she lives in town, is taken as seen.
         Engine.ContinueChanged(d => d.cutsceneLevel[5] = 1);
         Engine.Walk("D", 2);
