@@ -49,6 +49,25 @@ public class StartTests
     }
 
     [Fact]
+    public void QuittingFromTownSavesAndTheMenuContinuesTheSlot()
+    {
+        Engine.FreeInTown("Cal");
+        GameScript.dew = 33;
+        Program.Click("QuitGame", null);
+        StandIn.Frames(60);
+        Assert.Equal("Scene0", SceneManager.GetActiveScene().name);
+        Assert.Equal(33, Engine.ReadSave(0).dew);
+
+        GameScript.dew = 0;
+        Program.Click("ContinueGame", "0");
+        StandIn.Frames(300);
+        Engine.NoExceptions();
+        Assert.Equal("Scene1", SceneManager.GetActiveScene().name);
+        Assert.Equal(33, GameScript.dew);
+        Engine.AssertAt(-0.3f, 0.1f);
+    }
+
+    [Fact]
     public void ContinuingAnEmptySlotStartsItsFirstDay()
     {
         Engine.StartProgram();
