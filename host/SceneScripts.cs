@@ -21,6 +21,8 @@ public static class SceneScripts
 
         // The Town Square, hidden until the map places it; on an event day it shows that event's stalls.
         game.townSquareObj = new GameObject("Town Square");
+        // The layer-25 landmarks carry PastureScript, which takes DisableContents and EnableContents in build mode.
+        game.townSquareObj.AddComponent<PastureScript>();
         game.townSquareObj.SetActive(false);
         // Layer 25: a landmark that the map scan saves by name and DestroyMapObjects only hides. Its
         // box (8 by 7 cells, standing on its bottom-left cell) centres the event day's camera pan.
@@ -37,6 +39,7 @@ public static class SceneScripts
         // The Marketplace, hidden until the map places it: layer 25 like the square, its box 11 by 7
         // cells from its bottom-left cell (GetOpenSpacesAroundMarketplace keeps two cells around it).
         game.MarketplaceObj = new GameObject("Marketplace");
+        game.MarketplaceObj.AddComponent<PastureScript>();
         game.MarketplaceObj.SetActive(false);
         game.MarketplaceObj.layer = 25;
         BoxCollider2D market = game.MarketplaceObj.AddComponent<BoxCollider2D>();
@@ -199,6 +202,7 @@ public static class SceneScripts
     static void AirBalloon(GameScript game)
     {
         game.airBalloonPlatformObj = new GameObject("Air Balloon Platform");
+        game.airBalloonPlatformObj.AddComponent<PastureScript>();
         game.airBalloonPlatformObj.SetActive(false);
         game.airBalloonPlatformObj.layer = 25;
         BoxCollider2D box = game.airBalloonPlatformObj.AddComponent<BoxCollider2D>();
