@@ -53,7 +53,7 @@ public static class Prefabs
         if (name.EndsWith("'s House") || name == "My House") return House(name);
         // Town buildings that the scan tags "structure": the Tavern (house 20), the Museum (21, its
         // interior the scene's museum room, GameScript.museumIndoorObj) and the player's office (23).
-        if (name == "Tavern" || name == "Museum" || name == "My Office")
+        if (name == "Tavern" || name == "Museum" || name == "My Office" || name == "Coffee Shop")
         {
             GameObject building = House(name);
             building.tag = "structure";
@@ -76,6 +76,16 @@ public static class Prefabs
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
         if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
+        // The calendar: a map object that GameScript.Interact knows by its name.
+        if (name == "Calendar")
+        {
+            GameObject calendar = Blank(name);
+            calendar.layer = MapLayer;
+            BoxCollider2D box = calendar.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            return calendar;
+        }
         if (name.EndsWith(" Bed"))
         {
             // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
@@ -135,6 +145,8 @@ public static class Prefabs
         box.isTrigger = true;
         door.transform.SetParent(room.transform, false);
         if (name == "Tavern Indoor") Kitchen(room);
+        // The coffee shop's owner at the counter, who sells the coffees (GameScript.Interact, CoffeeShop).
+        if (name == "Coffee Shop Indoor") Furniture(room, "CoffeeOwner", 0f, 0.4f);
         // The office's two town beauty stands (GameScript.Interact): the appraisal and the count of what it counts.
         if (name == "My Office Indoor")
         {
