@@ -62,13 +62,14 @@ public class MenusTests
     }
 
     /// <summary>The Coffee Shop built five cells below the player and entered.</summary>
-    static void IntoTheCoffeeShop()
+    static void IntoTheCoffeeShop(System.Action<GameData> change = null)
     {
         Engine.Unlock(169);
         Engine.Gift(60, 10);
         Engine.Gift(100, 10);
         Engine.Place(1, 9, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
         Engine.LeaveEditMode();
+        if (change != null) Engine.ContinueChanged(change);
         Engine.Walk("D", 2);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
@@ -114,5 +115,34 @@ public class MenusTests
         Assert.Equal(new[] { 2, -1, -1 }, saved.passiveBonusIds);
         Assert.Equal(new[] { 2, 0, 0 }, saved.passiveBonusExp);
         Assert.Equal(1, saved.coffeesHadToday);
+    }
+
+    [Fact]
+    public void BonusesOfOneHobbyAddUpAndEachEndsAtItsCap()
+    {
+        // Three bonuses held: woodcutting twice, the first one use short of its cap (10), and hobby 5.
+        Engine.FreeInTown("Lu");
+        IntoTheCoffeeShop(d =>
+        {
+            d.passiveBonusIds = new[] { 2, 2, 5 };
+            d.passiveBonusExp = new[] { 9, 0, 0 };
+        });
+        // With three held, the owner sells no more.
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.False(game.menuCoffeeShop.activeSelf);
+        Assert.Contains("[txtSelfDialogueText] My stomach kind of hurts... I probably shouldn't have any more donuts or coffee.", StandIn.Log);
+        Engine.Press();
+        Engine.Press();
+        Assert.False(GameScript.interacting || GameScript.talking);
+
+        // One chop: 1 experience, and 1 more from each woodcutting bonus; the first is used up.
+        ToTheTree();
+        Engine.Press();
+        Assert.Contains("[txtEXP] +3 Woodcutting经验", StandIn.Log);
+        GameData saved = Engine.Saved();
+        Engine.NoExceptions();
+        Assert.Equal(new[] { -1, 2, 5 }, saved.passiveBonusIds);
+        Assert.Equal(new[] { 0, 1, 0 }, saved.passiveBonusExp);
     }
 }
