@@ -59,6 +59,26 @@ public static class Prefabs
             building.tag = "structure";
             return building;
         }
+        // The shops and workshops that the scan also tags "structure" (GameScript.GetHouseNum): houses 22, 25, 27 and 31.
+        if (name == "Lumber Mill" || name == "General Shop" || name == "Smelter" || name == "Decor Shop")
+        {
+            GameObject shop = House(name);
+            shop.tag = "structure";
+            return shop;
+        }
+        // A shop's goods on its shelf (GameScript.RefreshGeneralShop, RefreshDecorShop), given their layer by the code.
+        if (name == "itemSale" || name == "buildItemSale") return Put<ItemSale>(name, "Untagged", 0, 1, 1).gameObject;
+        // The novice tools that the General Shop shows at first, picked up as tools (GameScript.Interact).
+        if (name == "Novice Gloves" || name == "Novice Pickaxe" || name == "Novice Axe")
+        {
+            GameObject tool = Blank(name);
+            tool.tag = "tool";
+            tool.layer = MapLayer;
+            BoxCollider2D box = tool.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            return tool;
+        }
         if (Townsfolk.Contains(name))
         {
             string tag;
@@ -135,6 +155,12 @@ public static class Prefabs
         box.isTrigger = true;
         door.transform.SetParent(room.transform, false);
         if (name == "Tavern Indoor") Kitchen(room);
+        // The lumber mill's three saws and the smelter's three furnaces (GameScript.Interact), and their icons (Lumbermill).
+        if (name == "Lumber Mill Indoor" || name == "Smelter Indoor")
+        {
+            With<Lumbermill>(room);
+            for (int i = 0; i < 3; i++) Furniture(room, (name == "Smelter Indoor" ? "Smelter" : "Saw") + i, 0.1f * i, 0.4f);
+        }
         // The office's two town beauty stands (GameScript.Interact): the appraisal and the count of what it counts.
         if (name == "My Office Indoor")
         {
