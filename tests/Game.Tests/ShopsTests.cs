@@ -79,4 +79,58 @@ public class ShopsTests
         Assert.Equal(-1, after.generalShopItemID[3]);
         Assert.False(GameScript.interacting);
     }
+
+    /// <summary>Into the workshop built as the structures page's <paramref name="option"/>: the saw menu opens on coming in.</summary>
+    static GameScript EnterWorkshop(string name, int structure, int option, int house)
+    {
+        Build(name, structure, option);
+        Engine.Walk("D", 2);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(house, GameScript.curHouse);
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Assert.True(game.menuSaw.activeSelf);
+        Assert.False(GameScript.interacting);
+        return game;
+    }
+
+    [Fact]
+    public void LumberMillSawsWoodIntoPlanksWhileSubmitIsHeld()
+    {
+        EnterWorkshop("Lu", 162, 2, 22);
+        Engine.Gift(40, 5);
+        int planks = Engine.Saved().inventory[60];
+        // The first saw, in the row above the way in: Submit held saws again as long as two Wood are left.
+        Engine.Walk("W", 2);
+        Assert.Equal("Saw0", Engine.Faced().name);
+        Engine.Play("button Submit 120\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.False(GameScript.interacting);
+        GameData saved = Engine.Saved();
+        Assert.Equal(1, saved.inventory[40]);
+        // Each cut takes two Wood for a plank, or two planks on a bonus.
+        Assert.InRange(saved.inventory[60] - planks, 2, 4);
+        Assert.Contains("[txtSawQ 0] 1", StandIn.Log);
+        // One Wood left is not enough: a press saws nothing.
+        Engine.Play("button Submit\nwait 60\n");
+        Assert.Equal(1, Engine.Saved().inventory[40]);
+        Assert.False(GameScript.interacting);
+    }
+
+    [Fact]
+    public void SmelterTurnsStoneIntoBricks()
+    {
+        EnterWorkshop("Sm", 167, 7, 27);
+        Engine.Gift(80, 2);
+        int bricks = Engine.Saved().inventory[100];
+        Engine.Walk("W", 2);
+        Assert.Equal("Smelter0", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.NoExceptions();
+        GameData saved = Engine.Saved();
+        Assert.Equal(0, saved.inventory[80]);
+        Assert.InRange(saved.inventory[100] - bricks, 1, 2);
+        Assert.Contains("[txtSawQ 0] 0", StandIn.Log.SkipWhile(l => !l.Contains("Plain Brick")));
+        Assert.False(GameScript.interacting);
+    }
 }
