@@ -133,4 +133,47 @@ public class ShopsTests
         Assert.Contains("[txtSawQ 0] 0", StandIn.Log.SkipWhile(l => !l.Contains("Plain Brick")));
         Assert.False(GameScript.interacting);
     }
+
+    [Fact]
+    public void DecorShopStocksOnANewDayAndSellsATownDecorForDewdrops()
+    {
+        // The Decor Shop (structure 171), for Fancy Planks and Perfect Bricks, five cells below the player.
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("De");
+        Engine.Unlock(171);
+        Engine.Gift(61, 10);
+        Engine.Gift(102, 10);
+        Engine.Place(1, 11, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        Engine.LeaveEditMode();
+        Engine.Walk("D", 2);
+        // A new day, with 1000 dewdrops, stocks its six slots with the town decors 680 to 685.
+        Engine.ContinueChanged(d => d.dew = 1000, seed: 7);
+        Engine.Play("click EndOfDayNext\nwait 800\n");
+        int[] stock = Engine.Saved().decorShopItemID;
+        Assert.Equal(Enumerable.Range(680, 6), stock.OrderBy(i => i));
+
+        // In at its door (looked for on a step), and up to the lower right slot, left of the way in.
+        Engine.Walk("A", 1);
+        Engine.Walk("D", 1);
+        Engine.Walk("W", 1);
+        Assert.Equal("Decor Shop", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(31, GameScript.curHouse);
+        Engine.Walk("A", 1);
+        Engine.Walk("W", 2);
+        Assert.Equal("5", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("Purchase", null);
+        Engine.Play("wait 60\n");
+        Engine.TakeUnlock();
+        Engine.NoExceptions();
+        // A build item costs its build value, and is unlocked.
+        int paid = 1000 - GameScript.actualDew;
+        Assert.Contains("[txtMenuBuyCost] " + paid, StandIn.Log);
+        Assert.Contains("[txtUnlockName] Goldfern", StandIn.Log);
+        GameData saved = Engine.Saved();
+        Assert.Equal(-1, saved.decorShopItemID[5]);
+        Assert.Equal(1, saved.discoverLevel[stock[5]]);
+        Assert.False(GameScript.interacting);
+    }
 }
