@@ -167,6 +167,8 @@ public static class Prefabs
             Furniture(room, "Town Beauty", 0f, 0.4f);
             Furniture(room, "Town Beauty 2", 0.2f, 0.4f);
         }
+        // The mayor's chair, where the town wishes are granted (GameScript.SitInMayorsChair).
+        if (name == "My Office Indoor") Furniture(room, "My Chair", -0.2f, 0.4f);
         return room;
     }
 

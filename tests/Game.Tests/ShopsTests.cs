@@ -176,4 +176,55 @@ public class ShopsTests
         Assert.Equal(1, saved.discoverLevel[stock[5]]);
         Assert.False(GameScript.interacting);
     }
+
+    [Fact]
+    public void TownWishIsGrantedFromTheMayorsChairForDewdrops()
+    {
+        // My Office (structure 163): its unlock draws the first four town wishes.
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Ma");
+        Engine.Unlock(163);
+        Engine.Gift(60, 20);
+        Engine.Gift(100, 20);
+        Engine.Place(1, 3, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        Engine.LeaveEditMode();
+        Engine.Walk("D", 2);
+        // 300 dewdrops, and Willow's first visit to the office taken as seen.
+        GameData before = Engine.ContinueChanged(d => { d.dew = 300; d.cutsceneLevel[8] = 1; }, seed: 7);
+        Assert.DoesNotContain(-1, before.townWish);
+        int wish = before.townWish[0];
+        Engine.Walk("A", 1);
+        Engine.Walk("D", 1);
+        Engine.Walk("W", 1);
+        Assert.Equal("My Office", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(23, GameScript.curHouse);
+
+        // The mayor's chair seats the player and shows the wishes at 200 dewdrops each.
+        Engine.Walk("A", 2);
+        Engine.Walk("W", 2);
+        Assert.Equal("My Chair", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Assert.True(game.menuTownWishes.activeSelf);
+        Assert.Contains("[txtTownWishesCost 0] 200", StandIn.Log);
+        Program.Click("SelectTownWish", "0");
+        Engine.Play("wait 30\n");
+        Assert.Equal(100, GameScript.actualDew);
+        Assert.False(game.bTownWishes[0].activeSelf);
+        // The next one is more than is left: only the error shows.
+        Program.Click("SelectTownWish", "1");
+        Engine.Play("wait 30\n");
+        Assert.Contains("[txtErrorMessage] 我没有足够的露珠！", StandIn.Log);
+        Assert.True(game.bTownWishes[1].activeSelf);
+        Engine.Play("button Cancel\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.False(game.menuTownWishes.activeSelf);
+        Assert.False(GameScript.interacting);
+        GameData saved = Engine.Saved();
+        Assert.Equal(new[] { -1, before.townWish[1], before.townWish[2], before.townWish[3] }, saved.townWish);
+        Assert.Equal(before.townWishLevel[wish] + 1, saved.townWishLevel[wish]);
+        Assert.Equal(1, saved.townWishesMade);
+    }
+
 }
