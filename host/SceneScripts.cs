@@ -47,6 +47,7 @@ public static class SceneScripts
         AirBalloon(game);
         CavernEntrance(game);
         Museum(game);
+        MasterForge(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -235,6 +236,19 @@ public static class SceneScripts
         game.museumIndoorObj.name = "Museum Indoor";
         game.museumIndoorObj.SetActive(false);
         Cell(game.museumIndoorObj, "300", 10, 0f, 0.3f).tag = "museumStand";
+    }
+
+    /// <summary>
+    /// The Master Forge, a place travelled to: the balloon's door below where the balloon lands
+    /// (-0.1, 0), and its four forges (layer 10, named Forge0 to Forge3, GameScript.Interact) in a
+    /// row two cells below where the traveller steps out at (-0.1, -0.2).
+    /// </summary>
+    static void MasterForge(GameScript game)
+    {
+        game.masterForgeObj = new GameObject("Master Forge");
+        game.masterForgeObj.SetActive(false);
+        Cell(game.masterForgeObj, "airBalloonDoor", 16, -0.1f, -0.1f);
+        for (int i = 0; i < 4; i++) Cell(game.masterForgeObj, "Forge" + i, 10, -0.1f + 0.1f * i, -0.4f);
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

@@ -227,4 +227,39 @@ public class ShopsTests
         Assert.Equal(1, saved.townWishesMade);
     }
 
+    [Fact]
+    public void MasterForgeForgesEachMaterialAtItsOwnForge()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Fo");
+        // Two Almwood (item 43) and two of item 84: the forge menu shows a slot for each.
+        Engine.Gift(43, 2);
+        Engine.Gift(84, 2);
+        Program.Click("TravelToLocation", "Master Forge");
+        Engine.Play("wait 200\n");
+        Assert.Equal("Master Forge", GameScript.curLocation);
+        Assert.False(GameScript.interacting);
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Assert.True(game.menuForge.activeSelf);
+        Assert.True(game.forgeObj[0].activeSelf);
+        Assert.False(game.forgeObj[1].activeSelf);
+        Assert.True(game.forgeObj[3].activeSelf);
+
+        // The first forge, below the landing, makes a Dusk Plank (63); the fourth, three cells on, item 104.
+        Engine.Walk("S", 2);
+        Assert.Equal("Forge0", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.Walk("D", 3);
+        Engine.Walk("S", 1);
+        Assert.Equal("Forge3", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.Contains("[txtPickupNotification 0] +1 Dusk Plank", StandIn.Log);
+        GameData saved = Engine.Saved();
+        Assert.Equal(new[] { 0, 1, 0, 1 }, new[] { saved.inventory[43], saved.inventory[63], saved.inventory[84], saved.inventory[104] });
+        // With fewer than two left, both slots are gone from the menu.
+        Assert.False(game.forgeObj[0].activeSelf);
+        Assert.False(game.forgeObj[3].activeSelf);
+        Assert.False(GameScript.interacting);
+    }
 }
