@@ -262,4 +262,33 @@ public class ShopsTests
         Assert.False(game.forgeObj[3].activeSelf);
         Assert.False(GameScript.interacting);
     }
+
+    [Fact]
+    public void NewDayOffersOnlyTheWishesBelowTheOfficesCaps()
+    {
+        Engine.FreeInTown("Wi");
+        // My Office stands (discovered 2); no townsfolk is close enough to be wished for.
+        // At office level 1 the wishes 0 to 3 go up to level 3, and 50 to 53 likewise: all but wish 3 are there.
+        Engine.ContinueChanged(d =>
+        {
+            d.discoverLevel[163] = 2;
+            for (int i = 1; i < 13; i++) d.townsfolkLevel[i] = System.Math.Min(d.townsfolkLevel[i], 2);
+            foreach (int w in new[] { 0, 1, 2, 4, 5, 50, 51, 52, 53 }) d.townWishLevel[w] = 3;
+            d.townWishLevel[3] = 2;
+        });
+        Engine.Play("click EndOfDayNext\nwait 300\n");
+        Engine.NoExceptions();
+        Assert.Equal(new[] { 3, -1, -1, -1 }, Engine.Saved().townWish);
+
+        // At office level 3 (6 upgrade points) wish 4 is offered too, up to level 4, and so are 50 to 53.
+        Engine.ContinueChanged(d =>
+        {
+            d.structureUpgradeEXP[23] = 6;
+            d.townWishLevel[3] = 4;
+            foreach (int w in new[] { 0, 1, 2, 50, 51, 52, 53 }) d.townWishLevel[w] = 4;
+        });
+        Engine.Play("click EndOfDayNext\nwait 300\n");
+        Engine.NoExceptions();
+        Assert.Equal(new[] { 4, -1, -1, -1 }, Engine.Saved().townWish);
+    }
 }
