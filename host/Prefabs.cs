@@ -22,6 +22,7 @@ public static class Prefabs
 
     static readonly HashSet<string> Townsfolk = new HashSet<string> { "Willow", "Dalton", "Dudley", "Laura", "Bubsy", "Ash", "Lilith", "Zana", "Terric", "Mel", "Maximilian", "Iris", "Stranger", "Gobby", "Gobby Traveler", "Gobby Merchant", "Mayor Wadsworth", "Hamilton", "Archmage Fiona", "Toad", "Olivia", "Freddy", "Harold Pockets", "Beeford" };
     static readonly Dictionary<string, string> GobbyTags = new Dictionary<string, string> { { "Gobby", "gobby" }, { "Gobby Traveler", "gobbyTraveler" }, { "Gobby Merchant", "gobbyMerchant" } };
+    static readonly HashSet<string> Structures = new HashSet<string> { "Tavern", "Museum", "Lumber Mill", "My Office", "General Shop", "Smelter", "Coffee Shop", "Decor Shop" };
     static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
     static readonly HashSet<string> ForestTrees = new HashSet<string>();
@@ -51,13 +52,28 @@ public static class Prefabs
     static GameObject MapObject(string name)
     {
         if (name.EndsWith("'s House") || name == "My House") return House(name);
-        // Town buildings that the scan tags "structure": the Tavern (house 20), the Museum (21, its
-        // interior the scene's museum room, GameScript.museumIndoorObj) and the player's office (23).
-        if (name == "Tavern" || name == "Museum" || name == "My Office" || name == "Coffee Shop")
+        // Town buildings that the scan tags "structure" (GameScript.GetHouseNum): the Tavern (house 20),
+        // the Museum (21, its interior the scene's museum room, GameScript.museumIndoorObj), the Lumber
+        // Mill (22), the player's office (23), the General Shop (25), the Smelter (27), the Coffee Shop
+        // (29) and the Decor Shop (31).
+        if (Structures.Contains(name))
         {
             GameObject building = House(name);
             building.tag = "structure";
             return building;
+        }
+        // A shop's goods on its shelf (GameScript.RefreshGeneralShop, RefreshDecorShop), given their layer by the code.
+        if (name == "itemSale" || name == "buildItemSale") return Put<ItemSale>(name, "Untagged", 0, 1, 1).gameObject;
+        // The novice tools that the General Shop shows at first, picked up as tools (GameScript.Interact).
+        if (name == "Novice Gloves" || name == "Novice Pickaxe" || name == "Novice Axe")
+        {
+            GameObject tool = Blank(name);
+            tool.tag = "tool";
+            tool.layer = MapLayer;
+            BoxCollider2D box = tool.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            return tool;
         }
         if (Townsfolk.Contains(name))
         {
@@ -147,12 +163,20 @@ public static class Prefabs
         if (name == "Tavern Indoor") Kitchen(room);
         // The coffee shop's owner at the counter, who sells the coffees (GameScript.Interact, CoffeeShop).
         if (name == "Coffee Shop Indoor") Furniture(room, "CoffeeOwner", 0f, 0.4f);
+        // The lumber mill's three saws and the smelter's three furnaces (GameScript.Interact), and their icons (Lumbermill).
+        if (name == "Lumber Mill Indoor" || name == "Smelter Indoor")
+        {
+            With<Lumbermill>(room);
+            for (int i = 0; i < 3; i++) Furniture(room, (name == "Smelter Indoor" ? "Smelter" : "Saw") + i, 0.1f * i, 0.4f);
+        }
         // The office's two town beauty stands (GameScript.Interact): the appraisal and the count of what it counts.
         if (name == "My Office Indoor")
         {
             Furniture(room, "Town Beauty", 0f, 0.4f);
             Furniture(room, "Town Beauty 2", 0.2f, 0.4f);
         }
+        // The mayor's chair, where the town wishes are granted (GameScript.SitInMayorsChair).
+        if (name == "My Office Indoor") Furniture(room, "My Chair", -0.2f, 0.4f);
         return room;
     }
 

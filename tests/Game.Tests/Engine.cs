@@ -9,6 +9,13 @@ using Xunit;
 /// <summary>Runs a test's objects the way the engine stand-in runs a scene.</summary>
 public static class Engine
 {
+    // The engine seeds its random numbers from the clock; the tests start from one seed so that a
+    // run can be repeated (the town's weeds, bugs and events are placed at random).
+    static Engine()
+    {
+        UnityEngine.Random.InitState(1);
+    }
+
     /// <summary>A fresh stand-in with one scene built by <paramref name="build"/>; Awake runs after the build, as on a scene load.</summary>
     public static void Scene(Action build)
     {
