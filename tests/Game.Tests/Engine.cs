@@ -174,6 +174,18 @@ public static class Engine
         Play(moves + "button Submit 3\nwait 10\nbutton Submit 3\nwait 30\n");
     }
 
+    /// <summary>A new game with <paramref name="structure"/> unlocked and put down five cells below the player as the structures page's <paramref name="option"/>.</summary>
+    public static void Build(string name, int structure, int option)
+    {
+        UnityEngine.Random.InitState(3);
+        FreeInTown(name);
+        Unlock(structure);
+        Gift(60, 20);
+        Gift(100, 20);
+        Place(1, option, Repeat("axis Vertical -1 3\nwait 12\n", 5));
+        LeaveEditMode();
+    }
+
     public static void LeaveEditMode()
     {
         Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");

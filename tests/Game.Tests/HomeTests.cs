@@ -71,6 +71,7 @@ public class HomeTests
     [Fact]
     public void WoodcuttingQuestFromTheBoardIsDoneAndPaid()
     {
+        Random.InitState(3);
         Engine.FreeInTown("Quin");
         Engine.Unlock(208);
         Engine.Unlock(726);
@@ -110,6 +111,7 @@ public class HomeTests
     [Fact]
     public void MilestoneMailIsReadAtThePlacedMailboxForItsReward()
     {
+        Random.InitState(3);
         Engine.FreeInTown("Mae");
         Engine.Unlock(205);
         Engine.Gift(60, 1);

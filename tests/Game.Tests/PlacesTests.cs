@@ -99,14 +99,8 @@ public class PlacesTests
     [Fact]
     public void RareItemDonatedAtTheMuseumsFrontRoomStand()
     {
-        UnityEngine.Random.InitState(3);
-        Engine.FreeInTown("Mu");
-        Engine.Unlock(161);
-        Engine.Gift(60, 10);
-        Engine.Gift(100, 10);
         // The Museum (structure 161), five cells below the player; its door is its second cell.
-        Engine.Place(1, 1, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
-        Engine.LeaveEditMode();
+        Engine.Build("Mu", 161, 1);
         // Laura's first visit to the museum, a scene for when she lives in town, is taken as seen.
         Engine.ContinueChanged(d => d.cutsceneLevel[5] = 1);
         Engine.Walk("D", 2);

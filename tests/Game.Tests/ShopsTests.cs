@@ -5,23 +5,11 @@ using Xunit;
 /// <summary>The town's shops and workshops: the General Shop, the Decor Shop, the lumber mill, the smelter, town wishes.</summary>
 public class ShopsTests
 {
-    /// <summary>A new game with <paramref name="structure"/> unlocked and put down five cells below the player as the build page's <paramref name="option"/>.</summary>
-    static void Build(string name, int structure, int option)
-    {
-        UnityEngine.Random.InitState(3);
-        Engine.FreeInTown(name);
-        Engine.Unlock(structure);
-        Engine.Gift(60, 20);
-        Engine.Gift(100, 20);
-        Engine.Place(1, option, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
-        Engine.LeaveEditMode();
-    }
-
     [Fact]
     public void GeneralShopGivesDaltonsToolsThenSellsForDewdrops()
     {
         // The General Shop (structure 165); its door is its second cell.
-        Build("Gi", 165, 5);
+        Engine.Build("Gi", 165, 5);
         Engine.Walk("D", 2);
         Engine.Walk("W", 1);
         Assert.Equal("General Shop", Engine.Faced().name);
@@ -83,7 +71,7 @@ public class ShopsTests
     /// <summary>Into the workshop built as the structures page's <paramref name="option"/>: the saw menu opens on coming in.</summary>
     static GameScript EnterWorkshop(string name, int structure, int option, int house)
     {
-        Build(name, structure, option);
+        Engine.Build(name, structure, option);
         Engine.Walk("D", 2);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
@@ -181,13 +169,7 @@ public class ShopsTests
     public void TownWishIsGrantedFromTheMayorsChairForDewdrops()
     {
         // My Office (structure 163): its unlock draws the first four town wishes.
-        UnityEngine.Random.InitState(3);
-        Engine.FreeInTown("Ma");
-        Engine.Unlock(163);
-        Engine.Gift(60, 20);
-        Engine.Gift(100, 20);
-        Engine.Place(1, 3, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
-        Engine.LeaveEditMode();
+        Engine.Build("Ma", 163, 3);
         Engine.Walk("D", 2);
         // 300 dewdrops, and Willow's first visit to the office taken as seen.
         GameData before = Engine.ContinueChanged(d => { d.dew = 300; d.cutsceneLevel[8] = 1; }, seed: 7);
