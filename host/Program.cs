@@ -2,7 +2,10 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Does the engine player's part: registers the scenes, loads Scene0 and runs frames while it reads
@@ -32,8 +35,9 @@ public static class Program
             switch (w[0])
             {
                 case "key":
-                    KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1], true);
-                    Hold(w, 2, () => Input.Hold(key));
+                    // "key S+LeftShift" holds both keys for the same frames.
+                    KeyCode[] keys = Array.ConvertAll(w[1].Split('+'), k => (KeyCode)Enum.Parse(typeof(KeyCode), k, true));
+                    Hold(w, 2, () => Array.ForEach(keys, Input.Hold));
                     break;
                 case "button":
                     Hold(w, 2, () => Input.HoldButton(w[1]));
@@ -78,12 +82,30 @@ public static class Program
             else value = arg;
         }
         foreach (GameObject go in StandIn.SceneObjects)
-            if (go.activeInHierarchy && StandIn.Deliver(go, method, value, true))
+            if (go.activeInHierarchy && StandIn.Deliver(go, method, value ?? SceneToggle(go, method), true))
             {
                 StandIn.Frame();
                 return true;
             }
         Console.WriteLine("click: no script of the scene has " + method);
         return false;
+    }
+
+    /// <summary>What a Toggle's OnValueChanged hands a method that takes a Toggle: the script's toggle that the method names ("ChangeVSYNC": vsyncToggle), flipped first.</summary>
+    static Toggle SceneToggle(GameObject go, string method)
+    {
+        foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+        {
+            MethodInfo m = mb.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == 1);
+            if (m == null || m.GetParameters()[0].ParameterType != typeof(Toggle)) continue;
+            foreach (FieldInfo f in mb.GetType().GetFields())
+                if (f.FieldType == typeof(Toggle) && method.IndexOf(f.Name.Replace("Toggle", ""), StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    Toggle toggle = (Toggle)f.GetValue(mb);
+                    toggle.isOn = !toggle.isOn;
+                    return toggle;
+                }
+        }
+        return null;
     }
 }

@@ -6,6 +6,8 @@ public static class Scenes
     public static void Register()
     {
         StandIn.RegisterScene("Scene0", () => new GameObject("Menu").AddComponent<MenuScript>());
+        // Build index 1: the intro, which loads build index 2 (Scene1) when it ends.
+        StandIn.RegisterScene("Intro", () => new GameObject("Intro").AddComponent<AudioSource>().gameObject.AddComponent<Cutscene>());
         StandIn.RegisterScene("Scene1", Town);
         // Set only while hanging out with a townsperson (PlayerController.BeginHangout).
         StandIn.SceneLeavesEmpty(typeof(PlayerController), "follower");
@@ -18,9 +20,10 @@ public static class Scenes
     {
         GameObject cam = new GameObject("Main Camera");
         cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
+        // The view that leaving scenic mode returns to.
+        cam.AddComponent<Camera>().orthographicSize = 1f;
         GameScript game = cam.AddComponent<GameScript>();
-        cam.AddComponent<CameraScript>();
+        CameraScript follow = cam.AddComponent<CameraScript>();
         cam.AddComponent<AudioSource>();
 
         // Values the scene gives GameScript: the adjacency mask that leaving edit mode restores,
@@ -33,9 +36,15 @@ public static class Scenes
         game.bBuildOption = new GameObject[40];
         // The inventory's ten top buttons (its pages), which ItemStand and CloseInventory go through.
         game.inventoryTopButton = new GameObject[10];
+        // The settings' VSYNC toggle starts on, as vsync does.
+        game.vsyncToggle = new GameObject("VSYNC Toggle").AddComponent<UnityEngine.UI.Toggle>();
+        game.vsyncToggle.isOn = true;
 
         GameObject player = new GameObject("Player");
         PlayerController controller = player.AddComponent<PlayerController>();
+        follow.target = player.transform;
+        // The six dust puffs that sprinting cycles through.
+        controller.sprintDust = new GameObject[6];
         player.AddComponent<AudioSource>();
         player.AddComponent<BoxCollider2D>().size = new Vector2(0.05f, 0.05f);
         game.playerTransform = player.transform;

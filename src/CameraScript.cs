@@ -7,7 +7,7 @@ public class CameraScript : MonoBehaviour
     public static int panningDir;
     public static float FollowSpeed = 8f;
 
-    private Transform target;
+    public Transform target;
     private float offsetX;
     private float offsetY = 0.3f;
     private float panSpeed = 0.1f;

@@ -15,9 +15,6 @@ public class Cutscene : MonoBehaviour {
 
 	 private void Start(){
 		audio = this.gameObject.GetComponent<AudioSource>();
-		// Single-mode load, so this scene is replaced on the next frame and the intro only starts
-		// here.
-		SceneManager.LoadScene("Scene1");
 		StartCoroutine(Intro());
 	 }
 

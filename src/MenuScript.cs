@@ -67,7 +67,8 @@ public class MenuScript : MonoBehaviour
         indoorMapDataObjectString = null;
         indoorMapDataObjectRotationString = null;
         initialized = true;
-        SceneManager.LoadScene("Scene1");
+        // The intro scene (build index 1), which goes on to Scene1 when it ends.
+        SceneManager.LoadScene(1);
     }
 
     public void ContinueGame(int slot)

@@ -52,6 +52,8 @@ public static class Engine
         StartProgram();
         Program.Click("SelectSave", "0");
         Program.Click("NewGame", name);
+        // The intro scene plays first and then loads the town.
+        for (int i = 0; i < 1000 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "Scene1"; i++) StandIn.Frame();
         StandIn.Frames(900);
         return Camera.main.GetComponent<GameScript>();
     }

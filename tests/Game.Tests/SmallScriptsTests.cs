@@ -61,16 +61,4 @@ public class SmallScriptsTests
         trees.SetNormal();
         Assert.Same(trees.treeSprite[6], trees.borderTrees[13].sprite);
     }
-
-    [Fact]
-    public void CutsceneHandsOverToTheTown()
-    {
-        StandIn.Reset();
-        StandIn.RegisterScene("Intro", () => Engine.Add<Cutscene>("Cutscene").txtIntro = Engine.Add<TMP_Text>("Intro Text"));
-        StandIn.RegisterScene("Scene1", () => new GameObject("Town"));
-        StandIn.LoadSceneNow("Intro");
-        StandIn.Frame();
-        Assert.Equal("Scene1", SceneManager.GetActiveScene().name);
-        Assert.Empty(StandIn.Exceptions);
-    }
 }
