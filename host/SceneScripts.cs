@@ -51,6 +51,7 @@ public static class SceneScripts
         CavernEntrance(game);
         Museum(game);
         MasterForge(game);
+        FarmAnimals(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -240,6 +241,70 @@ public static class SceneScripts
         game.museumIndoorObj.name = "Museum Indoor";
         game.museumIndoorObj.SetActive(false);
         Cell(game.museumIndoorObj, "300", 10, 0f, 0.3f).tag = "museumStand";
+        MuseumFloors(game);
+    }
+
+    /// <summary>
+    /// The museum beyond its door, at the places the code moves the player to (x 115 is the room's
+    /// middle). The front room: the rare-item stands 301 to 303 beside 300's, the Museum Poster, and
+    /// the stairs up (layer 12 door triggers, GoUpStairsMuseum) one cell above where the way down
+    /// lands, (115.4, 0.8) for the left wing and (114.6, 0.8) for the right one, the east wing's, in
+    /// front of which stands the Museum Block (eastWingBlocker, shown below upgrade level 3). Each
+    /// wing's corridor (museumMidLeftObj, museumMidRightObj) holds its stairs down below where the
+    /// way up lands and, at y 3.7 above the places LeaveMuseumRoom returns to, its four room doors
+    /// (layer 16, named by room) in a wall (layer 11). The room (museumRoomObj): the way out below
+    /// where OpenMuseumDoor lands, (115, 6); its 20 stands (museumRoomStandObj) in two rows of ten.
+    /// </summary>
+    static void MuseumFloors(GameScript game)
+    {
+        GameObject front = game.museumIndoorObj;
+        for (int i = 1; i < 4; i++) Cell(front, "" + (300 + i), 10, 0.1f * i, 0.3f).tag = "museumStand";
+        Cell(front, "Museum Poster", 10, -0.2f, 0.3f);
+        MuseumDoor(front, "stairsUpLeft", 0.4f, 1f);
+        MuseumDoor(front, "stairsUpRight", -0.4f, 1f);
+        game.eastWingBlocker = Cell(front, "Museum Block", 10, -0.4f, 0.9f);
+        game.museumMidLeftObj = MuseumCorridor("Museum Left Wing", "stairsDownLeft", 0.4f, 0);
+        game.museumMidRightObj = MuseumCorridor("Museum Right Wing", "stairsDownRight", -0.4f, 4);
+        game.museumRoomObj = MuseumFloor("Museum Room");
+        MuseumDoor(game.museumRoomObj, "museumRoom", 0f, 5.9f);
+        Cell(game.museumRoomObj, "Museum Poster", 10, 0.6f, 6.3f);
+        for (int i = 0; i < 20; i++)
+        {
+            game.museumRoomStandObj[i] = Cell(game.museumRoomObj, "" + i, 10, -0.5f + 0.1f * (i % 10), i < 10 ? 6.3f : 6.6f);
+            game.museumRoomStandObj[i].tag = "museumStand";
+        }
+    }
+
+    static GameObject MuseumFloor(string name)
+    {
+        GameObject floor = new GameObject(name);
+        floor.transform.position = new Vector3(115f, 0f, 0f);
+        floor.SetActive(false);
+        return floor;
+    }
+
+    static GameObject MuseumCorridor(string name, string stairs, float stairsX, int firstRoom)
+    {
+        GameObject corridor = MuseumFloor(name);
+        MuseumDoor(corridor, stairs, stairsX, 2.9f);
+        GameObject wall = Cell(corridor, "Wall", 11, 0f, 3.7f);
+        wall.GetComponent<BoxCollider2D>().size = new Vector2(1.2f, 0.1f);
+        float[] doorX = { -0.5f, -0.2f, 0.2f, 0.5f };
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject door = Cell(corridor, "" + (firstRoom + i), 16, doorX[i], 3.7f);
+            door.AddComponent<Animator>();
+            door.AddComponent<DoorScript>().anim = door.GetComponent<Animator>();
+        }
+        return corridor;
+    }
+
+    /// <summary>A layer 12 trigger tagged door, which PlayerController.OnTriggerEnter2D knows by its name.</summary>
+    static void MuseumDoor(GameObject parent, string name, float x, float y)
+    {
+        GameObject door = Cell(parent, name, 12, x, y);
+        door.tag = "door";
+        door.GetComponent<BoxCollider2D>().isTrigger = true;
     }
 
     /// <summary>
@@ -253,6 +318,39 @@ public static class SceneScripts
         game.masterForgeObj.SetActive(false);
         Cell(game.masterForgeObj, "airBalloonDoor", 16, -0.1f, -0.1f);
         for (int i = 0; i < 4; i++) Cell(game.masterForgeObj, "Forge" + i, 10, -0.1f + 0.1f * i, -0.4f);
+    }
+
+    /// <summary>
+    /// The twelve farm animals, hidden until owned (EnableFarmAnimals): named by their slot and tagged
+    /// by its kind, three of each (chickens 0 to 2, cows, pigs, sheep; GameScript.Interact, NPCScript),
+    /// one cell on layer 10, three columns from (0.3, -0.4) with a row of each kind every two cells
+    /// down; with their want (wantObj) and drop (exclaObj) marks and their sheet (ReSkinAnimation).
+    /// </summary>
+    static void FarmAnimals(GameScript game)
+    {
+        string[] kinds = { "Chicken", "Cow", "Pig", "Sheep" };
+        for (int i = 0; i < 12; i++)
+        {
+            GameObject animal = new GameObject("" + i);
+            animal.SetActive(false);
+            animal.tag = kinds[i / 3].ToLower();
+            animal.layer = 10;
+            animal.transform.position = new Vector3(0.3f + 0.1f * (i % 3), -0.4f - 0.2f * (i / 3), 0f);
+            BoxCollider2D box = animal.AddComponent<BoxCollider2D>();
+            box.size = new Vector2(0.1f, 0.1f);
+            box.offset = new Vector2(0f, -0.05f);
+            animal.AddComponent<SpriteRenderer>().sprite = (Sprite)StandIn.Placeholder(typeof(Sprite), kinds[i / 3], null);
+            NPCScript npc = animal.AddComponent<NPCScript>();
+            npc.isFarmAnimal = true;
+            npc.animator = animal.AddComponent<Animator>();
+            npc.reSkinAnimation = animal.AddComponent<ReSkinAnimation>();
+            npc.reSkinAnimation.spriteSheetName = kinds[i / 3];
+            npc.exclaObj = new GameObject("Excla");
+            npc.wantObj = new GameObject("Want");
+            npc.exclaObj.transform.SetParent(animal.transform, false);
+            npc.wantObj.transform.SetParent(animal.transform, false);
+            game.farmAnimalObj[i] = animal;
+        }
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)
