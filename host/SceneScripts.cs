@@ -35,6 +35,7 @@ public static class SceneScripts
         MysteriousVisitor visitor = EventObj("Mysterious Visitor", game).AddComponent<MysteriousVisitor>();
         visitor.itemSale = Stalls(visitor.gameObject);
         game.townSquareObj.AddComponent<HouseScript>().eventObj = new[] { null, farmersDay.gameObject, visitor.gameObject };
+        ScoreEvents(game);
 
         // The Marketplace, hidden until the map places it: layer 25 like the square, its box 11 by 7
         // cells from its bottom-left cell (GetOpenSpacesAroundMarketplace keeps two cells around it).
@@ -102,6 +103,49 @@ public static class SceneScripts
         GameObject go = new GameObject(name);
         go.SetActive(false);
         go.transform.SetParent(game.townSquareObj.transform, false);
+        return go;
+    }
+
+    /// <summary>
+    /// The score events, Chicken Chaos (event 5) and Hidden Cows (24): at the square each shows its
+    /// Event Sign and Event Rewards (layer 10, GameScript.Interact) in the stalls' row; the square's
+    /// layer-12 trigger, entered on stepping onto any of its cells, where a chicken carried on the player's head is brought
+    /// in (PlayerController.OnTriggerEnter2D); and the chickens and cows to catch, one-cell prefabs
+    /// on layer 10 that the adjacency probe finds (GameScript.SpawnEventChickens, SpawnEventCows).
+    /// </summary>
+    static void ScoreEvents(GameScript game)
+    {
+        HouseScript square = game.townSquareObj.GetComponent<HouseScript>();
+        GameObject[] events = new GameObject[25];
+        square.eventObj.CopyTo(events, 0);
+        foreach (int e in new[] { 5, 24 })
+        {
+            events[e] = EventObj(e == 5 ? "Chicken Chaos" : "Hidden Cows", game);
+            Cell(events[e], "Event Sign", 10, 0.2f, 0.4f);
+            Cell(events[e], "Event Rewards", 10, 0.4f, 0.4f);
+        }
+        square.eventObj = events;
+        GameObject trigger = new GameObject("Town Square");
+        trigger.layer = 12;
+        BoxCollider2D box = trigger.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.8f, 0.7f);
+        box.offset = new Vector2(0.35f, 0.3f);
+        box.isTrigger = true;
+        trigger.transform.SetParent(game.townSquareObj.transform, false);
+        game.headChicken = new GameObject("Head Chicken");
+        game.headChicken.transform.SetParent(game.playerTransform, false);
+        game.headChicken.SetActive(false);
+        game.chickenEventPrefab = StandIn.Asset(() => EventAnimal("chickenEvent"));
+        game.cowEventPrefab = StandIn.Asset(() => EventAnimal("Cow Event"));
+    }
+
+    static GameObject EventAnimal(string name)
+    {
+        GameObject go = new GameObject(name);
+        go.layer = 10;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.1f, 0.1f);
+        box.offset = new Vector2(0f, -0.05f);
         return go;
     }
 
