@@ -109,9 +109,9 @@ public static class SceneScripts
     /// <summary>
     /// The score events, Chicken Chaos (event 5) and Hidden Cows (24): at the square each shows its
     /// Event Sign and Event Rewards (layer 10, GameScript.Interact) in the stalls' row; the square's
-    /// layer-12 trigger, entered on stepping onto any of its cells, where a chicken carried on the player's head is brought
-    /// in (PlayerController.OnTriggerEnter2D); and the chickens and cows to catch, one-cell prefabs
-    /// on layer 10 that the adjacency probe finds (GameScript.SpawnEventChickens, SpawnEventCows).
+    /// layer-12 trigger, entered on stepping onto any of its cells, where the chicken on the player's
+    /// head is brought in (PlayerController.OnTriggerEnter2D); and the chickens and cows to catch,
+    /// one-cell prefabs on layer 10 that the adjacency probe finds (SpawnEventChickens, SpawnEventCows).
     /// </summary>
     static void ScoreEvents(GameScript game)
     {

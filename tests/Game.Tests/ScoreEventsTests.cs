@@ -88,4 +88,30 @@ public class ScoreEventsTests
         Assert.Equal("[txtErrorMessage] 只能等到明年再尝试了！", StandIn.Log.Last());
         Engine.NoExceptions();
     }
+
+    [Fact]
+    public void HiddenCowsFoundAtTheCavernEntranceScore()
+    {
+        GameScript game = EventDay(24, d => { });
+        Steps("S 13", "A 9", "W 1", "!");
+        Program.Click("BeginScoreEvent", null);
+        Engine.Play("wait 300\n");
+        // The cows hide at fixed spots of three places; two at the Cavern Entrance, at (0.8, 0.9)
+        // and (1.1, -0.1). The balloon there leaves the player at (0.6, 0.4).
+        Program.Click("TravelToLocation", "Cavern Entrance");
+        Engine.Play("wait 200\n");
+        Engine.AssertAt(0.6f, 0.4f);
+        Steps("D 2", "W 4");
+        Assert.Equal("Cow Event", Engine.Faced().name);
+        Steps("!", "D 3", "S 8");
+        Assert.Equal("Cow Event", Engine.Faced().name);
+        Steps("!");
+        Assert.Equal("[txtCount] 2", StandIn.Log.Last(l => l.StartsWith("[txtCount]")));
+
+        Engine.Play("wait 3600\n");
+        Engine.NoExceptions();
+        Assert.True(game.menuScoreEventRewards.activeSelf);
+        Assert.Contains("[txtScoreEventRewardsPoints] 2 Points", StandIn.Log);
+        Assert.Equal(2, Engine.Saved().eventScore[24]);
+    }
 }
