@@ -424,9 +424,9 @@ public partial class GameScript : MonoBehaviour
 	public void AddHeartEXP(int townsfolk, int value)
 	{
 		AddDayEXP(5);
-		townsfolkHeartEXPTemp[townsfolkToAddHeartEXP] += value;
+		townsfolkHeartEXPTemp[townsfolk] += value;
 
-		ShowHeartParticles(spawnedTownsfolkObj[townsfolkToAddHeartEXP].transform);
+		ShowHeartParticles(spawnedTownsfolkObj[townsfolk].transform);
 		townsfolkToAddHeartEXP = 0;
 	}
 	void ShowHeartParticles(Transform t)

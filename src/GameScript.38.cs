@@ -175,7 +175,16 @@ public partial class GameScript : MonoBehaviour
                 AnimalsMightRunAway(i);
             }
         }
+        // The dish taken overnight leaves its dewdrops (999) in its slot, its masterpiece flag kept.
+        int[] pantryBefore = (int[])pantryItem.Clone();
         RemoveRandomPantryItem();
+        for (int i = 0; i < 18; i++)
+        {
+            if (pantryItem[i] != pantryBefore[i])
+            {
+                pantryItem[i] = 999;
+            }
+        }
 
         if (generalShopLevel > 0 && IndoorParentObj[25] != null)
         {
@@ -595,22 +604,64 @@ public partial class GameScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the delivery button in the talk menu, with the item's picture, when this townsperson
-    /// has an unfinished delivery quest (type 1) and the item is in the inventory.
+    /// Shows the delivery button in the talk menu, with the item's or dish's picture, when this
+    /// townsperson has a quest that can be handed over now (GetQuestToDeliver).
     /// </summary>
     private void CheckQuestDelivery(int townsfolk)
     {
         bDelivery.SetActive(false);
+        int i = GetQuestToDeliver(townsfolk);
+        if (i >= 0)
+        {
+            bDeliveryImage.sprite = questType[i] == 1 ? itemSprite[questId[i]] : recipeSprite[questId[i]];
+            bDeliveryImage.SetNativeSize();
+            bDelivery.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// The quest slot of this townsperson's unfinished delivery quest (type 1) whose item is in the
+    /// inventory, or food quest (type 4) whose dish is in the pantry; -1 when there is none.
+    /// </summary>
+    private int GetQuestToDeliver(int townsfolk)
+    {
         for (int i = 0; i < 3; i++)
         {
-            if (questType[i] == 1 && questTownsfolk[i] == townsfolk && questQCompleted[i] < questQ[i] && inventory[questId[i]] > 0)
+            if (questTownsfolk[i] == townsfolk && questQCompleted[i] < questQ[i] &&
+                ((questType[i] == 1 && inventory[questId[i]] > 0) || (questType[i] == 4 && System.Array.IndexOf(pantryItem, questId[i]) >= 0)))
             {
-                bDeliveryImage.sprite = itemSprite[questId[i]];
-                bDeliveryImage.SetNativeSize();
-                bDelivery.SetActive(true);
-                break;
+                return i;
             }
         }
+        return -1;
+    }
+
+    /// <summary>
+    /// The talk menu's delivery button: the item (or the dish from the pantry) is handed over, the
+    /// quest is done for the board to pay, and the townsperson's thanks begin.
+    /// </summary>
+    public void Deliver()
+    {
+        int i = GetQuestToDeliver(GetTownsfolkID(adjacentObj[facingDir].name));
+        if (i < 0)
+        {
+            return;
+        }
+        if (questType[i] == 1)
+        {
+            inventory[questId[i]]--;
+        }
+        else
+        {
+            pantryItem[System.Array.IndexOf(pantryItem, questId[i])] = -1;
+        }
+        questQCompleted[i] = questQ[i];
+        questNeedToActivate[i] = 1;
+        EnableQuestExcla();
+        audio.PlayOneShot(clickSelect, MenuScript.soundEffectsVolume);
+        talking = true;
+        adjacentObj[facingDir].SendMessage("TurnToPlayer", playerTransform.position);
+        BeginDeliverTalk(adjacentObj[facingDir].name);
     }
     #endregion
 

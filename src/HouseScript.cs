@@ -13,9 +13,32 @@ public class HouseScript : MonoBehaviour
     /// </summary>
     public GameObject[] eventObj = new GameObject[0];
 
+    /// <summary>
+    /// The building's sprite in spring and summer, in winter (W) and in autumn (A), shown on r.
+    /// </summary>
+    public SpriteRenderer r;
+    public Sprite houseSprite;
+    public Sprite houseSpriteW;
+    public Sprite houseSpriteA;
+
     void SetHouseNum(int houseNum)
     {
         door.name = "" + houseNum;
+    }
+
+    void SetWinter()
+    {
+        r.sprite = houseSpriteW;
+    }
+
+    void SetNormal()
+    {
+        r.sprite = houseSprite;
+    }
+
+    void SetAutumn()
+    {
+        r.sprite = houseSpriteA;
     }
 
     void CloseDoor()
