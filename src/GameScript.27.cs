@@ -400,7 +400,6 @@ public partial class GameScript : MonoBehaviour
 	public void AddHeartEXP()
 	{
 
-		AddDayEXP(5);
 		// Each chat grants 12 heart EXP and costs 5 day EXP.
 		townsfolkHeartEXPTemp[townsfolkToAddHeartEXP] += 3 * 4;
 
@@ -419,6 +418,7 @@ public partial class GameScript : MonoBehaviour
 			ShowHeartParticles(adjacentObj[facingDir].transform);
 		}
 		townsfolkToAddHeartEXP = 0;
+		AddDayEXP(5);
 	}
 
 	public void AddHeartEXP(int townsfolk, int value)
