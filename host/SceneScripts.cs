@@ -128,7 +128,7 @@ public static class SceneScripts
 
     /// <summary>
     /// The Forest Entrance's three whirlybugs, named for GameScript.Interact, on layer 10 where the
-    /// adjacency probe finds them (TravelToLocation puts them in a row); and Fiona, who walks in the
+    /// adjacency probe finds them (TravelToLocation puts them in a row); the balloon's door; and Fiona, who walks in the
     /// Lilith cutscene there as townsfolk do (an NPCScript).
     /// </summary>
     static void ForestEntrance(GameScript game)
@@ -146,6 +146,8 @@ public static class SceneScripts
             bug.AddComponent<Animator>();
             game.whirlybugObj[i] = bug;
         }
+        // The balloon's door below where the balloon lands (-0.2, 0.6).
+        Cell(game.forestEntrance, "airBalloonDoor", 16, -0.2f, 0.5f);
         game.fionaObj = Object.Instantiate(Resources.Load<GameObject>("Object/Archmage Fiona"));
         game.fionaObj.name = "Fiona";
         game.fionaObj.SetActive(false);
@@ -197,8 +199,10 @@ public static class SceneScripts
     /// The Air Balloon Platform, hidden until the map or the build menu places it: layer 25 like the
     /// square, 6 by 4 cells from its bottom-left cell. The balloon's door (layer 16, named
     /// airBalloonDoor) is the cell that a traveller arriving at the platform's point + (0.5, 0.3)
-    /// walks down through (TravelToLocation2); the balloon table (layer 10), in front of its second cell, opens
-    /// the travel map. The table stands outside the platform's box, which the build preview probes.
+    /// walks down through (TravelToLocation2); the balloon table (layer 10), right of its bottom row, opens
+    /// the travel map. The table stands outside the platform's box, which the build preview probes, and
+    /// after the platform's bottom-left cell in the map scan's order, so that the scan, which hides the
+    /// platform it finds, passes over the table with it: it is part of the platform, not a map object.
     /// </summary>
     static void AirBalloon(GameScript game)
     {
@@ -210,7 +214,7 @@ public static class SceneScripts
         box.size = new Vector2(0.6f, 0.4f);
         box.offset = new Vector2(0.25f, 0.1f);
         Cell(game.airBalloonPlatformObj, "airBalloonDoor", 16, 0.5f, 0.2f);
-        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.2f, -0.1f);
+        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.6f, 0f);
     }
 
     /// <summary>

@@ -74,9 +74,8 @@ public class PlacesTests
         Assert.Equal(-0.4f, platform.transform.position.y, 3);
         Assert.Contains("Air Balloon Platform", Engine.Saved().mapObjectString.Split('/'));
 
-        // Its table, in front of it, opens the travel map; a destination flies there.
-        Engine.Walk("S", 1);
-        Engine.Walk("D", 1);
+        // Its table, right of its bottom row, opens the travel map; a destination flies there.
+        Engine.Walk("D", 6);
         Assert.Equal("balloonTable", Engine.Faced().name);
         Engine.Play("button Submit\nwait 30\n");
         Assert.True(game.menuAirBalloon.activeSelf);
