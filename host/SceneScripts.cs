@@ -51,6 +51,7 @@ public static class SceneScripts
         CavernEntrance(game);
         Museum(game);
         MasterForge(game);
+        Deluca(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -148,6 +149,8 @@ public static class SceneScripts
         }
         // The balloon's door below where the balloon lands (-0.2, 0.6).
         Cell(game.forestEntrance, "airBalloonDoor", 16, -0.2f, 0.5f);
+        // The Silver Axe's chest left of where the traveller steps out (-0.2, 0.4) (GameScript.Interact).
+        game.axeChest = Cell(game.forestEntrance, "Axe Chest", 10, -0.3f, 0.4f);
         game.fionaObj = Object.Instantiate(Resources.Load<GameObject>("Object/Archmage Fiona"));
         game.fionaObj.name = "Fiona";
         game.fionaObj.SetActive(false);
@@ -231,6 +234,8 @@ public static class SceneScripts
         door.tag = "door";
         door.GetComponent<BoxCollider2D>().isTrigger = true;
         game.cavernBlocker = Cell(game.CavernEntrance, "Cavern Block", 10, -0.4f, 0.3f);
+        // The Silver Pickaxe's chest right of where the traveller steps out (0.6, 0.4) (GameScript.Interact).
+        game.pickAxeChest = Cell(game.CavernEntrance, "Pickaxe Chest", 10, 0.7f, 0.4f);
     }
 
     /// <summary>
@@ -257,6 +262,18 @@ public static class SceneScripts
         game.masterForgeObj.SetActive(false);
         Cell(game.masterForgeObj, "airBalloonDoor", 16, -0.1f, -0.1f);
         for (int i = 0; i < 4; i++) Cell(game.masterForgeObj, "Forge" + i, 10, -0.1f + 0.1f * i, -0.4f);
+    }
+
+    /// <summary>
+    /// Deluca, a place travelled to: the balloon's door below where the balloon lands (2.4, 1.2), and
+    /// the Silver Fishing Rod's chest right of where the traveller steps out (2.4, 1.0).
+    /// </summary>
+    static void Deluca(GameScript game)
+    {
+        game.delucaObj = new GameObject("Deluca");
+        game.delucaObj.SetActive(false);
+        Cell(game.delucaObj, "airBalloonDoor", 16, 2.4f, 1.1f);
+        game.fishingPoleChestObj = Cell(game.delucaObj, "Fishing Pole Chest", 10, 2.5f, 1.0f);
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

@@ -51,4 +51,45 @@ public class BalloonPlacesTests
         Engine.AssertAt(-0.2f, 0.4f);
         Assert.False(GameScript.interacting);
     }
+
+    /// <summary>Flies to <paramref name="place"/> as the balloon menu's button does, through any first meeting there.</summary>
+    static void Trip(string place)
+    {
+        Program.Click("TravelToLocation", place);
+        Engine.Play("wait 200\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
+        Engine.Play("wait 400\n");
+        Assert.Equal(place, GameScript.curLocation);
+    }
+
+    [Fact]
+    public void TheThreeToolChestsGiveTheSilverTools()
+    {
+        UnityEngine.Random.InitState(3);
+        GameScript game = Engine.FreeInTown("Tc");
+        // Each chest stands beside where the traveller steps out of the balloon.
+        Trip("Cavern Entrance");
+        Engine.Walk("D", 1);
+        Assert.Equal("Pickaxe Chest", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 10\n");
+        Engine.TakeUnlock();
+        Assert.False(game.pickAxeChest.activeSelf);
+        Trip("Forest Entrance");
+        Engine.Walk("A", 1);
+        Assert.Equal("Axe Chest", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 10\n");
+        Engine.TakeUnlock();
+        Trip("Deluca");
+        Engine.Walk("D", 1);
+        Assert.Equal("Fishing Pole Chest", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 10\n");
+        Engine.TakeUnlock();
+        Engine.NoExceptions();
+        Assert.False(GameScript.interacting);
+        GameData saved = Engine.Saved();
+        Assert.Equal(new[] { 2, 2, 2 }, new[] { saved.toolLevel[1], saved.toolLevel[2], saved.toolLevel[4] });
+        // Opened, a chest is not there on the next visit.
+        Trip("Cavern Entrance");
+        Assert.False(game.pickAxeChest.activeSelf);
+    }
 }
