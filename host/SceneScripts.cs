@@ -265,8 +265,13 @@ public static class SceneScripts
     }
 
     /// <summary>
-    /// Deluca, a place travelled to: the balloon's door below where the balloon lands (2.4, 1.2), and
-    /// the Silver Fishing Rod's chest right of where the traveller steps out (2.4, 1.0).
+    /// Deluca, a place travelled to: the balloon's door below where the balloon lands (2.4, 1.2); the
+    /// Silver Fishing Rod's chest right of where the traveller steps out (2.4, 1.0); the merchants' goods
+    /// in a row below (layer 26, tagged delucaItem, delucaFurniture or delucaAnimal and named by their
+    /// slot, GameScript.Interact), the animal and the fish tank on one cell; and the four buildings in a
+    /// row, each three cells on layer 10 with its door (layer 16, named by its house number) where
+    /// GameScript.GetOutsidePos puts the player out below it. Their rooms stand at x 10 + house * 5
+    /// (GameScript.OpenDoor): the Casino's holds its two machines, the Auction House's its four stands.
     /// </summary>
     static void Deluca(GameScript game)
     {
@@ -274,6 +279,47 @@ public static class SceneScripts
         game.delucaObj.SetActive(false);
         Cell(game.delucaObj, "airBalloonDoor", 16, 2.4f, 1.1f);
         game.fishingPoleChestObj = Cell(game.delucaObj, "Fishing Pole Chest", 10, 2.5f, 1.0f);
+        for (int i = 0; i < 5; i++)
+        {
+            game.delucaItemObj[i] = Cell(game.delucaObj, "" + i, 26, 2.0f + 0.1f * i, 0.6f);
+            game.delucaItemObj[i].tag = "delucaItem";
+            game.delucaFurnitureObj[i] = Cell(game.delucaObj, "" + i, 26, 2.6f + 0.1f * i, 0.6f);
+            game.delucaFurnitureObj[i].tag = "delucaFurniture";
+        }
+        game.delucaAnimalObj = Cell(game.delucaObj, "Animal", 26, 3.2f, 0.6f);
+        game.delucaBuildItemObj = Cell(game.delucaObj, "Fish Tank", 26, 3.2f, 0.6f);
+        game.delucaAnimalObj.tag = game.delucaBuildItemObj.tag = "delucaAnimal";
+        game.cardShopObj = DelucaBuilding(game, "Card Shop", 42, 0.6f, 0.1f);
+        game.petRescueObj = DelucaBuilding(game, "Pet Rescue", 41, 1.1f, 0.1f);
+        game.casinoObj = DelucaBuilding(game, "Casino", 40, 1.6f, 0.2f);
+        game.auctionHouseObj = DelucaBuilding(game, "Auction House", 43, 2.7f, 0.2f);
+        game.cardShopIndoorObj = DelucaRoom("Card Shop", 42);
+        game.petRescueIndoorObj = DelucaRoom("Pet Rescue", 41);
+        game.casinoIndoorObj = DelucaRoom("Casino", 40);
+        Cell(game.casinoIndoorObj, "Slot Machine", 10, 0.2f, 0.2f);
+        Cell(game.casinoIndoorObj, "Spin Machine", 10, 0.2f, 0.1f);
+        game.auctionHouseIndoorObj = DelucaRoom("Auction House", 43);
+        for (int i = 0; i < 4; i++) game.auctionHouseItemObj[i] = Cell(game.auctionHouseIndoorObj, "" + i, 26, -0.1f + 0.1f * i, 0.4f);
+    }
+
+    /// <summary>A Deluca building at (<paramref name="x"/>, 1.0), three cells wide, its door <paramref name="doorX"/> right of its point.</summary>
+    static GameObject DelucaBuilding(GameScript game, string name, int house, float x, float doorX)
+    {
+        GameObject building = Cell(game.delucaObj, name, 10, x, 1.0f);
+        BoxCollider2D box = building.GetComponent<BoxCollider2D>();
+        box.size = new Vector2(0.3f, 0.1f);
+        box.offset = new Vector2(0.1f, -0.05f);
+        StandIn.FillInspectorFields(Cell(building, "" + house, 16, doorX, 0f).AddComponent<DoorScript>());
+        return building;
+    }
+
+    /// <summary>A Deluca building's room, with its way out at the bottom (Indoor/...), hidden until its door is opened.</summary>
+    static GameObject DelucaRoom(string name, int house)
+    {
+        GameObject room = Object.Instantiate(Resources.Load<GameObject>("Indoor/" + name + " Indoor"), new Vector3(10 + house * 5, 0f, 0f), Quaternion.identity);
+        room.name = name + " Indoor";
+        room.SetActive(false);
+        return room;
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

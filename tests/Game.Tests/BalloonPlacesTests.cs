@@ -92,4 +92,117 @@ public class BalloonPlacesTests
         Trip("Cavern Entrance");
         Assert.False(game.pickAxeChest.activeSelf);
     }
+
+    /// <summary>
+    /// A new game saved and continued with Deluca's merchants set up (structure 28 at level 3), its
+    /// buildings all standing (structure 52 at level 10) and <paramref name="dew"/> dewdrops; the
+    /// merchants sell Magicwood (item 41, 50 each) in every item slot, the Chicken Tile (furniture 246, 250)
+    /// and a Chicken (250).
+    /// </summary>
+    static GameScript DelucaReady(string name, int dew, System.Action<GameData> change = null)
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown(name);
+        Engine.ContinueChanged(d =>
+        {
+            d.structureUpgradeEXP[28] = 6;
+            d.structureUpgradeEXP[52] = 27;
+            d.delucaItemShopId = new[] { 41, 41, 41, 41, 41 };
+            d.delucaFurnitureShopId = new[] { 246, -1, -1, -1, -1 };
+            d.delucaAnimalShopId = 0;
+            d.auctionHouseId = new[] { 209, 210, 211, 212 };
+            d.dew = dew;
+            if (change != null) change(d);
+        }, seed: 7);
+        Trip("Deluca");
+        Engine.AssertAt(2.4f, 1.0f);
+        return Camera.main.GetComponent<GameScript>();
+    }
+
+    /// <summary>Faces the goods, opens the merchant's offer and buys, taking any unlock's popup.</summary>
+    static void Buy()
+    {
+        Engine.Play("button Submit\nwait 20\n");
+        Program.Click("Purchase", null);
+        Engine.Play("wait 20\n");
+        if (GameScript.interacting) Engine.TakeUnlock();
+    }
+
+    [Fact]
+    public void DelucaSellsAnItemAFurnitureAndAnAnimalAndItsAuctionHouseOpens()
+    {
+        GameScript game = DelucaReady("De", 550);
+        // The merchants' goods stand in a row below: an item, a furniture piece, an animal.
+        Engine.Walk("S", 4);
+        Assert.Equal("delucaItem", Engine.Faced().tag);
+        Buy();
+        Engine.Walk("D", 2);
+        Engine.Walk("S", 1);
+        Assert.Equal("delucaFurniture", Engine.Faced().tag);
+        Buy();
+        Engine.Walk("D", 6);
+        Engine.Walk("S", 1);
+        Assert.Equal("delucaAnimal", Engine.Faced().tag);
+        Buy();
+        Assert.Equal(0, GameScript.actualDew);
+        // No dewdrops left for a second Magicwood.
+        Engine.Walk("A", 9);
+        Engine.Walk("S", 1);
+        Buy();
+        Assert.Contains("[txtErrorMessage] 我没有足够的露珠！", StandIn.Log);
+        Engine.Play("button Cancel\nwait 20\n");
+        Engine.NoExceptions();
+        Assert.Contains("[txtPickupNotification 0] +1 Magicwood", StandIn.Log);
+        Assert.Equal(1, GameScript.discoverLevel[246]);
+        Assert.Equal(1, GameScript.farmAnimalLevel[0]);
+
+        // The Auction House's door, and its stands inside.
+        Engine.Walk("W", 2);
+        Engine.Walk("D", 6);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(43, GameScript.curHouse);
+        Assert.Contains("[txtLocation] Auction House", StandIn.Log);
+        Engine.Walk("W", 2);
+        Assert.Equal("1", Engine.Faced().name);
+        Engine.NoExceptions();
+    }
+
+    /// <summary>Faces a casino machine, plays it with a Deluca coin, takes any unlock won and closes it.</summary>
+    static void Play(string machine)
+    {
+        Assert.Equal(machine, Engine.Faced().name);
+        Engine.Play("button Submit\nwait 20\n");
+        Program.Click("Spin", null);
+        Engine.Play("wait 600\n");
+        if (Camera.main.GetComponent<GameScript>().menuUnlock.activeSelf) Engine.TakeUnlock();
+        Engine.Play("button Cancel\nwait 30\n");
+        Assert.False(GameScript.interacting);
+    }
+
+    [Fact]
+    public void CasinoSlotMachineOnceAWeekAndTheWheel()
+    {
+        DelucaReady("Ca", 0);
+        Engine.Gift(280, 4);
+        Engine.Walk("S", 1);
+        Engine.Walk("A", 6);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(40, GameScript.curHouse);
+        // Zana's first visit, then to the slot machine and the wheel beside it.
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
+        Engine.Walk("D", 3);
+        Play("Slot Machine");
+        Engine.Walk("D", 1);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Contains("[txtErrorMessage] I can only play this game once a week!", StandIn.Log);
+        Engine.Walk("S", 1);
+        Engine.Walk("D", 1);
+        Play("Spin Machine");
+        Assert.Contains("[txtCasinoTitle] Wheel of Loot!", StandIn.Log);
+
+        Engine.NoExceptions();
+        Assert.Equal(2, Engine.Saved().inventory[280]);
+    }
 }
