@@ -189,6 +189,11 @@ public partial class GameScript : MonoBehaviour
         {
             InitDelucaShops();
         }
+        // A new week sets the casino's slot machine up again, to be played once more.
+        if (day == 1)
+        {
+            InitSlotMachine();
+        }
         if (discoverLevel[163] == 2)
         {
             InitTownWishes();

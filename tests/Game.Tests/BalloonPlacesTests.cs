@@ -183,7 +183,8 @@ public class BalloonPlacesTests
     [Fact]
     public void CasinoSlotMachineOnceAWeekAndTheWheel()
     {
-        DelucaReady("Ca", 0);
+        // The last day of the week.
+        DelucaReady("Ca", 0, d => d.day = 7);
         Engine.Gift(280, 4);
         Engine.Walk("S", 1);
         Engine.Walk("A", 6);
@@ -202,7 +203,20 @@ public class BalloonPlacesTests
         Play("Spin Machine");
         Assert.Contains("[txtCasinoTitle] Wheel of Loot!", StandIn.Log);
 
+        // Out, a night over into the next week, back to Deluca: the slot machine plays again.
+        Engine.Walk("S", 1);
+        Engine.Play("wait 60\nclick EndOfDayNext\nwait 800\n");
+        Assert.Equal(1, GameScript.day);
+        Trip("Deluca");
+        Engine.Walk("S", 1);
+        Engine.Walk("A", 6);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
+        Engine.Walk("W", 1);
+        Engine.Walk("D", 2);
+        Play("Slot Machine");
         Engine.NoExceptions();
-        Assert.Equal(2, Engine.Saved().inventory[280]);
+        Assert.Single(StandIn.Log, line => line.Contains("once a week"));
+        Assert.Equal(1, Engine.Saved().inventory[280]);
     }
 }
