@@ -117,6 +117,11 @@ public static class Prefabs
         {
             WomperScript womper = Put<WomperScript>(name, "Untagged", TriggerLayer, 1, 1);
             womper.GetComponent<BoxCollider2D>().isTrigger = true;
+            // It roams: a step in a random direction (no fixed one, -1) at 0.5 a second, every half second.
+            womper.activeAI = true;
+            womper.permanentDir = -1;
+            womper.speed = 0.5f;
+            womper.waitTime = 0.5f;
             return womper.gameObject;
         }
         return null;

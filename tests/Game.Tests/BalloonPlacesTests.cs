@@ -219,4 +219,27 @@ public class BalloonPlacesTests
         Assert.Single(StandIn.Log, line => line.Contains("once a week"));
         Assert.Equal(1, Engine.Saved().inventory[280]);
     }
+
+    [Fact]
+    public void AWomperRoamingTheCavernKnocksThePlayerOut()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Wo");
+        Trip("Cavern Entrance");
+        Engine.Walk("A", 10);
+        // A cavern where a Womper roams near where the player is put.
+        UnityEngine.Random.InitState(18);
+        Engine.Walk("S", 1);
+        Engine.Play("wait 200\n");
+        Assert.Equal("Dust Cavern", GameScript.curLocation);
+        Assert.Contains(StandIn.SceneObjects, go => go.name == "Womper" && go.activeInHierarchy);
+        // The player stands still; the Womper walks into the player, who wakes at the entrance.
+        for (int i = 0; i < 20 && GameScript.curLocation == "Dust Cavern"; i++) Engine.Play("wait 60\n");
+        Engine.Play("wait 120\n");
+        Engine.NoExceptions();
+        Assert.Equal("Cavern Entrance", GameScript.curLocation);
+        Engine.AssertAt(-0.4f, 0.2f);
+        Assert.False(PlayerController.knockingOut);
+        Assert.False(GameScript.interacting);
+    }
 }
