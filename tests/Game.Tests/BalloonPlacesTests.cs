@@ -242,4 +242,20 @@ public class BalloonPlacesTests
         Assert.False(PlayerController.knockingOut);
         Assert.False(GameScript.interacting);
     }
+
+    [Fact]
+    public void TheBalloonTableIsSavedWithThePlatformNotAsAMapObject()
+    {
+        PlatformInTown("Bt");
+        string[] map = Engine.Saved().mapObjectString.Split('/');
+        Assert.Contains("Air Balloon Platform", map);
+        Assert.DoesNotContain("balloonTable", map);
+        // Continued where it was saved, on the platform: its table stands with it and opens the travel map.
+        Engine.ContinueChanged(d => { }, seed: 7);
+        Engine.NoExceptions();
+        Engine.Walk("D", 6);
+        Assert.Equal("balloonTable", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.True(Camera.main.GetComponent<GameScript>().menuAirBalloon.activeSelf);
+    }
 }
