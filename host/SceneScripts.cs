@@ -129,8 +129,8 @@ public static class SceneScripts
 
     /// <summary>
     /// The Forest Entrance's three whirlybugs, named for GameScript.Interact, on layer 10 where the
-    /// adjacency probe finds them (TravelToLocation puts them in a row); the balloon's door; and Fiona, who walks in the
-    /// Lilith cutscene there as townsfolk do (an NPCScript).
+    /// adjacency probe finds them (TravelToLocation puts them in a row); the balloon's door and the axe's
+    /// chest; and Fiona, who walks in the Lilith cutscene there as townsfolk do (an NPCScript).
     /// </summary>
     static void ForestEntrance(GameScript game)
     {

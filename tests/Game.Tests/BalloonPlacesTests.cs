@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -6,7 +5,7 @@ using Xunit;
 public class BalloonPlacesTests
 {
     /// <summary>A new game with an Air Balloon Platform built five cells below the player, at (-0.3, -0.4).</summary>
-    static GameScript PlatformInTown(string name)
+    static void PlatformInTown(string name)
     {
         UnityEngine.Random.InitState(3);
         Engine.FreeInTown(name);
@@ -15,7 +14,6 @@ public class BalloonPlacesTests
         Engine.Gift(100, 1);
         Engine.Place(1, 8, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
         Engine.LeaveEditMode();
-        return Camera.main.GetComponent<GameScript>();
     }
 
     /// <summary>From where the player faces the balloon table: its map, and a flight to <paramref name="place"/>.</summary>
@@ -96,10 +94,10 @@ public class BalloonPlacesTests
     /// <summary>
     /// A new game saved and continued with Deluca's merchants set up (structure 28 at level 3), its
     /// buildings all standing (structure 52 at level 10) and <paramref name="dew"/> dewdrops; the
-    /// merchants sell Magicwood (item 41, 50 each) in every item slot, the Chicken Tile (furniture 246, 250)
-    /// and a Chicken (250).
+    /// merchants sell Magicwood (item 41, 50 each) in every item slot, build item 246 (250) and a
+    /// Chicken (250).
     /// </summary>
-    static GameScript DelucaReady(string name, int dew, System.Action<GameData> change = null)
+    static void DelucaReady(string name, int dew, System.Action<GameData> change = null)
     {
         UnityEngine.Random.InitState(3);
         Engine.FreeInTown(name);
@@ -116,7 +114,6 @@ public class BalloonPlacesTests
         }, seed: 7);
         Trip("Deluca");
         Engine.AssertAt(2.4f, 1.0f);
-        return Camera.main.GetComponent<GameScript>();
     }
 
     /// <summary>Faces the goods, opens the merchant's offer and buys, taking any unlock's popup.</summary>
@@ -131,7 +128,7 @@ public class BalloonPlacesTests
     [Fact]
     public void DelucaSellsAnItemAFurnitureAndAnAnimalAndItsAuctionHouseOpens()
     {
-        GameScript game = DelucaReady("De", 550);
+        DelucaReady("De", 550);
         // The merchants' goods stand in a row below: an item, a furniture piece, an animal.
         Engine.Walk("S", 4);
         Assert.Equal("delucaItem", Engine.Faced().tag);
@@ -169,7 +166,7 @@ public class BalloonPlacesTests
     }
 
     /// <summary>Faces a casino machine, plays it with a Deluca coin, takes any unlock won and closes it.</summary>
-    static void Play(string machine)
+    static void PlayMachine(string machine)
     {
         Assert.Equal(machine, Engine.Faced().name);
         Engine.Play("button Submit\nwait 20\n");
@@ -194,13 +191,13 @@ public class BalloonPlacesTests
         // Zana's first visit, then to the slot machine and the wheel beside it.
         for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
         Engine.Walk("D", 3);
-        Play("Slot Machine");
+        PlayMachine("Slot Machine");
         Engine.Walk("D", 1);
         Engine.Play("button Submit\nwait 30\n");
         Assert.Contains("[txtErrorMessage] I can only play this game once a week!", StandIn.Log);
         Engine.Walk("S", 1);
         Engine.Walk("D", 1);
-        Play("Spin Machine");
+        PlayMachine("Spin Machine");
         Assert.Contains("[txtCasinoTitle] Wheel of Loot!", StandIn.Log);
 
         // Out, a night over into the next week, back to Deluca: the slot machine plays again.
@@ -214,7 +211,7 @@ public class BalloonPlacesTests
         Engine.Play("button Submit\nwait 200\n");
         Engine.Walk("W", 1);
         Engine.Walk("D", 2);
-        Play("Slot Machine");
+        PlayMachine("Slot Machine");
         Engine.NoExceptions();
         Assert.Single(StandIn.Log, line => line.Contains("once a week"));
         Assert.Equal(1, Engine.Saved().inventory[280]);
