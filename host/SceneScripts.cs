@@ -53,6 +53,7 @@ public static class SceneScripts
         Museum(game);
         MasterForge(game);
         FarmAnimals(game);
+        Deluca(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -173,8 +174,8 @@ public static class SceneScripts
 
     /// <summary>
     /// The Forest Entrance's three whirlybugs, named for GameScript.Interact, on layer 10 where the
-    /// adjacency probe finds them (TravelToLocation puts them in a row); and Fiona, who walks in the
-    /// Lilith cutscene there as townsfolk do (an NPCScript).
+    /// adjacency probe finds them (TravelToLocation puts them in a row); the balloon's door and the axe's
+    /// chest; and Fiona, who walks in the Lilith cutscene there as townsfolk do (an NPCScript).
     /// </summary>
     static void ForestEntrance(GameScript game)
     {
@@ -191,6 +192,10 @@ public static class SceneScripts
             bug.AddComponent<Animator>();
             game.whirlybugObj[i] = bug;
         }
+        // The balloon's door below where the balloon lands (-0.2, 0.6).
+        Cell(game.forestEntrance, "airBalloonDoor", 16, -0.2f, 0.5f);
+        // The Silver Axe's chest left of where the traveller steps out (-0.2, 0.4) (GameScript.Interact).
+        game.axeChest = Cell(game.forestEntrance, "Axe Chest", 10, -0.3f, 0.4f);
         game.fionaObj = Object.Instantiate(Resources.Load<GameObject>("Object/Archmage Fiona"));
         game.fionaObj.name = "Fiona";
         game.fionaObj.SetActive(false);
@@ -242,8 +247,10 @@ public static class SceneScripts
     /// The Air Balloon Platform, hidden until the map or the build menu places it: layer 25 like the
     /// square, 6 by 4 cells from its bottom-left cell. The balloon's door (layer 16, named
     /// airBalloonDoor) is the cell that a traveller arriving at the platform's point + (0.5, 0.3)
-    /// walks down through (TravelToLocation2); the balloon table (layer 10), in front of its second cell, opens
-    /// the travel map. The table stands outside the platform's box, which the build preview probes.
+    /// walks down through (TravelToLocation2); the balloon table (layer 10), right of its bottom row, opens
+    /// the travel map. The table stands outside the platform's box, which the build preview probes, and
+    /// after the platform's bottom-left cell in the map scan's order, so that the scan, which hides the
+    /// platform it finds, passes over the table with it: it is part of the platform, not a map object.
     /// </summary>
     static void AirBalloon(GameScript game)
     {
@@ -255,7 +262,7 @@ public static class SceneScripts
         box.size = new Vector2(0.6f, 0.4f);
         box.offset = new Vector2(0.25f, 0.1f);
         Cell(game.airBalloonPlatformObj, "airBalloonDoor", 16, 0.5f, 0.2f);
-        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.2f, -0.1f);
+        Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.6f, 0f);
     }
 
     /// <summary>
@@ -272,6 +279,8 @@ public static class SceneScripts
         door.tag = "door";
         door.GetComponent<BoxCollider2D>().isTrigger = true;
         game.cavernBlocker = Cell(game.CavernEntrance, "Cavern Block", 10, -0.4f, 0.3f);
+        // The Silver Pickaxe's chest right of where the traveller steps out (0.6, 0.4) (GameScript.Interact).
+        game.pickAxeChest = Cell(game.CavernEntrance, "Pickaxe Chest", 10, 0.7f, 0.4f);
     }
 
     /// <summary>
@@ -395,6 +404,64 @@ public static class SceneScripts
             npc.wantObj.transform.SetParent(animal.transform, false);
             game.farmAnimalObj[i] = animal;
         }
+    }
+
+    /// <summary>
+    /// Deluca, a place travelled to: the balloon's door below where the balloon lands (2.4, 1.2); the
+    /// Silver Fishing Rod's chest right of where the traveller steps out (2.4, 1.0); the merchants' goods
+    /// in a row below (layer 26, tagged delucaItem, delucaFurniture or delucaAnimal and named by their
+    /// slot, GameScript.Interact), the animal and the fish tank on one cell; and the four buildings in a
+    /// row, each three cells on layer 10 with its door (layer 16, named by its house number) where
+    /// GameScript.GetOutsidePos puts the player out below it. Their rooms stand at x 10 + house * 5
+    /// (GameScript.OpenDoor): the Casino's holds its two machines, the Auction House's its four stands.
+    /// </summary>
+    static void Deluca(GameScript game)
+    {
+        game.delucaObj = new GameObject("Deluca");
+        game.delucaObj.SetActive(false);
+        Cell(game.delucaObj, "airBalloonDoor", 16, 2.4f, 1.1f);
+        game.fishingPoleChestObj = Cell(game.delucaObj, "Fishing Pole Chest", 10, 2.5f, 1.0f);
+        for (int i = 0; i < 5; i++)
+        {
+            game.delucaItemObj[i] = Cell(game.delucaObj, "" + i, 26, 2.0f + 0.1f * i, 0.6f);
+            game.delucaItemObj[i].tag = "delucaItem";
+            game.delucaFurnitureObj[i] = Cell(game.delucaObj, "" + i, 26, 2.6f + 0.1f * i, 0.6f);
+            game.delucaFurnitureObj[i].tag = "delucaFurniture";
+        }
+        game.delucaAnimalObj = Cell(game.delucaObj, "Animal", 26, 3.2f, 0.6f);
+        game.delucaBuildItemObj = Cell(game.delucaObj, "Fish Tank", 26, 3.2f, 0.6f);
+        game.delucaAnimalObj.tag = game.delucaBuildItemObj.tag = "delucaAnimal";
+        game.cardShopObj = DelucaBuilding(game, "Card Shop", 42, 0.6f, 0.1f);
+        game.petRescueObj = DelucaBuilding(game, "Pet Rescue", 41, 1.1f, 0.1f);
+        game.casinoObj = DelucaBuilding(game, "Casino", 40, 1.6f, 0.2f);
+        game.auctionHouseObj = DelucaBuilding(game, "Auction House", 43, 2.7f, 0.2f);
+        game.cardShopIndoorObj = DelucaRoom("Card Shop", 42);
+        game.petRescueIndoorObj = DelucaRoom("Pet Rescue", 41);
+        game.casinoIndoorObj = DelucaRoom("Casino", 40);
+        Cell(game.casinoIndoorObj, "Slot Machine", 10, 0.2f, 0.2f);
+        Cell(game.casinoIndoorObj, "Spin Machine", 10, 0.2f, 0.1f);
+        game.auctionHouseIndoorObj = DelucaRoom("Auction House", 43);
+        for (int i = 0; i < 4; i++) game.auctionHouseItemObj[i] = Cell(game.auctionHouseIndoorObj, "" + i, 26, -0.1f + 0.1f * i, 0.4f);
+    }
+
+    /// <summary>A Deluca building at (<paramref name="x"/>, 1.0), three cells wide, its door <paramref name="doorX"/> right of its point.</summary>
+    static GameObject DelucaBuilding(GameScript game, string name, int house, float x, float doorX)
+    {
+        GameObject building = Cell(game.delucaObj, name, 10, x, 1.0f);
+        BoxCollider2D box = building.GetComponent<BoxCollider2D>();
+        box.size = new Vector2(0.3f, 0.1f);
+        box.offset = new Vector2(0.1f, -0.05f);
+        StandIn.FillInspectorFields(Cell(building, "" + house, 16, doorX, 0f).AddComponent<DoorScript>());
+        return building;
+    }
+
+    /// <summary>A Deluca building's room, with its way out at the bottom (Indoor/...), hidden until its door is opened.</summary>
+    static GameObject DelucaRoom(string name, int house)
+    {
+        GameObject room = Object.Instantiate(Resources.Load<GameObject>("Indoor/" + name + " Indoor"), new Vector3(10 + house * 5, 0f, 0f), Quaternion.identity);
+        room.name = name + " Indoor";
+        room.SetActive(false);
+        return room;
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)
