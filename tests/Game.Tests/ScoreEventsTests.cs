@@ -101,7 +101,8 @@ public class ScoreEventsTests
         Program.Click("TravelToLocation", "Cavern Entrance");
         Engine.Play("wait 200\n");
         Engine.AssertAt(0.6f, 0.4f);
-        Steps("D 2", "W 4");
+        // Round the Pickaxe Chest right of the landing.
+        Steps("S 1", "D 2", "W 5");
         Assert.Equal("Cow Event", Engine.Faced().name);
         Steps("!", "D 3", "S 8");
         Assert.Equal("Cow Event", Engine.Faced().name);
