@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -25,16 +27,21 @@ public static class Prefabs
     static readonly HashSet<string> Structures = new HashSet<string> { "Tavern", "Museum", "Lumber Mill", "My Office", "General Shop", "Smelter", "Coffee Shop", "Decor Shop" };
     static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
-    static readonly HashSet<string> ForestTrees = new HashSet<string>();
+    // The forest trees and stumps, each with the tier of its kind (the wood item 40 + tier, GameScript.ChopWoodSuccess).
+    static readonly Dictionary<string, int> ForestTrees = new Dictionary<string, int>();
+    // The hobbies in the order of their index (GameScript.TryOpeningHobbyChest), which name the hobby chests.
+    public static readonly string[] Hobbies = { "Gathering", "Mining", "Woodcutting", "Bug Catching", "Fishing", "Farming", "Cooking", "Crafting", "Merchanting", "Tarott Monster" };
+    static HashSet<string> placeable;
     // The deposits in the order of their ore, item 80 + tier (GameScript.MineSuccess).
     static readonly string[] Ores = { "Stone Deposit", "Magicite Deposit", "Orichalcum Deposit", "Wyvernite Deposit", "Dragalium Deposit" };
 
     static Prefabs()
     {
-        foreach (string kind in new[] { "", "Magic ", "Golden ", "Alm ", "Leif " })
+        string[] kinds = { "", "Magic ", "Golden ", "Alm ", "Leif " };
+        for (int tier = 0; tier < kinds.Length; tier++)
         {
-            foreach (string stage in new[] { "Tall ", "Medium ", "Small " }) ForestTrees.Add(stage + kind + "Tree");
-            ForestTrees.Add(kind == "" ? "Tree Stump" : kind + "Stump");
+            foreach (string stage in new[] { "Tall ", "Medium ", "Small " }) ForestTrees[stage + kinds[tier] + "Tree"] = tier;
+            ForestTrees[tier == 0 ? "Tree Stump" : kinds[tier] + "Stump"] = tier;
         }
     }
 
@@ -43,6 +50,7 @@ public static class Prefabs
         StandIn.RegisterPrefabs("Object/", MapObject);
         StandIn.RegisterPrefabs("Indoor/", Interior);
         StandIn.RegisterPrefab("Forest Chunk Base", () => Chunk("Forest Chunk Base"));
+        StandIn.RegisterPrefabs("Forest Chunks/", ForestLayout);
         StandIn.RegisterPrefab("Cavern Chunk Base", () => Chunk("Cavern Chunk Base"));
         StandIn.RegisterPrefab("forestEdgeNode", () => With<EdgeNode>(Blank("forestEdgeNode")).gameObject);
         StandIn.RegisterPrefab("CavernEdgeNode", () => With<EdgeNode>(Blank("CavernEdgeNode")).gameObject);
@@ -65,16 +73,7 @@ public static class Prefabs
         // A shop's goods on its shelf (GameScript.RefreshGeneralShop, RefreshDecorShop), given their layer by the code.
         if (name == "itemSale" || name == "buildItemSale") return Put<ItemSale>(name, "Untagged", 0, 1, 1).gameObject;
         // The novice tools that the General Shop shows at first, picked up as tools (GameScript.Interact).
-        if (name == "Novice Gloves" || name == "Novice Pickaxe" || name == "Novice Axe")
-        {
-            GameObject tool = Blank(name);
-            tool.tag = "tool";
-            tool.layer = MapLayer;
-            BoxCollider2D box = tool.AddComponent<BoxCollider2D>();
-            box.size = new Vector2(0.1f, 0.1f);
-            box.offset = new Vector2(0f, -0.05f);
-            return tool;
-        }
+        if (name == "Novice Gloves" || name == "Novice Pickaxe" || name == "Novice Axe") return OneCell(name, "tool");
         if (Townsfolk.Contains(name))
         {
             string tag;
@@ -82,7 +81,7 @@ public static class Prefabs
             npc.isGobby = GobbyTags.ContainsKey(name);
             return npc.gameObject;
         }
-        if (ForestTrees.Contains(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, TreeDebris).gameObject;
+        if (ForestTrees.ContainsKey(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => { TreeDebris(w); w.tier = ForestTrees[name]; }).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
         if (Array.IndexOf(Ores, name) >= 0) return Put<OreScript>(name, "ore", MapLayer, 1, 1, o => o.tier = Array.IndexOf(Ores, name)).gameObject;
         if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
@@ -92,34 +91,66 @@ public static class Prefabs
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
         if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
-        // The calendar: a map object that GameScript.Interact knows by its name.
-        if (name == "Calendar")
-        {
-            GameObject calendar = Blank(name);
-            calendar.layer = MapLayer;
-            BoxCollider2D box = calendar.AddComponent<BoxCollider2D>();
-            box.size = new Vector2(0.1f, 0.1f);
-            box.offset = new Vector2(0f, -0.05f);
-            return calendar;
-        }
-        if (name.EndsWith(" Bed"))
-        {
-            // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
-            GameObject bed = Blank(name);
-            bed.tag = "bed";
-            bed.layer = MapLayer;
-            BoxCollider2D box = bed.AddComponent<BoxCollider2D>();
-            box.size = new Vector2(0.1f, 0.1f);
-            box.offset = new Vector2(0f, -0.05f);
-            return bed;
-        }
+        // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
+        if (name.EndsWith(" Bed")) return OneCell(name, "bed");
+        if (name.Length > 3 && Array.IndexOf(Hobbies, name.Substring(0, name.Length - 3)) >= 0) return HobbyChest(name);
         if (name == "Womper")
         {
             WomperScript womper = Put<WomperScript>(name, "Untagged", TriggerLayer, 1, 1);
             womper.GetComponent<BoxCollider2D>().isTrigger = true;
             return womper.gameObject;
         }
-        return null;
+        // Any other object that edit mode puts down (the calendar, a well, a table, a chair, ...): one
+        // cell that GameScript.Interact knows by its name; a chair is sat on through its ChairScript.
+        if (!Placeable(name)) return null;
+        return name.EndsWith(" Chair") ? Put<ChairScript>(name, "chair", MapLayer, 1, 1).gameObject : OneCell(name);
+    }
+
+    /// <summary>
+    /// The names of what edit mode's pages put down as objects (GameScript.GetBuildItemID,
+    /// SelectBuildOption): outdoors the build items 40 to 239 but the fences 200 to 204, which are
+    /// tiles, and 640 to 719; indoors 320 to 639.
+    /// </summary>
+    static bool Placeable(string name)
+    {
+        if (placeable == null)
+        {
+            MethodInfo buildItemName = typeof(GameScript).GetMethod("GetBuildItemName", BindingFlags.NonPublic | BindingFlags.Instance);
+            object game = RuntimeHelpers.GetUninitializedObject(typeof(GameScript));
+            placeable = new HashSet<string>();
+            for (int id = 40; id < 720; id++)
+                if (id < 200 || (id >= 205 && id < 240) || id >= 320) placeable.Add((string)buildItemName.Invoke(game, new object[] { id }));
+            placeable.Remove("");
+        }
+        return placeable.Contains(name);
+    }
+
+    /// <summary>
+    /// A hobby chest, named by its hobby and level ("Mining 50"): sealed until the player's level of
+    /// that hobby reaches it (GameScript.TryOpeningHobbyChest).
+    /// </summary>
+    static GameObject HobbyChest(string name)
+    {
+        int level;
+        if (!int.TryParse(name.Substring(name.Length - 2), out level)) return null;
+        return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c =>
+        {
+            c.isSpecial = true;
+            c.hobby = Array.IndexOf(Hobbies, name.Substring(0, name.Length - 3));
+            c.reqLevel = level;
+        }).gameObject;
+    }
+
+    /// <summary>A map object of one cell with no script of its own, tagged as GameScript.Interact reads it.</summary>
+    static GameObject OneCell(string name, string tag = "Untagged")
+    {
+        GameObject go = Blank(name);
+        go.tag = tag;
+        go.layer = MapLayer;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.1f, 0.1f);
+        box.offset = new Vector2(0f, -0.05f);
+        return go;
     }
 
     /// <summary>
@@ -198,11 +229,7 @@ public static class Prefabs
 
     static GameObject Furniture(GameObject room, string name, float x, float y)
     {
-        GameObject go = Blank(name);
-        go.layer = MapLayer;
-        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(0.1f, 0.1f);
-        box.offset = new Vector2(0f, -0.05f);
+        GameObject go = OneCell(name);
         go.transform.localPosition = new Vector3(x, y, 0f);
         go.transform.SetParent(room.transform, false);
         return go;
@@ -225,6 +252,22 @@ public static class Prefabs
         }
         With<ChunkScript>(go, c => c.walls = walls);
         return go;
+    }
+
+    /// <summary>
+    /// A forest chunk's layout ("Forest Chunk 3"), laid on its chunk: a Wood lying on the chunk's
+    /// cell (0.4, 0.4), a layer-12 trigger named by its item id that the player picks up on walking
+    /// onto it (PlayerController.OnTriggerEnter2D).
+    /// </summary>
+    static GameObject ForestLayout(string name)
+    {
+        GameObject layout = Blank(name);
+        GameObject item = OneCell("40");
+        item.layer = TriggerLayer;
+        item.GetComponent<BoxCollider2D>().isTrigger = true;
+        item.transform.localPosition = new Vector3(0.4f, 0.4f, 0f);
+        item.transform.SetParent(layout.transform, false);
+        return layout;
     }
 
     /// <summary>A forest tree's sprites per stage, 0 stump to 3 tall, in each season's set (WoodScript.SetNormal).</summary>

@@ -49,6 +49,7 @@ public static class SceneScripts
         ForestEntrance(game);
         AirBalloon(game);
         CavernEntrance(game);
+        HobbyChests(game);
         Museum(game);
         MasterForge(game);
 
@@ -227,6 +228,23 @@ public static class SceneScripts
         door.tag = "door";
         door.GetComponent<BoxCollider2D>().isTrigger = true;
         game.cavernBlocker = Cell(game.CavernEntrance, "Cavern Block", 10, -0.4f, 0.3f);
+    }
+
+    /// <summary>
+    /// The hobby chests (prefabs named by hobby and level, GameScript.Interact), at the Cavern
+    /// Entrance: those of level 50 in a row at y 0.1 from x 0.1, in the order of their hobby, and
+    /// those of level 99 in the row at y -0.2 below them.
+    /// </summary>
+    static void HobbyChests(GameScript game)
+    {
+        for (int i = 0; i < 20; i++)
+        {
+            string name = Prefabs.Hobbies[i % 10] + (i < 10 ? " 50" : " 99");
+            GameObject chest = Object.Instantiate(Resources.Load<GameObject>("Object/" + name));
+            chest.name = name;
+            chest.transform.SetParent(game.CavernEntrance.transform, false);
+            chest.transform.localPosition = new Vector3(0.1f + 0.1f * (i % 10), i < 10 ? 0.1f : -0.2f, 0f);
+        }
     }
 
     /// <summary>

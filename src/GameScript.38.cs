@@ -1254,12 +1254,19 @@ public partial class GameScript : MonoBehaviour
     #region Messages from the player
     /// <summary>
     /// PlayerController sends this when it walks into an item (a layer 12 trigger named with the
-    /// item id).
+    /// item id), and keeps the item until PickupSuccess destroys it.
     /// </summary>
     private void PickupItem(PackagePickup p)
     {
         AddItem(p.id, 1);
-        Destroy(p.obj);
+        StartCoroutine(HandBackPickup());
+    }
+
+    /// <summary>PlayerController takes the item's object only after sending PickupItem, so its PickupSuccess is sent a frame later.</summary>
+    private IEnumerator HandBackPickup()
+    {
+        yield return null;
+        playerTransform.SendMessage("PickupSuccess");
     }
 
     /// <summary>
