@@ -72,15 +72,17 @@ public class FacingTests
         Engine.Play("wait 400\n");
         Engine.Walk("D", 6);
         Engine.Walk("S", 10);
+        // The forest is grown at random: from one seed, so that the walk to its Wood can be told.
+        UnityEngine.Random.InitState(5);
         Engine.Play("button Submit\nwait 300\n");
         Assert.Equal("Endless Forest", GameScript.curLocation);
-        // The player was put at (1.2, 3.4), in the chunk at (0.9, 2.7), whose Wood lies at (1.3, 3.1).
-        Engine.AssertAt(1.2f, 3.4f);
-        GameObject wood = StandIn.SceneObjects.Single(o => o.name == "40" && Vector3.Distance(o.transform.position, new Vector3(1.3f, 3.1f, 0f)) < 0.01f);
-        Engine.Walk("D", 1);
-        Engine.Walk("S", 3);
+        // The player was put at (2.6, 3.5), in the chunk at (1.8, 2.7), whose Wood lies at (2.2, 3.1).
+        Engine.AssertAt(2.6f, 3.5f);
+        GameObject wood = StandIn.SceneObjects.Single(o => o.name == "40" && Vector3.Distance(o.transform.position, new Vector3(2.2f, 3.1f, 0f)) < 0.01f);
+        Engine.Walk("A", 4);
+        Engine.Walk("S", 4);
         Engine.NoExceptions();
-        Engine.AssertAt(1.3f, 3.1f);
+        Engine.AssertAt(2.2f, 3.1f);
         Assert.True(wood == null);
         Assert.Contains("[txtPickupNotification 0] +1 Wood", StandIn.Log);
         Assert.Equal(1, Engine.Saved().inventory[40]);
