@@ -23,6 +23,8 @@ public static class Prefabs
     static readonly HashSet<string> Townsfolk = new HashSet<string> { "Willow", "Dalton", "Dudley", "Laura", "Bubsy", "Ash", "Lilith", "Zana", "Terric", "Mel", "Maximilian", "Iris", "Stranger", "Gobby", "Gobby Traveler", "Gobby Merchant", "Mayor Wadsworth", "Hamilton", "Archmage Fiona", "Toad", "Olivia", "Freddy", "Harold Pockets", "Beeford" };
     static readonly Dictionary<string, string> GobbyTags = new Dictionary<string, string> { { "Gobby", "gobby" }, { "Gobby Traveler", "gobbyTraveler" }, { "Gobby Merchant", "gobbyMerchant" } };
     static readonly HashSet<string> Structures = new HashSet<string> { "Tavern", "Museum", "Lumber Mill", "My Office", "General Shop", "Smelter", "Coffee Shop", "Decor Shop" };
+    // The rooms of the buildings that donations upgrade, houses 20 to 31 (GameScript.GetIndoorName).
+    static readonly HashSet<string> DonatedRooms = new HashSet<string> { "Tavern Indoor", "Museum Indoor", "Lumber Mill Indoor", "My Office Indoor", "General Shop Indoor", "Furniture Store Indoor", "Smelter Indoor", "Coffee Shop Indoor", "Gym Indoor", "Decor Shop Indoor" };
     static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
     static readonly HashSet<string> ForestTrees = new HashSet<string>();
@@ -177,6 +179,8 @@ public static class Prefabs
         }
         // The mayor's chair, where the town wishes are granted (GameScript.SitInMayorsChair).
         if (name == "My Office Indoor") Furniture(room, "My Chair", -0.2f, 0.4f);
+        // The stand where the building is donated to (GameScript.Interact, DonationMenu).
+        if (DonatedRooms.Contains(name)) Furniture(room, "DonationStand", -0.4f, 0.6f);
         return room;
     }
 

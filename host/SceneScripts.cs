@@ -51,6 +51,7 @@ public static class SceneScripts
         CavernEntrance(game);
         Museum(game);
         MasterForge(game);
+        DonationStands(game);
 
         // The player's look in three animated layers, each swapping its frames for the chosen sheet
         // (GameScript.RefreshPlayer); GameScript names each layer twice.
@@ -88,6 +89,48 @@ public static class SceneScripts
         game.tilemapGrass = TownTilemap(grid, "Grass");
         game.tilemapTilledSoil.gameObject.layer = 24;
         game.tilledSoilCollider = game.tilemapTilledSoil.gameObject.AddComponent<TilemapCollider2D>();
+        HeightColliders(game);
+        CustomTiles(game);
+    }
+
+    /// <summary>
+    /// The colliders that the height probes read (GameScript.SetElevation, GetElevationAtPos,
+    /// HasWaterAtPos): the edges on layer 11, known by their names, level 1 on layer 19, level 2
+    /// on layer 20 and water on layer 14; each a collider made of its tilemap's cells.
+    /// </summary>
+    static void HeightColliders(GameScript game)
+    {
+        CellCollider(game.tilemapElevationEdges1, 11);
+        CellCollider(game.tilemapElevationEdges2, 11);
+        CellCollider(game.tilemapElevationHeight1, 19);
+        CellCollider(game.tilemapElevationHeight2, 20);
+        game.waterCollider = CellCollider(game.tilemapWater, 14);
+    }
+
+    static TilemapCollider2D CellCollider(Tilemap map, int layer)
+    {
+        map.gameObject.layer = layer;
+        return map.gameObject.AddComponent<TilemapCollider2D>();
+    }
+
+    /// <summary>
+    /// The town's ground, the 50 by 50 cells of the map (GameScript.GetMapData), painted with a
+    /// weighted random tile of three grass sprites (weights 6, 3, 1); tilled soil is a random tile
+    /// of three sprites. All the sprites are blank.
+    /// </summary>
+    static void CustomTiles(GameScript game)
+    {
+        WeightedRandomTile grass = new WeightedRandomTile { Sprites = new WeightedSprite[3] };
+        for (int i = 0; i < 3; i++) grass.Sprites[i] = new WeightedSprite { Sprite = BlankSprite("Grass " + i), Weight = new[] { 6, 3, 1 }[i] };
+        for (int x = 0; x < 50; x++)
+            for (int y = 0; y < 50; y++)
+                game.tilemapGrass.SetTile(game.tilemapGrass.WorldToCell(new Vector3(-2.4f + x * 0.1f, -2.55f + y * 0.1f, 0f)), grass);
+        game.tilledSoilTile = new RandomTile { m_Sprites = new[] { BlankSprite("Tilled Soil 0"), BlankSprite("Tilled Soil 1"), BlankSprite("Tilled Soil 2") } };
+    }
+
+    static Sprite BlankSprite(string name)
+    {
+        return (Sprite)StandIn.Placeholder(typeof(Sprite), name, null);
     }
 
     static Tilemap TownTilemap(GameObject grid, string name)
@@ -253,6 +296,18 @@ public static class SceneScripts
         game.masterForgeObj.SetActive(false);
         Cell(game.masterForgeObj, "airBalloonDoor", 16, -0.1f, -0.1f);
         for (int i = 0; i < 4; i++) Cell(game.masterForgeObj, "Forge" + i, 10, -0.1f + 0.1f * i, -0.4f);
+    }
+
+    /// <summary>
+    /// The donation stands of the places that donations upgrade (GameScript.DonationMenu): the Air
+    /// Balloon Platform's beside its table, faced from the platform; the Forest Entrance's and the
+    /// Cavern Entrance's aside from where the traveller walks.
+    /// </summary>
+    static void DonationStands(GameScript game)
+    {
+        Cell(game.airBalloonPlatformObj, "DonationStand", 10, 0.4f, -0.1f);
+        Cell(game.forestEntrance, "DonationStand", 10, -0.5f, 0.1f);
+        Cell(game.CavernEntrance, "DonationStand", 10, 0.9f, 0.2f);
     }
 
     static SpriteRenderer PlayerLayer(string name, GameScript game)

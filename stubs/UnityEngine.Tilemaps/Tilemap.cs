@@ -33,8 +33,8 @@ namespace UnityEngine.Tilemaps
     }
 
     /// <summary>
-    /// Cells of size 1 in the object's space, as under a Grid: cell (x, y, z) covers [x, x+1) x
-    /// [y, y+1) x [z, z+1) scaled by the object's scale and shifted by its position. As in Unity,
+    /// Cells of size 1 in the object's space, as under a 2D Grid: cell (x, y, 0) covers [x, x+1) x
+    /// [y, y+1) scaled by the object's scale and shifted by its position. As in Unity,
     /// a tile gives its data (the sprite) when it is set.
     /// </summary>
     public class Tilemap : Component
@@ -95,7 +95,8 @@ namespace UnityEngine.Tilemaps
         public Vector3Int WorldToCell(Vector3 worldPosition)
         {
             Vector3 p = transform.position, s = transform.lossyScale;
-            return new Vector3Int(Floor((worldPosition.x - p.x) / s.x), Floor((worldPosition.y - p.y) / s.y), Floor((worldPosition.z - p.z) / s.z));
+            // On a 2D grid (a cell size of 0 in z) every cell's z is 0.
+            return new Vector3Int(Floor((worldPosition.x - p.x) / s.x), Floor((worldPosition.y - p.y) / s.y), 0);
         }
 
         /// <summary>The cell's lower-left corner in the world.</summary>

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public static class Random
     {
-        private static System.Random generator = new System.Random();
+        internal static System.Random generator = new System.Random();
 
         public static void InitState(int seed)
         {

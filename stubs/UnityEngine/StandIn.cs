@@ -124,6 +124,8 @@ namespace UnityEngine
             activeSceneName = name;
             activeSceneIndex = sceneNames.IndexOf(name);
             deferAwake++;
+            // The scene is made as in the editor: what its making seeds (a RandomTile's InitState) is not the player's random numbers.
+            System.Random random = Random.generator;
             try
             {
                 scenes[name]();
@@ -131,7 +133,7 @@ namespace UnityEngine
                     foreach (Component c in go.components.ToArray())
                         if (c is MonoBehaviour mb) FillInspectorFields(mb);
             }
-            finally { deferAwake--; }
+            finally { deferAwake--; Random.generator = random; }
             FlushAwake();
         }
 
