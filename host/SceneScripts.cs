@@ -105,6 +105,10 @@ public static class SceneScripts
         CellCollider(game.tilemapElevationHeight1, 19);
         CellCollider(game.tilemapElevationHeight2, 20);
         game.waterCollider = CellCollider(game.tilemapWater, 14);
+        // The scene's six edge sprites of each level that can be walked on (AdjacentElevationCheck):
+        // blank, so no edge tile's sprite is one of them.
+        game.walkableElevation1 = new Sprite[6];
+        game.walkableElevation2 = new Sprite[6];
     }
 
     static TilemapCollider2D CellCollider(Tilemap map, int layer)
