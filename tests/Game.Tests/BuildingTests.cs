@@ -108,7 +108,9 @@ public class BuildingTests
     {
         GameScript game = EditingTown("Gr");
         Edit(2, 1, "");
-        Engine.LeaveEditMode();
+        // Out of the build options, then of edit mode.
+        Engine.Play(Engine.Repeat("button Cancel\nwait 20\n", 2) + "button Cancel\nwait 80\n");
+        Assert.False(GameScript.inEditMode);
         // The ground's cells along the map's diagonal each show a sprite of the weighted tile, not all
         // the same one; the tilled cell under the player one of the random tile's.
         WeightedRandomTile grass = (WeightedRandomTile)game.tilemapGrass.GetTile(Cell(0f, 0f));
