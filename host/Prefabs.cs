@@ -215,8 +215,9 @@ public static class Prefabs
         }
         // The mayor's chair, where the town wishes are granted (GameScript.SitInMayorsChair).
         if (name == "My Office Indoor") Furniture(room, "My Chair", -0.2f, 0.4f);
-        // The stand where the building is donated to (GameScript.Interact, DonationMenu).
-        if (DonatedRooms.Contains(name)) Furniture(room, "DonationStand", -0.4f, 0.6f);
+        // The stand where the building is donated to (GameScript.Interact, DonationMenu); the museum's
+        // in its row of stands, aside from the way up to the east wing.
+        if (DonatedRooms.Contains(name)) Furniture(room, "DonationStand", -0.4f, name == "Museum Indoor" ? 0.3f : 0.6f);
         return room;
     }
 

@@ -531,13 +531,13 @@ public static class SceneScripts
 
     /// <summary>
     /// The donation stands of the places that donations upgrade (GameScript.DonationMenu): the Air
-    /// Balloon Platform's above its table, faced from the platform and, like the table, hidden with
-    /// the platform before the map scan reaches it; the Forest Entrance's, the
+    /// Balloon Platform's left of its second row, faced from the platform and, like the table, hidden
+    /// with the platform before the map scan reaches it; the Forest Entrance's, the
     /// Cavern Entrance's and Deluca's aside from where the traveller walks.
     /// </summary>
     static void DonationStands(GameScript game)
     {
-        Cell(game.airBalloonPlatformObj, "DonationStand", 10, 0.6f, 0.1f);
+        Cell(game.airBalloonPlatformObj, "DonationStand", 10, -0.1f, 0.1f);
         Cell(game.forestEntrance, "DonationStand", 10, -0.5f, 0.1f);
         Cell(game.CavernEntrance, "DonationStand", 10, 0.9f, 0.2f);
         Cell(game.delucaObj, "DonationStand", 10, 2.3f, 1.0f);
