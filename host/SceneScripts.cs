@@ -479,6 +479,7 @@ public static class SceneScripts
     /// row, each three cells on layer 10 with its door (layer 16, named by its house number) where
     /// GameScript.GetOutsidePos puts the player out below it. Their rooms stand at x 10 + house * 5
     /// (GameScript.OpenDoor): the Casino's holds its two machines, the Auction House's its four stands.
+    /// West of them its water holds the fish (ResetDelucaFish).
     /// </summary>
     static void Deluca(GameScript game)
     {
@@ -507,6 +508,19 @@ public static class SceneScripts
         Cell(game.casinoIndoorObj, "Spin Machine", 10, 0.2f, 0.1f);
         game.auctionHouseIndoorObj = DelucaRoom("Auction House", 43);
         for (int i = 0; i < 4; i++) game.auctionHouseItemObj[i] = Cell(game.auctionHouseIndoorObj, "" + i, 26, -0.1f + 0.1f * i, 0.4f);
+        // The water (layer 14) that fishing probes for, over the cells where ResetDelucaFish puts the fish.
+        GameObject water = Cell(game.delucaObj, "Deluca Water", 14, -1.9f, -0.3f);
+        water.GetComponent<BoxCollider2D>().size = new Vector2(1.5f, 1.1f);
+        water.GetComponent<BoxCollider2D>().offset = new Vector2(0.7f, -0.55f);
+        GrandLibrary(game);
+    }
+
+    /// <summary>The Grand Library, the balloon's other place: its door below where the balloon lands (0.9, 0.1).</summary>
+    static void GrandLibrary(GameScript game)
+    {
+        game.grandLibraryObj = new GameObject("Grand Library");
+        game.grandLibraryObj.SetActive(false);
+        Cell(game.grandLibraryObj, "airBalloonDoor", 16, 0.9f, 0f);
     }
 
     /// <summary>A Deluca building at (<paramref name="x"/>, 1.0), three cells wide, its door <paramref name="doorX"/> right of its point.</summary>
