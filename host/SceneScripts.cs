@@ -311,6 +311,10 @@ public static class SceneScripts
         box.offset = new Vector2(0.25f, 0.1f);
         Cell(game.airBalloonPlatformObj, "airBalloonDoor", 16, 0.5f, 0.2f);
         Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.6f, 0f);
+        // Building 28 (GameScript.townsfolkHouseObj) takes the buildings' season and upgrade looks;
+        // its door is the balloon's, which the upgrade scene closes.
+        DoorScript door = game.airBalloonPlatformObj.transform.Find("airBalloonDoor").gameObject.AddComponent<DoorScript>();
+        game.airBalloonPlatformObj.AddComponent<HouseScript>().door = door.gameObject;
     }
 
     /// <summary>

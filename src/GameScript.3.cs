@@ -964,6 +964,12 @@ public partial class GameScript : MonoBehaviour
 			starImage[newInfo[0] - 1].GetComponent<Animation>().Play();
 			yield return new WaitForSeconds(0.2f);
 			doneDonating = true;
+			// A building (not a place, 50 and up) shows its new look at level 3, 6 and 10, in a
+			// scene that closes this menu and opens it again when it ends.
+			if((newInfo[0] == 3 || newInfo[0] == 6 || newInfo[0] == 10) && curDonatingStructure < 50)
+			{
+				StartCoroutine(UpgradeStructure());
+			}
 		}
 		else
 		{

@@ -21,6 +21,14 @@ public class HouseScript : MonoBehaviour
     public Sprite houseSpriteW;
     public Sprite houseSpriteA;
 
+    /// <summary>
+    /// The building's looks from upgrade levels 3, 6 and 10 on (GameScript.AnimateDonate), in each
+    /// season as above.
+    /// </summary>
+    public Sprite[] upgradeSprite = new Sprite[3];
+    public Sprite[] upgradeSpriteW = new Sprite[3];
+    public Sprite[] upgradeSpriteA = new Sprite[3];
+
     void SetHouseNum(int houseNum)
     {
         door.name = "" + houseNum;
@@ -39,6 +47,20 @@ public class HouseScript : MonoBehaviour
     void SetAutumn()
     {
         r.sprite = houseSpriteA;
+    }
+
+    /// <summary>
+    /// Takes the look of the level that the total upgrade EXP has reached, three EXP a level from
+    /// level 1 (GameScript.GetUpgradeLevelAndRemainder): level 3 at 6 EXP, when it is first sent,
+    /// level 6 at 15 and level 10 at 27. It shows in today's season.
+    /// </summary>
+    void SetSprite(int exp)
+    {
+        int look = exp < 15 ? 0 : exp < 27 ? 1 : 2;
+        houseSprite = upgradeSprite[look];
+        houseSpriteW = upgradeSpriteW[look];
+        houseSpriteA = upgradeSpriteA[look];
+        r.sprite = GameScript.season == 3 ? houseSpriteW : GameScript.season == 2 ? houseSpriteA : houseSprite;
     }
 
     void CloseDoor()
