@@ -41,6 +41,8 @@ public static class SceneScripts
         // cells from its bottom-left cell (GetOpenSpacesAroundMarketplace keeps two cells around it).
         game.MarketplaceObj = new GameObject("Marketplace");
         game.MarketplaceObj.AddComponent<PastureScript>();
+        // A building of the town too (townsfolkHouseObj[24]), which takes the seasons' messages.
+        game.MarketplaceObj.AddComponent<HouseScript>();
         game.MarketplaceObj.SetActive(false);
         game.MarketplaceObj.layer = 25;
         BoxCollider2D market = game.MarketplaceObj.AddComponent<BoxCollider2D>();
