@@ -14,6 +14,8 @@ public static class Prefabs
     const int TownsfolkLayer = 9;
     // Layer 10 holds what the map scans find (buildings, furniture, trees).
     const int MapLayer = 10;
+    // Layer 11: what blocks a walk, in the player's adjacency mask and the Womper's (WomperScript.Update).
+    const int WallLayer = 11;
     // Layer 12 triggers: doors, items, the Womper (PlayerController.OnTriggerEnter2D).
     const int TriggerLayer = 12;
     const int FishLayer = 13;
@@ -255,9 +257,18 @@ public static class Prefabs
         box.offset = new Vector2(0.45f, 0.45f);
         GameObject[] walls = new GameObject[4];
         string[] sides = { "Wall Below", "Wall Left", "Wall Above", "Wall Right" };
+        // Each wall is the row or column of cells on its side, round the 8 by 8 cells (0.1 to 0.8
+        // from the corner) where GetEmptyForestSpace puts things; a side shared with another chunk
+        // is the same cells for both.
+        Vector2[] sizes = { new Vector2(0.8f, 0.1f), new Vector2(0.1f, 0.9f), new Vector2(0.8f, 0.1f), new Vector2(0.1f, 0.9f) };
+        Vector2[] offsets = { new Vector2(0.45f, -0.05f), new Vector2(0f, 0.45f), new Vector2(0.45f, 0.85f), new Vector2(0.9f, 0.45f) };
         for (int i = 0; i < 4; i++)
         {
             walls[i] = new GameObject(sides[i]);
+            walls[i].layer = WallLayer;
+            BoxCollider2D wall = walls[i].AddComponent<BoxCollider2D>();
+            wall.size = sizes[i];
+            wall.offset = offsets[i];
             walls[i].transform.SetParent(go.transform, false);
         }
         With<ChunkScript>(go, c => c.walls = walls);
