@@ -34,6 +34,7 @@ public class ChunkWallsTests
         Engine.Walk("W", 3);
         Engine.AssertAt(2.6f, 3.5f);
         Assert.Equal("Wall Above", Engine.Faced().name);
+        // The left side is open: on into the chunk at (0.9, 2.7).
         Engine.Walk("A", 10);
         Engine.NoExceptions();
         Engine.AssertAt(1.6f, 3.5f);
@@ -47,7 +48,7 @@ public class ChunkWallsTests
         Program.Click("TravelToLocation", "Cavern Entrance");
         Engine.Play("wait 200\n");
         Engine.Walk("A", 10);
-        // A cavern with two Wompers, which roam an edge away from the player.
+        // A cavern with two Wompers, away from the player; one roams by a chunk with a wall above.
         UnityEngine.Random.InitState(20);
         Engine.Walk("S", 1);
         Engine.Play("wait 100\n");
