@@ -50,34 +50,24 @@ public class BalloonPlacesTests
         Assert.False(GameScript.interacting);
     }
 
-    /// <summary>Flies to <paramref name="place"/> as the balloon menu's button does, through any first meeting there.</summary>
-    static void Trip(string place)
-    {
-        Program.Click("TravelToLocation", place);
-        Engine.Play("wait 200\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
-        Engine.Play("wait 400\n");
-        Assert.Equal(place, GameScript.curLocation);
-    }
-
     [Fact]
     public void TheThreeToolChestsGiveTheSilverTools()
     {
         UnityEngine.Random.InitState(3);
         GameScript game = Engine.FreeInTown("Tc");
         // Each chest stands beside where the traveller steps out of the balloon.
-        Trip("Cavern Entrance");
+        Engine.Trip("Cavern Entrance");
         Engine.Walk("D", 1);
         Assert.Equal("Pickaxe Chest", Engine.Faced().name);
         Engine.Play("button Submit\nwait 10\n");
         Engine.TakeUnlock();
         Assert.False(game.pickAxeChest.activeSelf);
-        Trip("Forest Entrance");
+        Engine.Trip("Forest Entrance");
         Engine.Walk("A", 1);
         Assert.Equal("Axe Chest", Engine.Faced().name);
         Engine.Play("button Submit\nwait 10\n");
         Engine.TakeUnlock();
-        Trip("Deluca");
+        Engine.Trip("Deluca");
         Engine.Walk("D", 1);
         Assert.Equal("Fishing Pole Chest", Engine.Faced().name);
         Engine.Play("button Submit\nwait 10\n");
@@ -87,7 +77,7 @@ public class BalloonPlacesTests
         GameData saved = Engine.Saved();
         Assert.Equal(new[] { 2, 2, 2 }, new[] { saved.toolLevel[1], saved.toolLevel[2], saved.toolLevel[4] });
         // Opened, a chest is not there on the next visit.
-        Trip("Cavern Entrance");
+        Engine.Trip("Cavern Entrance");
         Assert.False(game.pickAxeChest.activeSelf);
     }
 
@@ -112,7 +102,7 @@ public class BalloonPlacesTests
             d.dew = dew;
             if (change != null) change(d);
         }, seed: 7);
-        Trip("Deluca");
+        Engine.Trip("Deluca");
         Engine.AssertAt(2.4f, 1.0f);
     }
 
@@ -204,7 +194,7 @@ public class BalloonPlacesTests
         Engine.Walk("S", 1);
         Engine.Play("wait 60\nclick EndOfDayNext\nwait 800\n");
         Assert.Equal(1, GameScript.day);
-        Trip("Deluca");
+        Engine.Trip("Deluca");
         Engine.Walk("S", 1);
         Engine.Walk("A", 6);
         Engine.Walk("W", 1);
@@ -222,7 +212,7 @@ public class BalloonPlacesTests
     {
         UnityEngine.Random.InitState(3);
         Engine.FreeInTown("Wo");
-        Trip("Cavern Entrance");
+        Engine.Trip("Cavern Entrance");
         Engine.Walk("A", 10);
         // A cavern where a Womper roams near where the player is put.
         UnityEngine.Random.InitState(18);

@@ -5,28 +5,12 @@ using Xunit;
 /// <summary>The walls of the Endless Forest's and the Dust Cavern's chunks.</summary>
 public class ChunkWallsTests
 {
-    /// <summary>By balloon to the Forest Entrance, and by its first whirlybug into the forest grown from <paramref name="seed"/>.</summary>
-    static void IntoTheForest(int seed)
-    {
-        UnityEngine.Random.InitState(3);
-        Engine.FreeInTown("Wa");
-        Program.Click("TravelToLocation", "Forest Entrance");
-        Engine.Play("wait 200\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
-        Engine.Play("wait 400\n");
-        Engine.Walk("D", 6);
-        Engine.Walk("S", 10);
-        UnityEngine.Random.InitState(seed);
-        Engine.Play("button Submit\nwait 300\n");
-        Assert.Equal("Endless Forest", GameScript.curLocation);
-    }
-
     [Fact]
     public void AShownWallStopsThePlayerAndAnOpenSideLetsThrough()
     {
         // The player is put at (2.6, 3.5), in the chunk at (1.8, 2.7), which has no chunk above
         // or right of it, and one on its left.
-        IntoTheForest(5);
+        Engine.IntoTheForest("Wa", 5);
         Engine.AssertAt(2.6f, 3.5f);
         Engine.Walk("D", 3);
         Engine.AssertAt(2.6f, 3.5f);

@@ -4,16 +4,6 @@ using Xunit;
 /// <summary>Deluca's jobs beyond its goods and casino: the auction house, the card shop, fishing; and the Grand Library.</summary>
 public class DelucaJobsTests
 {
-    /// <summary>Flies to <paramref name="place"/> as the balloon menu's button does, through any first meeting there.</summary>
-    static void Trip(string place)
-    {
-        Program.Click("TravelToLocation", place);
-        Engine.Play("wait 200\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
-        Engine.Play("wait 400\n");
-        Assert.Equal(place, GameScript.curLocation);
-    }
-
     /// <summary>A continued game at Deluca with all its buildings standing (structure 52 at level 10), changed as <paramref name="change"/> says.</summary>
     static GameScript AtDeluca(string name, System.Action<GameData> change)
     {
@@ -24,7 +14,7 @@ public class DelucaJobsTests
             d.structureUpgradeEXP[52] = 27;
             change(d);
         }, seed: 7);
-        Trip("Deluca");
+        Engine.Trip("Deluca");
         Engine.AssertAt(2.4f, 1.0f);
         return Camera.main.GetComponent<GameScript>();
     }
@@ -95,7 +85,7 @@ public class DelucaJobsTests
     {
         UnityEngine.Random.InitState(3);
         Engine.FreeInTown("Gl");
-        Trip("Grand Library");
+        Engine.Trip("Grand Library");
         Engine.NoExceptions();
         // The traveller steps down through the balloon's door, free to walk.
         Engine.AssertAt(0.9f, -0.1f);

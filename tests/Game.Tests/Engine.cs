@@ -188,6 +188,29 @@ public static class Engine
         LeaveEditMode();
     }
 
+    /// <summary>Flies to <paramref name="place"/> as the balloon menu's button does, through any first meeting there.</summary>
+    public static void Trip(string place)
+    {
+        Program.Click("TravelToLocation", place);
+        Play("wait 200\n");
+        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Press();
+        Play("wait 400\n");
+        Assert.Equal(place, GameScript.curLocation);
+    }
+
+    /// <summary>A new game flown to the Forest Entrance, and by its first whirlybug into the forest grown from <paramref name="seed"/>.</summary>
+    public static void IntoTheForest(string name, int seed)
+    {
+        UnityEngine.Random.InitState(3);
+        FreeInTown(name);
+        Trip("Forest Entrance");
+        Walk("D", 6);
+        Walk("S", 10);
+        UnityEngine.Random.InitState(seed);
+        Play("button Submit\nwait 300\n");
+        Assert.Equal("Endless Forest", GameScript.curLocation);
+    }
+
     public static void LeaveEditMode()
     {
         Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");

@@ -64,18 +64,8 @@ public class FacingTests
     [Fact]
     public void WoodOnTheForestFloorIsPickedUp()
     {
-        UnityEngine.Random.InitState(3);
-        Engine.FreeInTown("Fo");
-        Program.Click("TravelToLocation", "Forest Entrance");
-        Engine.Play("wait 200\n");
-        for (int i = 0; i < 40 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
-        Engine.Play("wait 400\n");
-        Engine.Walk("D", 6);
-        Engine.Walk("S", 10);
         // The forest is grown at random: from one seed, so that the walk to its Wood can be told.
-        UnityEngine.Random.InitState(5);
-        Engine.Play("button Submit\nwait 300\n");
-        Assert.Equal("Endless Forest", GameScript.curLocation);
+        Engine.IntoTheForest("Fo", 5);
         // The player was put at (2.6, 3.5), in the chunk at (1.8, 2.7), whose Wood lies at (2.2, 3.1).
         Engine.AssertAt(2.6f, 3.5f);
         GameObject wood = StandIn.SceneObjects.Single(o => o.name == "40" && Vector3.Distance(o.transform.position, new Vector3(2.2f, 3.1f, 0f)) < 0.01f);
