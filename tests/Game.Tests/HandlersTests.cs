@@ -43,4 +43,34 @@ public class HandlersTests
         Engine.Play("wait 2\nclick ContinueGame 0\nwait 60\n");
         Assert.Equal("Oakvale-on-", MenuScript.townName);
     }
+
+    [Fact]
+    public void SettingsChangedInTheOptionsAreKeptForTheNextRun()
+    {
+        Engine.NewGame("Bo");
+        Engine.Play("button Cancel\nwait 20\n");
+        Program.Click("Options", null);
+        // Down twice and up once from full volume.
+        Program.Click("ChangeSoundEffectsVolume", "0");
+        Program.Click("ChangeSoundEffectsVolume", "0");
+        Program.Click("ChangeSoundEffectsVolume", "1");
+        Assert.Contains("[txtSoundEffectsVolume] 音效：90%", StandIn.Log);
+        // Down from the first of the monitor's modes wraps to the last; up from there wraps to the first.
+        Program.Click("ChangeResolution", "0");
+        Assert.Contains("[txtResolution] 1920x1080", StandIn.Log);
+        Program.Click("ChangeResolution", "1");
+        Assert.Contains("[txtResolution] 1280x720", StandIn.Log);
+        // The menu started windowed (no setting yet); the first press goes full screen.
+        Program.Click("ChangeFullScreen", "0");
+        Assert.Contains("[txtFullscreen] 全 屏 ： 开 ", StandIn.Log);
+        Engine.NoExceptions();
+
+        MenuScript.soundEffectsVolume = 1f;
+        Screen.SetResolution(1920, 1080, false);
+        Engine.RestartProgram();
+        Assert.Equal(0.9f, MenuScript.soundEffectsVolume, 3);
+        Assert.Equal(1280, Screen.width);
+        Assert.Equal(720, Screen.height);
+        Assert.True(Screen.fullScreen);
+    }
 }
