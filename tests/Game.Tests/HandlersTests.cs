@@ -73,4 +73,97 @@ public class HandlersTests
         Assert.Equal(720, Screen.height);
         Assert.True(Screen.fullScreen);
     }
+
+    [Fact]
+    public void JournalsStatsPageShowsTheSavedCounts()
+    {
+        GameScript game = Engine.FreeInTown("Cy");
+        Engine.ContinueChanged(d => { d.steps = 12345; d.treesChopped = 3; d.questsCompleted = 2; d.dewdropsEarned = 9999; });
+        Engine.Play("button Cancel\nwait 20\n");
+        Program.Click("Journal", null);
+        Program.Click("SelectJournalTopButton", "2");
+        Program.Click("JournalStats", null);
+        // Met, steps (thousands past 9999), gathered, mined, chopped, ...; quests, donations, discovered, wishes, sold, dewdrops, ...
+        Assert.Contains("[txtJournalStats 0] 1\n12K\n0\n0\n3\n0\n0\n0\n0\n0\n0", StandIn.Log);
+        Assert.Contains("[txtJournalStats 1] 2\n0\n9\n0\n0\n9999\n0\n0\n0\n\n\n", StandIn.Log);
+        Assert.Equal("[txtJournalProgress] 0%", StandIn.Log.Last());
+        // Back to the townsfolk page.
+        Program.Click("SelectJournalTopButton", "0");
+        Program.Click("JournalTownsfolk", null);
+        game = Camera.main.GetComponent<GameScript>();
+        Assert.True(game.panelJournalTownsfolk.activeSelf && !game.panelJournalStats.activeSelf);
+        Assert.Equal("[txtJournalProgress] 1/13", StandIn.Log.Last());
+    }
+
+    [Fact]
+    public void NoToTheMiniQuestionKeepsWhatEditModeWouldDemolish()
+    {
+        GameScript game = Engine.FreeInTown("Di");
+        Assert.Equal("Willow's House", GameScript.adjacentObj[2].name);
+        Program.Click("EditMode", null);
+        Engine.Play("wait 60\n");
+        Program.Click("SelectAction", "1");
+        Engine.Play("button Submit 3\nwait 10\naxis Vertical 1 3\nwait 12\nbutton Submit 3\nwait 30\n");
+        Assert.Equal("[txtQuestionDestroy] 拆除Willow's House?", StandIn.Log.Last());
+        Program.Click("NoToMiniQuestion", null);
+        Engine.Play("wait 30\n");
+        Assert.False(game.panelMiniQuestion.activeSelf || GameScript.answeringMiniQuestion);
+        Engine.LeaveEditMode();
+        Assert.Equal("Willow's House", GameScript.adjacentObj[2].name);
+        Engine.NoExceptions();
+    }
+
+    [Fact]
+    public void TalkToSpecificTownsfolkStartsTheNamedOnesTalk()
+    {
+        Engine.FreeInTown("Ed");
+        Program.Click("TalkToSpecificTownsfolk", "Dalton");
+        Engine.Play("wait 30\n");
+        Assert.Contains("[txtDialogueName] Dalton", StandIn.Log);
+        for (int i = 0; i < 20 && GameScript.talking; i++) Engine.Press();
+        Assert.Contains("[txtUnlockName] Dalton's House", StandIn.Log);
+        Engine.TakeUnlock();
+        Assert.False(GameScript.talking || GameScript.interacting);
+        Assert.Equal(1, Engine.Saved().discoverLevel[122]);
+    }
+
+    [Fact]
+    public void RecipeBooksTabKeepsItsPlaceForCancel()
+    {
+        Engine.FreeInTown("Flo");
+        // The Tavern with its bottom-left cell at (-1.4, -1.5) (map cell 5 + 10 * 50); Bubsy's first visit taken as seen.
+        Engine.ContinueChanged(d =>
+        {
+            string[] cells = d.mapObjectString.Split('/');
+            cells[505] = "Tavern";
+            d.mapObjectString = string.Join("/", cells);
+            d.cutsceneLevel[7] = 1;
+        });
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Engine.Walk("A", 1);
+        Engine.Walk("S", 17);
+        Engine.Walk("A", 14);
+        Engine.Walk("W", 1);
+        Assert.Equal("Tavern", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(20, GameScript.curHouse);
+        // The recipe book, as the tavern test walks to it.
+        Engine.Walk("D", 3);
+        Engine.Walk("W", 3);
+        Engine.Walk("A", 1);
+        Engine.Walk("W", 2);
+        Engine.Walk("A", 2);
+        Engine.Walk("W", 1);
+        Assert.Equal("Recipes", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        // The sizzle pan's tab chosen: Cancel in its list goes back to that tab, and Cancel there closes the book.
+        Program.Click("SelectTopRecipeButton", "1");
+        Assert.Same(game.firstRecipeButton, game.eventSystem.currentSelectedGameObject);
+        Engine.Play("button Cancel\nwait 30\n");
+        Assert.True(game.menuRecipes.activeSelf);
+        Assert.Same(game.topRecipeButton[1], game.eventSystem.currentSelectedGameObject);
+        Engine.Play("button Cancel\nwait 30\n");
+        Assert.False(game.menuRecipes.activeSelf || GameScript.interacting);
+        Engine.NoExceptions();
+    }
 }
