@@ -45,6 +45,27 @@ public class HandlersTests
     }
 
     [Fact]
+    public void TitleIsTypedAtWillowsTenthTalkAndSaved()
+    {
+        Engine.FreeInTown("Ann");
+        Engine.ContinueChanged(d => { d.townsfolkLevel[1] = 10; d.townName = "Oak"; });
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Engine.Walk("S", 2);
+        Engine.Walk("D", 1);
+        TalkToFaced();
+        for (int i = 0; i < 10 && !game.menuKeyboard.activeSelf; i++) Engine.Press();
+        Assert.Contains("[txtInputQuestion] 给自己起个什么头衔呢?", StandIn.Log);
+        // "Mayor" becomes "Major".
+        for (int i = 0; i < 3; i++) Program.Click("KeyboardBackspace", null);
+        foreach (string c in new[] { "j", "o", "r" }) Program.Click("KeyboardSelect", c);
+        Program.Click("KeyboardDone", null);
+        Engine.Play("wait 30\n");
+        Assert.Contains("[txtDialogueText] 就这么定了！从现在起你就是Ann, Major of Oak.", StandIn.Log);
+        for (int i = 0; i < 12 && GameScript.talking; i++) Engine.Press();
+        Assert.Equal("Major", Engine.Saved().title);
+    }
+
+    [Fact]
     public void SettingsChangedInTheOptionsAreKeptForTheNextRun()
     {
         Engine.NewGame("Bo");
