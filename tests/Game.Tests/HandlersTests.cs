@@ -187,4 +187,22 @@ public class HandlersTests
         Assert.False(game.menuRecipes.activeSelf || GameScript.interacting);
         Engine.NoExceptions();
     }
+
+    [Fact]
+    public void BalloonsMenuClosedByItsButtonFreesThePlayer()
+    {
+        // The Air Balloon Platform (structure 168) five cells below the player; its table right of its bottom row.
+        Engine.Build("Gus", 168, 8);
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Engine.Walk("D", 6);
+        Assert.Equal("balloonTable", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.True(game.menuAirBalloon.activeSelf && GameScript.interacting);
+        Program.Click("closeAirBalloonMenu", null);
+        Assert.False(game.menuAirBalloon.activeSelf || GameScript.interacting);
+        float x = PlayerController.pos.x;
+        Engine.Walk("A", 1);
+        Assert.Equal(x - 0.1f, PlayerController.pos.x, 3);
+        Assert.Equal("Town", GameScript.curLocation);
+    }
 }
