@@ -160,7 +160,8 @@ public static class SceneScripts
 
     /// <summary>
     /// The score events, Chicken Chaos (event 5) and Hidden Cows (24): at the square each shows its
-    /// Event Sign and Event Rewards (layer 10, GameScript.Interact) in the stalls' row; the square's
+    /// Event Sign, Event Rewards and two more (the Chicken Traveler and its sack, the Cow Rancher and
+    /// Cow Sassy; layer 10, GameScript.Interact) in the stalls' row; the square's
     /// layer-12 trigger, entered on stepping onto any of its cells, where the chicken on the player's
     /// head is brought in (PlayerController.OnTriggerEnter2D); and the chickens and cows to catch,
     /// one-cell prefabs on layer 10 that the adjacency probe finds (SpawnEventChickens, SpawnEventCows).
@@ -175,6 +176,9 @@ public static class SceneScripts
             events[e] = EventObj(e == 5 ? "Chicken Chaos" : "Hidden Cows", game);
             Cell(events[e], "Event Sign", 10, 0.2f, 0.4f);
             Cell(events[e], "Event Rewards", 10, 0.4f, 0.4f);
+            // Beside them the event's townsfolk and things that GameScript.Interact has lines for.
+            Cell(events[e], e == 5 ? "Chicken Traveler" : "Cow Rancher", 10, 0.5f, 0.4f);
+            Cell(events[e], e == 5 ? "Traveler Sack" : "Cow Sassy", 10, 0.6f, 0.4f);
         }
         square.eventObj = events;
         GameObject trigger = new GameObject("Town Square");
