@@ -212,7 +212,7 @@ public partial class GameScript : MonoBehaviour {
         {
           if (todaysEvent == 120 + index || todaysEvent == 140 + index)
           {
-            this.spawnedTownsfolkObj[index].transform.position = this.GetOpenSpaceAroundTownSquare();
+            this.spawnedTownsfolkObj[index].SendMessage("SetPos", (object) this.GetOpenSpaceAroundTownSquare());
             GameScript.townsfolkRomanceLevel[index] = this.timesDated[index] * 4;
           }
         }

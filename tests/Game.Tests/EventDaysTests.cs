@@ -40,4 +40,35 @@ public class EventDaysTests
         Assert.Contains("[txtSelfDialogueText] " + line, StandIn.Log);
         Engine.NoExceptions();
     }
+
+    [Fact]
+    public void DateDaltonWaitsAtTheSquareAndTheDateIsInDeluca()
+    {
+        // Event 122, a date with Dalton (friends enough to hang out, his house built).
+        EventDay(122, d =>
+        {
+            d.townsfolkLevel[2] = 6;
+            d.discoverLevel[122] = 2;
+        });
+        // The day's start placed him on the square, at (-1.0, -1.2), and there he stays.
+        Engine.Walk("S", 13);
+        Engine.Walk("A", 9);
+        Assert.Equal("Dalton", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("Talk", null);
+        for (int i = 0; i < 30 && GameScript.talking; i++) Engine.Press();
+        Assert.Contains("[txtDialogueText] 今 天 的 约 会 让 我 兴 奋 极 了 。 ", StandIn.Log);
+        Assert.True(GameScript.canHangOutToday);
+
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("HangOut", null);
+        Engine.Play(Engine.Repeat("button Submit\nwait 40\n", 4) + "wait 60\n");
+        Assert.Contains("[txtDialogueText] Let's go to Deluca!", StandIn.Log);
+        // Flown to Deluca together, the date's scene and its talk.
+        Engine.Trip("Deluca");
+        Assert.Contains("[txtDialogueText] …牵着你的手吧！？", StandIn.Log);
+        Assert.Equal(3, GameScript.townsfolkRomanceLevel[2]);
+        Assert.False(GameScript.interacting || GameScript.talking);
+        Engine.NoExceptions();
+    }
 }
