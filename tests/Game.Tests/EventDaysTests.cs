@@ -25,6 +25,31 @@ public class EventDaysTests
         Engine.AssertAt(-0.3f, 0.1f);
     }
 
+    [Fact]
+    public void MysteriousVisitorTradesAStallsItemForTokens()
+    {
+        // Event 2; the visitor's price is paid in tokens (item 294), 50 of them in the bag.
+        EventDay(2, d => d.inventory[294] = 50);
+        // The first stall of the row, at (-1.2, -1.1), faced from below.
+        Engine.Walk("A", 1);
+        Engine.Walk("S", 13);
+        Engine.Walk("A", 8);
+        Engine.Walk("W", 1);
+        Assert.Equal("0", Engine.Faced().name);
+        int item = GameScript.eventInfoInt[0];
+        int had = Engine.Saved().inventory[item];
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("Purchase", null);
+        Engine.Play("wait 60\n");
+        Engine.NoExceptions();
+        GameData saved = Engine.Saved();
+        int paid = 50 - saved.inventory[294];
+        Assert.True(paid > 0);
+        Assert.Contains("[txtMenuBuyCost] " + paid, StandIn.Log);
+        Assert.Equal(had + 1, saved.inventory[item]);
+        Assert.Equal(0, GameScript.eventInfoInt[0]);
+    }
+
     [Theory]
     [InlineData(5, "Chicken Traveler", "鸡禽旅行者在寻找开拓殖民地的新地方。千万别来我的镇子！")]
     [InlineData(24, "Cow Rancher", "牧场主着急了！他的牛都躲着他。")]
