@@ -1304,6 +1304,8 @@ public partial class GameScript : MonoBehaviour
         }
         AddItem(reward, 1);
         SpawnItemSprite(reward, adjacentObj[facingDir].transform.position);
+        // The personal goal of items had from gobbies (goal 67) counts each gift.
+        AddToPersonalGoals("Talk_Gobby");
     }
     #endregion
 
