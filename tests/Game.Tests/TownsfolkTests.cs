@@ -167,4 +167,36 @@ public class TownsfolkTests
         Assert.Equal(1, saved.inventory[280]);
         Assert.Equal(0, saved.gobbyRewards[0]);
     }
+
+    [Fact]
+    public void DaltonWritesALetterAtHisFifthHeartLevel()
+    {
+        Random.InitState(3);
+        Engine.FreeInTown("Lu");
+        // Dalton's house is built, his heart EXP at level 5, and a Mailbox one cell below Willow's door (map cell 21 + 24 * 50).
+        Engine.ContinueChanged(d =>
+        {
+            d.discoverLevel[122] = 2;
+            d.townsfolkHeartEXP[2] = 42;
+            string[] cells = d.mapObjectString.Split('/');
+            cells[1221] = "Mailbox";
+            d.mapObjectString = string.Join("/", cells);
+        }, seed: 3);
+        Program.Click("EndOfDayNext", null);
+        StandIn.Frames(400);
+        Engine.Walk("S", 1);
+        Assert.Equal("Mailbox", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("SelectUnreadMail", null);
+        Assert.Contains("[txtMailDesc] 亲爱的Lu,\n\n我喜欢黏黏果，但前提是不能是烂的。要是找到烂果子的话，我一般会直接朝薇洛扔过去！要跟我一起试试吗？\n\n-Dalton", StandIn.Log);
+        Program.Click("AcceptMailReward", null);
+        Engine.Play("wait 30\n");
+        Engine.NoExceptions();
+        Assert.False(GameScript.interacting);
+        GameData saved = Engine.Saved();
+        Assert.Equal(5, saved.townsfolkMilestone[2]);
+        // The letter's gift: a Heroic Merit.
+        Assert.Contains("[txtMailRewardName] Heroic Merit", StandIn.Log);
+        Assert.Equal(1, saved.inventory[281]);
+    }
 }
