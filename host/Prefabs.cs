@@ -95,6 +95,8 @@ public static class Prefabs
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
         if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
+        // Laura's lost notebook, put on the grass by GameScript.SpawnLauraNotebook and picked up by its name (Interact).
+        if (name == "Laura's Notebook") return OneCell(name);
         // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
         if (name.EndsWith(" Bed")) return OneCell(name, "bed");
         if (name.Length > 3 && Array.IndexOf(Hobbies, name.Substring(0, name.Length - 3)) >= 0) return HobbyChest(name);

@@ -66,6 +66,43 @@ public class TownsfolkTests
     }
 
     [Fact]
+    public void LauraLosesHerNotebookAndMovesInOnceItIsFound()
+    {
+        Random.InitState(3);
+        Engine.FreeInTown("Lau");
+        // The eighth morning brings Laura, below Willow's door.
+        Engine.ContinueChanged(d => d.daysPlayed = 7, seed: 10);
+        Engine.Play("click EndOfDayNext\nwait 800\n");
+        Engine.Walk("S", 15);
+        TalkTo("Laura");
+        Assert.Contains("[txtDialogueText] 或许你也听到了，我的笔记本不见了。", StandIn.Log);
+        Assert.Equal(2, GameScript.townsfolkLevel[4]);
+
+        // The next morning her notebook lies on the grass, two cells left of the player.
+        Random.InitState(4);
+        Engine.Play("click EndOfDayNext\nwait 800\n");
+        Engine.Walk("S", 1);
+        Engine.Walk("A", 3);
+        Assert.Equal("Laura's Notebook", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Assert.Equal(3, GameScript.townsfolkLevel[4]);
+
+        // Given back the day after (the game saved and continued), it makes her move to the town:
+        // her house is unlocked.
+        Engine.ContinueChanged(d => { });
+        Random.InitState(9);
+        Engine.Play("click EndOfDayNext\nwait 800\n");
+        Engine.Walk("W", 10);
+        Engine.Walk("A", 3);
+        TalkTo("Laura");
+        Engine.NoExceptions();
+        Assert.Contains("[txtUnlockName] Laura's House", StandIn.Log);
+        GameData saved = Engine.Saved();
+        Assert.Equal(4, saved.townsfolkLevel[4]);
+        Assert.Equal(1, saved.inventory[321]);
+    }
+
+    [Fact]
     public void DudleysRequestAtHisDeskIsPaidOnceFulfilled()
     {
         Random.InitState(3);
