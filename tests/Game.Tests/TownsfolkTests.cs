@@ -87,13 +87,10 @@ public class TownsfolkTests
         Engine.Play("button Submit\nwait 60\n");
         Assert.Equal(3, GameScript.townsfolkLevel[4]);
 
-        // Given back the day after (the game saved and continued), it makes her move to the town:
-        // her house is unlocked.
-        Engine.ContinueChanged(d => { });
-        Random.InitState(9);
-        Engine.Play("click EndOfDayNext\nwait 800\n");
-        Engine.Walk("W", 10);
-        Engine.Walk("A", 3);
+        // Given back when she is in town again (a continued save where she stands below the
+        // player), it makes her move to the town: her house is unlocked.
+        Engine.ContinueChanged(d => d.townsfolkPositions[4] = new Vector2(-0.5f, -1.3f));
+        Engine.Walk("S", 1);
         TalkTo("Laura");
         Engine.NoExceptions();
         Assert.Contains("[txtUnlockName] Laura's House", StandIn.Log);
