@@ -92,6 +92,8 @@ public static class Prefabs
         if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1, c => Crop(c, name)).gameObject;
         if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;
         if (name == "Chest" || name == "Fancy Chest") return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c => c.isFancy = name == "Fancy Chest").gameObject;
+        // The chests that the forest's and the cavern's extras put on a chunk's floor (GameScript.Interact opens them by name).
+        if (name == "Forest Chest" || name == "Cavern Chest") return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c => { c.isForest = name == "Forest Chest"; c.isCaverns = !c.isForest; }).gameObject;
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
         if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
