@@ -37,6 +37,51 @@ public class ExploringTests
         Assert.Null(Engine.Faced());
     }
 
+    [Fact]
+    public void TheWhirlybugFliesIntoTheForestOnceADay()
+    {
+        Engine.IntoTheForest("Ee", 5);
+        Program.Click("QuitGame", null);
+        Engine.Play("wait 120\n");
+        // Back from the forest below the balloon, to the same whirlybug: it will not fly again today.
+        Engine.Walk("D", 6);
+        Engine.Walk("S", 10);
+        Assert.Equal("Whirlybug", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 300\n");
+        Engine.NoExceptions();
+        Assert.Equal("Forest Entrance", GameScript.curLocation);
+        Assert.Contains("[txtSelfDialogueText] 回转虫不想工作了啊。明天再说吧！", StandIn.Log);
+        GameData saved = Engine.Saved();
+        Assert.Equal(1, saved.enteredForestCount);
+        Assert.True(saved.exploredForestToday);
+    }
+
+    [Fact]
+    public void ExhaustedInTheForestTheNextDayBeginsThere()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Ef");
+        // The day's bar is full: the next thing done spends more than there is.
+        Engine.ContinueChanged(d => d.dayEXP = 100);
+        Engine.Trip("Forest Entrance");
+        Engine.Walk("D", 6);
+        Engine.Walk("S", 10);
+        UnityEngine.Random.InitState(5);
+        Engine.Play("button Submit\nwait 300\n");
+        // The forest from seed 5 has Weeds three cells below where the player is put.
+        Engine.Walk("S", 3);
+        Assert.Equal("Weeds", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 300\n");
+        Engine.Play("wait 60\nclick EndOfDayNext\nwait 800\n");
+        Engine.NoExceptions();
+        Assert.Contains("[txtNewDaySeason] Day 2 of Spring", StandIn.Log);
+        Assert.Equal("Endless Forest", GameScript.curLocation);
+        Assert.False(GameScript.interacting);
+        GameData saved = Engine.Saved();
+        Assert.Equal(0, saved.dayEXP);
+        Assert.False(saved.exploredForestToday);
+    }
+
     /// <summary>A new game flown to the Cavern Entrance, and through its door into the cavern grown from <paramref name="seed"/>.</summary>
     static void Cavern(string name, int seed, int tool = 0)
     {
