@@ -250,6 +250,8 @@ public static class SceneScripts
         Cell(game.forestEntrance, "airBalloonDoor", 16, -0.2f, 0.5f);
         // The Silver Axe's chest left of where the traveller steps out (-0.2, 0.4) (GameScript.Interact).
         game.axeChest = Cell(game.forestEntrance, "Axe Chest", 10, -0.3f, 0.4f);
+        // The Wither Weed, shown until the tenth trip into the forest, below where the player comes out of it (-0.2, 0.1).
+        game.witherWeedObj = Cell(game.forestEntrance, "Wither Weed", 10, -0.2f, -0.1f);
         game.fionaObj = Object.Instantiate(Resources.Load<GameObject>("Object/Archmage Fiona"));
         game.fionaObj.name = "Fiona";
         game.fionaObj.SetActive(false);
@@ -339,6 +341,8 @@ public static class SceneScripts
         game.cavernBlocker = Cell(game.CavernEntrance, "Cavern Block", 10, -0.4f, 0.3f);
         // The Silver Pickaxe's chest right of where the traveller steps out (0.6, 0.4) (GameScript.Interact).
         game.pickAxeChest = Cell(game.CavernEntrance, "Pickaxe Chest", 10, 0.7f, 0.4f);
+        // Toad's note, shown from the tenth trip into the cavern, right of its blocker.
+        game.cavernNote = Cell(game.CavernEntrance, "Cavern Note", 10, -0.3f, 0.3f);
     }
 
     /// <summary>

@@ -82,6 +82,40 @@ public class ExploringTests
         Assert.False(saved.exploredForestToday);
     }
 
+    [Fact]
+    public void TheWitherWeedIsGoneAfterTenTripsIntoTheForest()
+    {
+        Engine.IntoTheForest("Eg", 5);
+        Program.Click("QuitGame", null);
+        Engine.Play("wait 120\n");
+        Engine.Walk("S", 1);
+        Assert.Equal("Wither Weed", Engine.Faced().name);
+        Engine.Press();
+        Assert.Contains("[txtSelfDialogueText] 是凋零草！或许几天后就枯萎了…", StandIn.Log);
+        for (int i = 0; i < 10 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
+        Program.Click("QuitGame", null);
+        Engine.Play("wait 300\n");
+        Engine.ContinueChanged(d => d.enteredForestCount = 10);
+        Engine.Trip("Forest Entrance");
+        Assert.False(Camera.main.GetComponent<GameScript>().witherWeedObj.activeSelf);
+    }
+
+    [Fact]
+    public void ToadsNoteIsAtTheCavernEntranceAfterTenTrips()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Eh");
+        Engine.ContinueChanged(d => d.enteredCavernCount = 10);
+        Program.Click("TravelToLocation", "Cavern Entrance");
+        Engine.Play("wait 200\n");
+        Engine.Walk("A", 9);
+        Engine.Walk("S", 1);
+        Assert.Equal("Cavern Note", Engine.Faced().name);
+        Engine.Press();
+        Engine.NoExceptions();
+        Assert.Contains("[txtSelfDialogueText] \"附近有秘密宝藏。在墙后和墙里找找看！\"\n-托德", StandIn.Log);
+    }
+
     /// <summary>A new game flown to the Cavern Entrance, and through its door into the cavern grown from <paramref name="seed"/>.</summary>
     static void Cavern(string name, int seed, int tool = 0)
     {
