@@ -116,6 +116,24 @@ public class ExploringTests
         Assert.Contains("[txtSelfDialogueText] \"附近有秘密宝藏。在墙后和墙里找找看！\"\n-托德", StandIn.Log);
     }
 
+    [Fact]
+    public void ABugNettedInTheForestCanBeOneOfTheForestsFinds()
+    {
+        // The forest from seed 35 has a Bug one cell below where the player is put.
+        Engine.IntoTheForest("Ei", 35);
+        Engine.Unlock(729);
+        Engine.Walk("S", 1);
+        GameObject bug = Engine.Faced();
+        Assert.Equal("Bug", bug.name);
+        // A roll that catches it and draws from the forest's own finds: an Old Leaf (item 255).
+        UnityEngine.Random.InitState(4);
+        Engine.Press();
+        Engine.NoExceptions();
+        Assert.True(bug == null);
+        Assert.Contains("[txtPickupNotification 0] +1 Old Leaf", StandIn.Log);
+        Assert.Equal(1, Engine.Saved().inventory[255]);
+    }
+
     /// <summary>A new game flown to the Cavern Entrance, and through its door into the cavern grown from <paramref name="seed"/>.</summary>
     static void Cavern(string name, int seed, int tool = 0)
     {
