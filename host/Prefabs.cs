@@ -29,7 +29,8 @@ public static class Prefabs
     static readonly HashSet<string> Structures = new HashSet<string> { "Tavern", "Museum", "Lumber Mill", "My Office", "General Shop", "Smelter", "Coffee Shop", "Decor Shop" };
     // The rooms of the buildings that donations upgrade, houses 20 to 31 (GameScript.GetIndoorName).
     static readonly HashSet<string> DonatedRooms = new HashSet<string> { "Tavern Indoor", "Museum Indoor", "Lumber Mill Indoor", "My Office Indoor", "General Shop Indoor", "Furniture Store Indoor", "Smelter Indoor", "Coffee Shop Indoor", "Gym Indoor", "Decor Shop Indoor" };
-    static readonly HashSet<string> FruitTrees = new HashSet<string> { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
+    // A fruit tree's tier is its place here, its fruit item 120 + tier (WoodScript.Request).
+    static readonly string[] FruitTrees = { "Slimeapple Tree", "Plumberry Tree", "Peachot Tree", "Goldenbell Tree", "Sourpuck Tree", "Goop Tree", "Papayapa Tree", "Crescent Tree", "Ghost Tree", "Perfect Tree" };
     static readonly HashSet<string> Crops = new HashSet<string> { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
     // The forest trees and stumps, each with the tier of its kind (the wood item 40 + tier, GameScript.ChopWoodSuccess).
     static readonly Dictionary<string, int> ForestTrees = new Dictionary<string, int>();
@@ -88,7 +89,7 @@ public static class Prefabs
         if (ForestTrees.ContainsKey(name)) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => { TreeDebris(w); w.tier = ForestTrees[name]; }).gameObject;
         if (name.StartsWith("Dust Spire ")) return Put<WoodScript>(name, "wood", MapLayer, 1, 1, w => w.isDustSpire = true).gameObject;
         if (Array.IndexOf(Ores, name) >= 0) return Put<OreScript>(name, "ore", MapLayer, 1, 1, o => o.tier = Array.IndexOf(Ores, name)).gameObject;
-        if (FruitTrees.Contains(name)) return Put<WoodScript>(name, "tree", MapLayer, 1, 1).gameObject;
+        if (Array.IndexOf(FruitTrees, name) >= 0) return Put<WoodScript>(name, "tree", MapLayer, 1, 1, w => w.tier = Array.IndexOf(FruitTrees, name)).gameObject;
         if (Crops.Contains(name)) return Put<CropScript>(name, "crop", MapLayer, 1, 1, c => Crop(c, name)).gameObject;
         if (name == "Weeds" || name == "Heart Clover") return Put<WeedScript>(name, "weed", MapLayer, 1, 1, w => w.isClover = name == "Heart Clover").gameObject;
         if (name == "Chest" || name == "Fancy Chest") return Put<ChestScript>(name, "Untagged", MapLayer, 1, 1, c => c.isFancy = name == "Fancy Chest").gameObject;

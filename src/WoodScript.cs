@@ -365,14 +365,15 @@ public class WoodScript : MonoBehaviour
         else if (GameScript.bloomLevel[bloomNumber] != 0)
         {
             GameScript.bloomLevel[bloomNumber]--;
+            // The fruit of the tree, item 120 + its tier (it was Wood, item 40).
             int rn = Random.Range(0, 5);
             if (rn == 0)
             {
-                Camera.main.SendMessage("SpawnItem", new PackageItem(40, 1, transform.position));
+                Camera.main.SendMessage("SpawnItem", new PackageItem(120 + tier, 1, transform.position));
             }
             else
             {
-                Camera.main.SendMessage("SpawnItem", new PackageItem(40, 1, transform.position));
+                Camera.main.SendMessage("SpawnItem", new PackageItem(120 + tier, 1, transform.position));
             }
             // Experience is scaled by tier through GetEXP.
             PackageEXP pe = new PackageEXP(2, 0, GetEXP());

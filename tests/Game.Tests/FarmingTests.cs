@@ -1,0 +1,75 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FarmingTests
+{
+    static int Pickups(string item)
+    {
+        return StandIn.Log.Count(l => l == "[txtPickupNotification 0] +1 " + item);
+    }
+
+    static void Nights(int n)
+    {
+        for (int night = 0; night < n; night++)
+        {
+            Program.Click("EndOfDayNext", null);
+            StandIn.Frames(400);
+        }
+    }
+
+    // The map scan's cell of a place: x from -2.4, y from -2.5, 50 cells a row.
+    static int CellOf(Vector3 at)
+    {
+        return (int)System.Math.Round((at.x + 2.4f) * 10f) + (int)System.Math.Round((at.y + 2.5f) * 10f) * 50;
+    }
+
+    [Fact]
+    public void FruitTreeBloomsOnItsThirdNightAndGivesItsFruit()
+    {
+        GameScript game = Engine.FreeInTown("Fern");
+        // The first Slimeapples unlock the Slimeapple Tree; the gloves let the player pick.
+        Engine.Gift(120, 6);
+        Engine.TakeUnlock();
+        Engine.Unlock(720);
+        Vector3 at = game.playerTransform.position;
+        Program.Click("EditMode", null);
+        Engine.Play("wait 60\n");
+        Program.Click("SelectAction", "3");
+        Program.Click("SelectBuildOption", "0");
+        Engine.Play("button Submit 3\nwait 10\nbutton Submit 3\nwait 10\n");
+        Engine.Play(Engine.Repeat("button Cancel\nwait 20\n", 3) + "button Cancel\nwait 80\n");
+        Assert.Contains(StandIn.SceneObjects, o => o.name == "Slimeapple Tree" && Vector3.Distance(o.transform.position, at) < 0.01f);
+
+        // Step beside it, face it: no bloom yet.
+        Engine.Play("key D 3\nwait 20\nkey W 3\nwait 20\nbutton Submit\nwait 60\n");
+        Assert.Equal(0, Pickups("Slimeapple"));
+        Nights(3);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.Equal(1, Pickups("Slimeapple"));
+        Assert.Equal(0, Pickups("Wood"));
+        Assert.Equal(6, Engine.Saved().inventory[120]);
+    }
+
+    [Fact]
+    public void WeedIsClearedForItsItemAndCloverOnlyPickedOnAnOuting()
+    {
+        GameScript game = Engine.FreeInTown("Ivy");
+        Vector3 at = game.playerTransform.position;
+        Engine.ContinueChanged(d =>
+        {
+            string[] map = d.mapObjectString.Split('/');
+            map[CellOf(at) + 1] = "Weeds";
+            map[CellOf(at) - 1] = "Heart Clover";
+            d.mapObjectString = string.Join("/", map);
+        });
+        Engine.Play("key D 1\nwait 20\nbutton Submit\nwait 60\n");
+        Assert.Equal(1, Pickups("Weeds"));
+        Assert.DoesNotContain(StandIn.SceneObjects, o => o.name == "Weeds" && o.activeInHierarchy);
+        Engine.Play("key A 1\nwait 20\nbutton Submit\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.Contains(StandIn.SceneObjects, o => o.name == "Heart Clover" && o.activeInHierarchy);
+        Assert.Equal(0, Pickups("Heart Clover"));
+    }
+}
