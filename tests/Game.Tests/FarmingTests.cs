@@ -53,7 +53,7 @@ public class FarmingTests
     }
 
     [Fact]
-    public void WeedIsClearedForItsItemAndCloverOnlyPickedOnAnOuting()
+    public void WeedIsClearedForItsItemCloverLeftAndWeedsSpreadOnNewDays()
     {
         GameScript game = Engine.FreeInTown("Ivy");
         Vector3 at = game.playerTransform.position;
@@ -63,7 +63,7 @@ public class FarmingTests
             map[CellOf(at) + 1] = "Weeds";
             map[CellOf(at) - 1] = "Heart Clover";
             d.mapObjectString = string.Join("/", map);
-        });
+        }, 1);
         Engine.Play("key D 1\nwait 20\nbutton Submit\nwait 60\n");
         Assert.Equal(1, Pickups("Weeds"));
         Assert.DoesNotContain(StandIn.SceneObjects, o => o.name == "Weeds" && o.activeInHierarchy);
@@ -71,5 +71,40 @@ public class FarmingTests
         Engine.NoExceptions();
         Assert.Contains(StandIn.SceneObjects, o => o.name == "Heart Clover" && o.activeInHierarchy);
         Assert.Equal(0, Pickups("Heart Clover"));
+
+        // New days spread weeds on the grass.
+        Nights(3);
+        Engine.NoExceptions();
+        Assert.Contains(StandIn.SceneObjects, o => o.name == "Weeds" && o.activeInHierarchy);
+        Assert.Contains("Weeds", Engine.Saved().mapObjectString.Split('/'));
+    }
+
+    [Fact]
+    public void HeartCloverIsPickedOnAnOuting()
+    {
+        Engine.FreeInTown("Hal");
+        // Dalton can hang out (his level 6, his house built); a clover grows where the walk with him ends, at (0.1, -0.1).
+        Engine.ContinueChanged(d =>
+        {
+            d.townsfolkLevel[2] = 6;
+            d.discoverLevel[122] = 2;
+            d.canHangOutToday = true;
+            string[] map = d.mapObjectString.Split('/');
+            map[CellOf(new Vector3(0.1f, -0.1f, 0f))] = "Heart Clover";
+            d.mapObjectString = string.Join("/", map);
+        });
+        Engine.Walk("S", 6);
+        Engine.Walk("D", 10);
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("HangOut", null);
+        Engine.Play(Engine.Repeat("button Submit\nwait 40\n", 4) + "wait 60\n");
+        Engine.Walk("A", 5);
+        Engine.Walk("W", 3);
+        Engine.AssertAt(0.1f, -0.2f);
+        Assert.Equal("Heart Clover", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.Equal(1, Pickups("Heart Clover"));
+        Assert.Equal(1, Engine.Saved().inventory[258]);
     }
 }
