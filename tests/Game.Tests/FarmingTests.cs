@@ -107,4 +107,30 @@ public class FarmingTests
         Assert.Equal(1, Pickups("Heart Clover"));
         Assert.Equal(1, Engine.Saved().inventory[258]);
     }
+
+    [Fact]
+    public void RipeCropAndBloomingTreeOfAContinuedSaveArePicked()
+    {
+        GameScript game = Engine.FreeInTown("Ivy");
+        Engine.Unlock(720);
+        int cell = CellOf(game.playerTransform.position);
+        // A Cabbage two days grown right of the player, a Plumberry Tree in bloom left of it.
+        Engine.ContinueChanged(d =>
+        {
+            string[] map = d.mapObjectString.Split('/');
+            map[cell + 1] = "Cabbage";
+            map[cell - 1] = "Plumberry Tree";
+            d.mapObjectString = string.Join("/", map);
+            d.bloomLevel[cell + 1] = 2;
+            d.bloomLevel[cell - 1] = 99;
+        });
+        Engine.Play("key D 1\nwait 20\nbutton Submit\nwait 60\n");
+        Assert.Equal(1, Pickups("Cabbage"));
+        // The first one picked unlocks the crop.
+        Assert.Contains("[txtUnlockName] Cabbage", StandIn.Log);
+        Engine.TakeUnlock();
+        Engine.Play("key A 1\nwait 20\nbutton Submit\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.Equal(1, Pickups("Plumberry"));
+    }
 }
