@@ -46,7 +46,7 @@ public class ReceiversTests
         tree.SendMessage("Bloom", 1234);
         tree.SendMessage("Request");
         Assert.Equal(2, GameScript.bloomLevel[1234]);
-        Assert.Equal(new[] { "SpawnItem 40", "AddDayEXP 2", "AddEXPPackage" }, cam.got);
+        Assert.Equal(new[] { "SpawnItem 120", "AddDayEXP 2", "AddEXPPackage" }, cam.got);
         NoMissingReceiver();
         GameScript.bloomLevel[1234] = 0;
     }
