@@ -4,13 +4,9 @@ using Xunit;
 /// <summary>What the Endless Forest's and the Dust Cavern's chunks hold beside their trees and spires.</summary>
 public class ExploringTests
 {
-    [Fact]
-    public void AForestChestIsOpenedForItsDewdrops()
+    /// <summary>The faced chest opened: its ten dewdrops had, and the chest gone.</summary>
+    static void OpenedForTenDewdrops()
     {
-        // The forest from seed 15 has a Forest Chest three cells above where the player is put.
-        Engine.IntoTheForest("Ec", 15);
-        Engine.Walk("W", 2);
-        Assert.Equal("Forest Chest", Engine.Faced().name);
         Engine.Press();
         Engine.Press();
         Engine.Play("wait 60\n");
@@ -21,6 +17,16 @@ public class ExploringTests
     }
 
     [Fact]
+    public void AForestChestIsOpenedForItsDewdrops()
+    {
+        // The forest from seed 15 has a Forest Chest three cells above where the player is put.
+        Engine.IntoTheForest("Ec", 15);
+        Engine.Walk("W", 2);
+        Assert.Equal("Forest Chest", Engine.Faced().name);
+        OpenedForTenDewdrops();
+    }
+
+    [Fact]
     public void ACavernChestIsOpenedForItsDewdrops()
     {
         // The cavern from seed 32 has a Cavern Chest two cells down and two right of the player.
@@ -28,13 +34,7 @@ public class ExploringTests
         Engine.Walk("S", 2);
         Engine.Walk("D", 2);
         Assert.Equal("Cavern Chest", Engine.Faced().name);
-        Engine.Press();
-        Engine.Press();
-        Engine.Play("wait 60\n");
-        Engine.NoExceptions();
-        Assert.Contains("[txtPickupNotification 0] +10露珠", StandIn.Log);
-        Assert.Equal(10, GameScript.actualDew);
-        Assert.Null(Engine.Faced());
+        OpenedForTenDewdrops();
     }
 
     [Fact]
