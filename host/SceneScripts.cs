@@ -20,16 +20,8 @@ public static class SceneScripts
         StandIn.FillInspectorFields(game.addEXPObj.AddComponent<EXPPopup>());
 
         // The Town Square, hidden until the map places it; on an event day it shows that event's stalls.
-        game.townSquareObj = new GameObject("Town Square");
-        // The layer-25 landmarks carry PastureScript, which takes DisableContents and EnableContents in build mode.
-        game.townSquareObj.AddComponent<PastureScript>();
-        game.townSquareObj.SetActive(false);
-        // Layer 25: a landmark that the map scan saves by name and DestroyMapObjects only hides. Its
-        // box (8 by 7 cells, standing on its bottom-left cell) centres the event day's camera pan.
-        game.townSquareObj.layer = 25;
-        BoxCollider2D square = game.townSquareObj.AddComponent<BoxCollider2D>();
-        square.size = new Vector2(0.8f, 0.7f);
-        square.offset = new Vector2(0.35f, 0.25f);
+        // Its box (8 by 7 cells, standing on its bottom-left cell) centres the event day's camera pan.
+        game.townSquareObj = Landmark("Town Square", 0.8f, 0.7f, 0.35f, 0.25f);
         FarmersDay farmersDay = EventObj("Farmers Day", game).AddComponent<FarmersDay>();
         farmersDay.itemSale = Stalls(farmersDay.gameObject);
         MysteriousVisitor visitor = EventObj("Mysterious Visitor", game).AddComponent<MysteriousVisitor>();
@@ -39,15 +31,9 @@ public static class SceneScripts
 
         // The Marketplace, hidden until the map places it: layer 25 like the square, its box 11 by 7
         // cells from its bottom-left cell (GetOpenSpacesAroundMarketplace keeps two cells around it).
-        game.MarketplaceObj = new GameObject("Marketplace");
-        game.MarketplaceObj.AddComponent<PastureScript>();
+        game.MarketplaceObj = Landmark("Marketplace", 1.1f, 0.7f, 0.5f, 0.25f);
         // A building of the town too (townsfolkHouseObj[24]), which takes the seasons' messages.
         game.MarketplaceObj.AddComponent<HouseScript>();
-        game.MarketplaceObj.SetActive(false);
-        game.MarketplaceObj.layer = 25;
-        BoxCollider2D market = game.MarketplaceObj.AddComponent<BoxCollider2D>();
-        market.size = new Vector2(1.1f, 0.7f);
-        market.offset = new Vector2(0.5f, 0.25f);
         ItemStands(game);
         ForestEntrance(game);
         AirBalloon(game);
@@ -141,6 +127,23 @@ public static class SceneScripts
     static Sprite BlankSprite(string name)
     {
         return (Sprite)StandIn.Placeholder(typeof(Sprite), name, null);
+    }
+
+    /// <summary>
+    /// A landmark on layer 25, hidden until the map places it: the map scan saves it by name and
+    /// DestroyMapObjects only hides it. It carries PastureScript, which takes DisableContents and
+    /// EnableContents in build mode; its box is given from its bottom-left cell.
+    /// </summary>
+    static GameObject Landmark(string name, float width, float height, float offsetX, float offsetY)
+    {
+        GameObject go = new GameObject(name);
+        go.AddComponent<PastureScript>();
+        go.SetActive(false);
+        go.layer = 25;
+        BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(width, height);
+        box.offset = new Vector2(offsetX, offsetY);
+        return go;
     }
 
     static Tilemap TownTilemap(GameObject grid, string name)
@@ -310,13 +313,7 @@ public static class SceneScripts
     /// </summary>
     static void AirBalloon(GameScript game)
     {
-        game.airBalloonPlatformObj = new GameObject("Air Balloon Platform");
-        game.airBalloonPlatformObj.AddComponent<PastureScript>();
-        game.airBalloonPlatformObj.SetActive(false);
-        game.airBalloonPlatformObj.layer = 25;
-        BoxCollider2D box = game.airBalloonPlatformObj.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(0.6f, 0.4f);
-        box.offset = new Vector2(0.25f, 0.1f);
+        game.airBalloonPlatformObj = Landmark("Air Balloon Platform", 0.6f, 0.4f, 0.25f, 0.1f);
         Cell(game.airBalloonPlatformObj, "airBalloonDoor", 16, 0.5f, 0.2f);
         Cell(game.airBalloonPlatformObj, "balloonTable", 10, 0.6f, 0f);
         // Building 28 (GameScript.townsfolkHouseObj) takes the buildings' season and upgrade looks;
