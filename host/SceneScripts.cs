@@ -69,6 +69,8 @@ public static class SceneScripts
         GameObject grid = new GameObject("Grid");
         grid.transform.position = new Vector3(-0.05f, 0f, 0f);
         grid.transform.localScale = new Vector3(0.1f, 0.1f, 1f);
+        // The stairs first: a probe of a stairs cell finds them before the edge beneath them (AdjacentObjectCheck).
+        game.tilemapStairs = TownTilemap(grid, "Stairs");
         game.tilemapElevationHeight2 = TownTilemap(grid, "ElevationHeight2");
         game.tilemapElevationHeight1 = TownTilemap(grid, "ElevationHeight1");
         game.tilemapElevationEdges2 = TownTilemap(grid, "ElevationEdges2");
@@ -77,7 +79,6 @@ public static class SceneScripts
         game.tilemapTilledSoil = TownTilemap(grid, "TilledSoil");
         game.tilemapFlooring = TownTilemap(grid, "Flooring");
         game.tilemapFence = TownTilemap(grid, "Fence");
-        game.tilemapStairs = TownTilemap(grid, "Stairs");
         game.tilemapGrass = TownTilemap(grid, "Grass");
         game.tilemapTilledSoil.gameObject.layer = 24;
         game.tilledSoilCollider = game.tilemapTilledSoil.gameObject.AddComponent<TilemapCollider2D>();
@@ -88,7 +89,8 @@ public static class SceneScripts
     /// <summary>
     /// The colliders that the height probes read (GameScript.SetElevation, GetElevationAtPos,
     /// HasWaterAtPos): the edges on layer 11, known by their names, level 1 on layer 19, level 2
-    /// on layer 20 and water on layer 14; each a collider made of its tilemap's cells.
+    /// on layer 20, water on layer 14 and stairs on layer 21 (stairsCollider, OnStairs); each a
+    /// collider made of its tilemap's cells.
     /// </summary>
     static void HeightColliders(GameScript game)
     {
@@ -97,10 +99,40 @@ public static class SceneScripts
         CellCollider(game.tilemapElevationHeight1, 19);
         CellCollider(game.tilemapElevationHeight2, 20);
         game.waterCollider = CellCollider(game.tilemapWater, 14);
-        // The scene's six edge sprites of each level that can be walked on (AdjacentElevationCheck):
-        // blank, so no edge tile's sprite is one of them.
+        game.stairsCollider = CellCollider(game.tilemapStairs, 21);
+        // The scene's six edge sprites of each level that can be walked on (AdjacentElevationCheck),
+        // blank; the edge tiles show the first three, one a season.
         game.walkableElevation1 = new Sprite[6];
         game.walkableElevation2 = new Sprite[6];
+        string[] seasons = { "", " Winter", " Autumn" };
+        for (int i = 0; i < 6; i++)
+        {
+            game.walkableElevation1[i] = BlankSprite("Walkable Edge 1 " + i);
+            game.walkableElevation2[i] = BlankSprite("Walkable Edge 2 " + i);
+        }
+        EdgeTile[] edges = new EdgeTile[6];
+        for (int i = 0; i < 6; i++)
+        {
+            int level = i / 3 + 1, season = i % 3;
+            edges[i] = new EdgeTile
+            {
+                sprite = BlankSprite("Edge Corner " + level + seasons[season]),
+                walkable = (level == 1 ? game.walkableElevation1 : game.walkableElevation2)[season],
+                stairs = BlankSprite("Edge For Stairs " + level + seasons[season]),
+            };
+        }
+        game.elevatedEdge1 = edges[0];
+        game.elevatedEdge1Winter = edges[1];
+        game.elevatedEdge1Autumn = edges[2];
+        game.elevatedEdge2 = edges[3];
+        game.elevatedEdge2Winter = edges[4];
+        game.elevatedEdge2Autumn = edges[5];
+        game.edgeForStairs1 = edges[0].stairs;
+        game.edgeForStairs1Winter = edges[1].stairs;
+        game.edgeForStairs1Autumn = edges[2].stairs;
+        game.edgeForStairs2 = edges[3].stairs;
+        game.edgeForStairs2Winter = edges[4].stairs;
+        game.edgeForStairs2Autumn = edges[5].stairs;
     }
 
     static TilemapCollider2D CellCollider(Tilemap map, int layer)

@@ -546,6 +546,7 @@ public partial class GameScript : MonoBehaviour
 		delucaObj.SetActive (false);
 		grandLibraryObj.SetActive (false);
 		masterForgeObj.SetActive( false );
+		DisableFarmAnimals ();
 		//save objects on the map
 		mapDataObjectString = ScanMapForObjects ();
 
@@ -554,6 +555,7 @@ public partial class GameScript : MonoBehaviour
 
 		//saving on quit
 		SaveGame();
+		EnableFarmAnimals ();
 		NotificationMessage ("My progress has been saved!");
 	}
 

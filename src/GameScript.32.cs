@@ -855,7 +855,7 @@ public partial class GameScript : MonoBehaviour
         hangOutObj.SendMessage("StopHangout");
 
         // The NPC is placed 0.2 left of the player, and the two turn to face each other.
-        spawnedTownsfolkObj[curTownsfolkHangingOutId].transform.position = new Vector3(-1.6f, 0.9f, 0.0009f);
+        spawnedTownsfolkObj[curTownsfolkHangingOutId].SendMessage("SetPos", new Vector3(-1.6f, 0.9f, 0.0009f));
         // Parented under delucaObj so it stays with that scene object.
         spawnedTownsfolkObj[curTownsfolkHangingOutId].transform.SetParent(delucaObj.transform);
         PlayerController.pos = new Vector3(-1.4f, 0.9f, 0.0009f);

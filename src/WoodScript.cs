@@ -365,20 +365,8 @@ public class WoodScript : MonoBehaviour
         else if (GameScript.bloomLevel[bloomNumber] != 0)
         {
             GameScript.bloomLevel[bloomNumber]--;
-            // The fruit of the tree, item 120 + its tier (it was Wood, item 40).
-            int rn = Random.Range(0, 5);
-            if (rn == 0)
-            {
-                Camera.main.SendMessage("SpawnItem", new PackageItem(120 + tier, 1, transform.position));
-            }
-            else
-            {
-                Camera.main.SendMessage("SpawnItem", new PackageItem(120 + tier, 1, transform.position));
-            }
-            // Experience is scaled by tier through GetEXP.
-            PackageEXP pe = new PackageEXP(2, 0, GetEXP());
-            Camera.main.SendMessage("AddDayEXP", 2);
-            Camera.main.SendMessage("AddEXPPackage", pe);
+            // The fruit, its EXP and day EXP are given by the pick's handler.
+            Camera.main.SendMessage("PickFruitSuccess", tier);
             // The node is removed once its count reaches zero. With a count of 3 it yields three
             // harvests.
             if (GameScript.bloomLevel[bloomNumber] == 0)

@@ -7,6 +7,9 @@ namespace UnityEngine.Tilemaps
     public abstract class TileBase : ScriptableObject
     {
         public virtual void GetTileData(Vector3Int position, ITilemap tilemap, ref TileData tileData) { }
+
+        /// <summary>Called when the tile is set on or removed from its cell: the cell gives its data anew.</summary>
+        public virtual void RefreshTile(Vector3Int position, ITilemap tilemap) { tilemap.RefreshTile(position); }
     }
 
     public class Tile : TileBase
@@ -30,6 +33,10 @@ namespace UnityEngine.Tilemaps
         {
             this.tilemap = tilemap;
         }
+
+        public TileBase GetTile(Vector3Int position) { return tilemap.GetTile(position); }
+
+        public void RefreshTile(Vector3Int position) { tilemap.RefreshTile(position); }
     }
 
     /// <summary>
@@ -51,8 +58,10 @@ namespace UnityEngine.Tilemaps
 
         readonly Cells cells = new Cells();
 
+        /// <summary>As in Unity, the tile that leaves the cell and the one that comes refresh it (a tile may refresh its neighbours too).</summary>
         public void SetTile(Vector3Int position, TileBase tile)
         {
+            TileBase old = GetTile(position);
             bool had = cells.tiles.ContainsKey(position);
             if (!Object.Alive(tile))
             {
@@ -62,6 +71,7 @@ namespace UnityEngine.Tilemaps
                 long key = Column(position.x, position.y);
                 if (--cells.columns[key] == 0) cells.columns.Remove(key);
                 cells.boundsKnown = false;
+                if (old != null) old.RefreshTile(position, new ITilemap(this));
                 return;
             }
             cells.tiles[position] = tile;
@@ -73,6 +83,15 @@ namespace UnityEngine.Tilemaps
                 cells.columns[key] = n + 1;
                 cells.boundsKnown = false;
             }
+            if (old != null && old != tile) old.RefreshTile(position, new ITilemap(this));
+            tile.RefreshTile(position, new ITilemap(this));
+        }
+
+        /// <summary>The cell's tile gives its data (the sprite) again.</summary>
+        public void RefreshTile(Vector3Int position)
+        {
+            TileBase tile = GetTile(position);
+            if (tile == null) return;
             TileData data = default(TileData);
             tile.GetTileData(position, new ITilemap(this), ref data);
             cells.sprites[position] = data.sprite;

@@ -66,6 +66,43 @@ public class BuildingTests
         Assert.Equal(70, Engine.Saved().inventory[0]);
     }
 
+    [Theory]
+    [InlineData(0)]
+    [InlineData(3)]
+    public void StairsLaidOnAStraightEdgeInSpringAndWinterAreWalkedUpAndDown(int season)
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Sta");
+        Engine.ContinueChanged(d => { d.season = season; d.inventory[0] = d.inventory[1] = 20; });
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Program.Click("EditMode", null);
+        Engine.Play("wait 60\n");
+        // Raised ground of 3 by 2 cells, from (-0.4, -0.3) to (-0.2, -0.2), the cursor starting at the player's (-0.3, 0.1).
+        string down = "axis Vertical -1 3\nwait 12\n", left = "axis Horizontal -1 3\nwait 12\n", right = "axis Horizontal 1 3\nwait 12\n";
+        foreach (string moves in new[] { down + down + down, left, right + right, down, left, left })
+            Edit(0, -1, moves);
+        // Flooring over the edge's middle, the one straight cell, lays stairs; over a corner it lays none.
+        Edit(2, 0, right);
+        Edit(2, 0, left);
+        // Out of the build options, then of edit mode.
+        Engine.Play("button Cancel\nwait 20\n");
+        Engine.LeaveEditMode();
+        Engine.NoExceptions();
+        Assert.True(game.tilemapStairs.HasTile(Cell(-0.3f, -0.3f)));
+        Assert.False(game.tilemapStairs.HasTile(Cell(-0.4f, -0.3f)));
+        // Left edit mode at (-0.5, -0.4): below the corner the edge can't be climbed; up the stairs
+        // onto the raised ground and down again.
+        Engine.Walk("D", 1);
+        Engine.Walk("W", 1);
+        Engine.AssertAt(-0.4f, -0.4f);
+        Engine.Walk("D", 1);
+        Engine.Walk("W", 2);
+        Engine.AssertAt(-0.3f, -0.2f);
+        Engine.Walk("S", 2);
+        Engine.AssertAt(-0.3f, -0.4f);
+        Engine.NoExceptions();
+    }
+
     [Fact]
     public void BrickDonatedAtMyOfficeRaisesItsLevelOnceADay()
     {

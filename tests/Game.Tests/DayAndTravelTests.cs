@@ -154,6 +154,35 @@ public class DayAndTravelTests
     }
 
     [Fact]
+    public void RestWithTwoFarmAnimalsSavesThemAsAnimalsOnly()
+    {
+        // A cow (slot 3) and a pig (slot 6) owned, standing in their places below the walk to My House.
+        Continued("Rf", d =>
+        {
+            MyHouseWithBed(d);
+            d.farmAnimalLevel[3] = d.farmAnimalLevel[6] = 1;
+        });
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Vector3 cow = game.farmAnimalObj[3].transform.position, pig = game.farmAnimalObj[6].transform.position;
+        Engine.Walk("S", 5);
+        Engine.Walk("D", 12);
+        SleepInMyBed();
+        Assert.Equal(125, GameScript.maxDayEXP);
+        // The rest's save holds the animals, not map objects named by their slots.
+        string[] map = Engine.ReadSave().mapObjectString.Split('/');
+        Assert.DoesNotContain("3", map);
+        Assert.DoesNotContain("6", map);
+        Engine.RestartProgram();
+        Engine.Play("wait 2\nclick ContinueGame 0\nwait 300\n");
+        Engine.NoExceptions();
+        game = Camera.main.GetComponent<GameScript>();
+        Assert.Single(StandIn.SceneObjects, o => o.name == "3" && o.activeInHierarchy);
+        Assert.Single(StandIn.SceneObjects, o => o.name == "6" && o.activeInHierarchy);
+        Assert.Equal(cow, game.farmAnimalObj[3].transform.position);
+        Assert.Equal(pig, game.farmAnimalObj[6].transform.position);
+    }
+
+    [Fact]
     public void BalloonToTheForestEntranceWhirlybugIntoTheForestAndBackOut()
     {
         UnityEngine.Random.InitState(3);

@@ -94,6 +94,9 @@ public class EventDaysTests
         Assert.Contains("[txtDialogueText] …牵着你的手吧！？", StandIn.Log);
         Assert.Equal(3, GameScript.townsfolkRomanceLevel[2]);
         Assert.False(GameScript.interacting || GameScript.talking);
+        // He stays on the player's left, so the way right is free.
+        Engine.Walk("D", 1);
+        Engine.AssertAt(-1.3f, 0.9f);
         Engine.NoExceptions();
     }
 }

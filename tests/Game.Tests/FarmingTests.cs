@@ -109,6 +109,40 @@ public class FarmingTests
     }
 
     [Fact]
+    public void FruitPickedOnAnOutingWithWillowCountsTowardHerGoal()
+    {
+        Engine.FreeInTown("Wes");
+        Engine.Unlock(720);
+        // Willow can hang out; personal goal 17 (pick five fruits with her) is the third of page 3;
+        // a Slimeapple Tree in bloom at (0.0, 0.0).
+        Engine.ContinueChanged(d =>
+        {
+            d.townsfolkLevel[1] = 7;
+            d.discoverLevel[121] = 2;
+            d.canHangOutToday = true;
+            d.curPersonalGoalPage = 3;
+            string[] map = d.mapObjectString.Split('/');
+            map[CellOf(Vector3.zero)] = "Slimeapple Tree";
+            d.mapObjectString = string.Join("/", map);
+            d.bloomLevel[CellOf(Vector3.zero)] = 99;
+        });
+        Engine.Walk("D", 1);
+        Engine.Walk("S", 1);
+        Assert.Equal("Willow", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("HangOut", null);
+        Engine.Play(Engine.Repeat("button Submit\nwait 40\n", 4) + "wait 60\n");
+        Engine.Walk("D", 1);
+        Assert.Equal("Slimeapple Tree", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Engine.NoExceptions();
+        Assert.Equal(1, Pickups("Slimeapple"));
+        GameData saved = Engine.Saved();
+        Assert.Equal(1, saved.inventory[120]);
+        Assert.Equal(1, saved.tempPersonalGoalExp[2]);
+    }
+
+    [Fact]
     public void RipeCropAndBloomingTreeOfAContinuedSaveArePicked()
     {
         GameScript game = Engine.FreeInTown("Ivy");
