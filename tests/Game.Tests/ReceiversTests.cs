@@ -11,9 +11,7 @@ public class ReceiversTests
 
         void AbleToCatch() { got.Add("AbleToCatch"); }
         void NotAbleToCatch() { got.Add("NotAbleToCatch"); }
-        void SpawnItem(PackageItem p) { got.Add("SpawnItem " + p.id); }
-        void AddDayEXP(int exp) { got.Add("AddDayEXP " + exp); }
-        void AddEXPPackage(PackageEXP p) { got.Add("AddEXPPackage"); }
+        void PickFruitSuccess(int tier) { got.Add("PickFruitSuccess " + tier); }
     }
 
     static CameraMessages MainCamera()
@@ -46,7 +44,7 @@ public class ReceiversTests
         tree.SendMessage("Bloom", 1234);
         tree.SendMessage("Request");
         Assert.Equal(2, GameScript.bloomLevel[1234]);
-        Assert.Equal(new[] { "SpawnItem 120", "AddDayEXP 2", "AddEXPPackage" }, cam.got);
+        Assert.Equal(new[] { "PickFruitSuccess 0" }, cam.got);
         NoMissingReceiver();
         GameScript.bloomLevel[1234] = 0;
     }
