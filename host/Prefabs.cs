@@ -57,6 +57,7 @@ public static class Prefabs
         StandIn.RegisterPrefab("Forest Chunk Base", () => Chunk("Forest Chunk Base"));
         StandIn.RegisterPrefabs("Forest Chunks/", ForestLayout);
         StandIn.RegisterPrefab("Cavern Chunk Base", () => Chunk("Cavern Chunk Base"));
+        StandIn.RegisterPrefab("Cavern Chunks/Cavern Chunk 100", AshsChunk);
         StandIn.RegisterPrefab("forestEdgeNode", () => With<EdgeNode>(Blank("forestEdgeNode")).gameObject);
         StandIn.RegisterPrefab("CavernEdgeNode", () => With<EdgeNode>(Blank("CavernEdgeNode")).gameObject);
     }
@@ -98,8 +99,9 @@ public static class Prefabs
         if (name == "Bug") return Put<BugScript>(name, "bug", MapLayer, 1, 1).gameObject;
         if (name == "Fish") return Put<FishScript>(name, "Untagged", FishLayer, 1, 1).gameObject;
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
-        // Laura's lost notebook, put on the grass by GameScript.SpawnLauraNotebook and picked up by its name (Interact).
-        if (name == "Laura's Notebook") return OneCell(name);
+        // Laura's lost notebook, put on the grass by GameScript.SpawnLauraNotebook, and a Meteorite
+        // (GameScript.SpawnMeteorite), each picked up by its name (Interact).
+        if (name == "Laura's Notebook" || name == "Meteorite") return OneCell(name);
         // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
         if (name.EndsWith(" Bed")) return OneCell(name, "bed");
         if (name.Length > 3 && Array.IndexOf(Hobbies, name.Substring(0, name.Length - 3)) >= 0) return HobbyChest(name);
@@ -246,9 +248,14 @@ public static class Prefabs
 
     static GameObject Furniture(GameObject room, string name, float x, float y)
     {
-        GameObject go = OneCell(name);
+        return PutIn(room, OneCell(name), x, y);
+    }
+
+    /// <summary><paramref name="go"/> made a child of <paramref name="parent"/> at (<paramref name="x"/>, <paramref name="y"/>) from its point.</summary>
+    static GameObject PutIn(GameObject parent, GameObject go, float x, float y)
+    {
         go.transform.localPosition = new Vector3(x, y, 0f);
-        go.transform.SetParent(room.transform, false);
+        go.transform.SetParent(parent.transform, false);
         return go;
     }
 
@@ -283,16 +290,39 @@ public static class Prefabs
     /// <summary>
     /// A forest chunk's layout ("Forest Chunk 3"), laid on its chunk: a Wood lying on the chunk's
     /// cell (0.4, 0.4), a layer-12 trigger named by its item id that the player picks up on walking
-    /// onto it (PlayerController.OnTriggerEnter2D).
+    /// onto it (PlayerController.OnTriggerEnter2D). The rare layout 100 also holds the Forest
+    /// Sprite on its cell (0.4, 0.6), touched by its name (GameScript.Interact, ForestSprite).
     /// </summary>
     static GameObject ForestLayout(string name)
     {
         GameObject layout = Blank(name);
-        GameObject item = OneCell("40");
+        GameObject item = PutIn(layout, OneCell("40"), 0.4f, 0.4f);
         item.layer = TriggerLayer;
         item.GetComponent<BoxCollider2D>().isTrigger = true;
-        item.transform.localPosition = new Vector3(0.4f, 0.4f, 0f);
-        item.transform.SetParent(layout.transform, false);
+        if (name == "Forest Chunk 100") PutIn(layout, Put<NPCScript>("Forest Sprite", "Untagged", MapLayer, 1, 1).gameObject, 0.4f, 0.6f);
+        return layout;
+    }
+
+    /// <summary>
+    /// The cavern's event layout (GameScript.SpawnCavernChunks; the others are blank): Ash on the
+    /// chunk's cell (0.4, 0.6) with a Womper standing still on each side of him, handed to the game
+    /// as the layout starts (AshCutsceneObjects), and the Womper Whistle three cells below him,
+    /// where he walks down to after the whistle (GameScript.AshCutscene2): the player who faces it
+    /// from its left then faces him.
+    /// </summary>
+    static GameObject AshsChunk()
+    {
+        GameObject layout = Blank("Cavern Chunk 100");
+        GameObject[] obj = new GameObject[5];
+        obj[0] = PutIn(layout, MapObject("Ash"), 0.4f, 0.6f);
+        float[,] sides = { { 0.4f, 0.5f }, { 0.3f, 0.6f }, { 0.4f, 0.7f }, { 0.5f, 0.6f } };
+        for (int i = 0; i < 4; i++)
+        {
+            obj[i + 1] = PutIn(layout, MapObject("Womper"), sides[i, 0], sides[i, 1]);
+            obj[i + 1].GetComponent<WomperScript>().activeAI = false;
+        }
+        PutIn(layout, OneCell("Womper Whistle"), 0.4f, 0.3f);
+        With<AshCutsceneObjects>(layout, a => a.obj = obj);
         return layout;
     }
 
