@@ -211,6 +211,20 @@ public static class Engine
         Assert.Equal("Endless Forest", GameScript.curLocation);
     }
 
+    /// <summary>A new game flown to the Cavern Entrance, and through its door into the cavern grown from <paramref name="seed"/>.</summary>
+    public static void IntoTheCavern(string name, int seed)
+    {
+        UnityEngine.Random.InitState(3);
+        FreeInTown(name);
+        Program.Click("TravelToLocation", "Cavern Entrance");
+        Play("wait 200\n");
+        Walk("A", 10);
+        UnityEngine.Random.InitState(seed);
+        Walk("S", 1);
+        Play("wait 200\n");
+        Assert.Equal("Dust Cavern", GameScript.curLocation);
+    }
+
     public static void LeaveEditMode()
     {
         Play("button Cancel\nwait 20\nbutton Cancel\nwait 80\n");

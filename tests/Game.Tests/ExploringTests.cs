@@ -29,10 +29,11 @@ public class ExploringTests
     [Fact]
     public void ACavernChestIsOpenedForItsDewdrops()
     {
-        // The cavern from seed 32 has a Cavern Chest two cells down and two right of the player.
-        Cavern("Ed", 32);
-        Engine.Walk("S", 2);
-        Engine.Walk("D", 2);
+        // The cavern from seed 33 has a Cavern Chest four cells up and one right of the player
+        // (not Ash's chunk, which would call the player first).
+        Engine.IntoTheCavern("Ed", 33);
+        Engine.Walk("W", 4);
+        Engine.Walk("D", 1);
         Assert.Equal("Cavern Chest", Engine.Faced().name);
         OpenedForTenDewdrops();
     }
@@ -132,20 +133,5 @@ public class ExploringTests
         Assert.True(bug == null);
         Assert.Contains("[txtPickupNotification 0] +1 Old Leaf", StandIn.Log);
         Assert.Equal(1, Engine.Saved().inventory[255]);
-    }
-
-    /// <summary>A new game flown to the Cavern Entrance, and through its door into the cavern grown from <paramref name="seed"/>.</summary>
-    static void Cavern(string name, int seed, int tool = 0)
-    {
-        UnityEngine.Random.InitState(3);
-        Engine.FreeInTown(name);
-        if (tool != 0) Engine.Unlock(tool);
-        Program.Click("TravelToLocation", "Cavern Entrance");
-        Engine.Play("wait 200\n");
-        Engine.Walk("A", 10);
-        UnityEngine.Random.InitState(seed);
-        Engine.Walk("S", 1);
-        Engine.Play("wait 200\n");
-        Assert.Equal("Dust Cavern", GameScript.curLocation);
     }
 }

@@ -19,8 +19,10 @@ public class PlacesTests
         Engine.AssertAt(0.6f, 0.4f);
         Assert.False(GameScript.interacting);
 
-        // The cavern's door is up at (-0.4, 0.3): the cavern is grown and the player put in it.
+        // The cavern's door is up at (-0.4, 0.3): the cavern is grown (from seed 2, without Ash's
+        // chunk) and the player put in it.
         Engine.Walk("A", 10);
+        UnityEngine.Random.InitState(2);
         Engine.Walk("S", 1);
         Engine.Play("wait 200\n");
         Engine.NoExceptions();
@@ -29,10 +31,9 @@ public class PlacesTests
         Assert.NotNull(game.CavernParentObj.transform.Find("Chunk 0"));
         Assert.False(GameScript.interacting);
 
-        // A tall spire two cells right and one down, past an ore: one cut takes it a stage down for a Dust (item 296).
-        Engine.Walk("W", 1);
-        Engine.Walk("D", 4);
-        Engine.Walk("S", 1);
+        // A tall spire two cells up and two left: one cut takes it a stage down for a Dust (item 296).
+        Engine.Walk("W", 2);
+        Engine.Walk("A", 2);
         Assert.Equal("Dust Spire 3", Engine.Faced().name);
         Engine.Play("button Submit\nwait 60\n");
         Assert.Equal("Dust Spire 2", Engine.Faced().name);
