@@ -100,6 +100,8 @@ public static class Prefabs
         if (name == "Mailbox" || name == "Quest Board") return Put<MailboxScript>(name, "Untagged", MapLayer, 1, 1).gameObject;
         // Laura's lost notebook, put on the grass by GameScript.SpawnLauraNotebook and picked up by its name (Interact).
         if (name == "Laura's Notebook") return OneCell(name);
+        // The starting town's tutorial markers and "Coming Soon" sign, known by their names (GameScript.Interact).
+        if (name == "Tutorial0" || name == "Tutorial1" || name == "Coming Soon") return OneCell(name);
         // A bed: furniture that the indoor scan finds, tagged for GameScript.Interact.
         if (name.EndsWith(" Bed")) return OneCell(name, "bed");
         if (name.Length > 3 && Array.IndexOf(Hobbies, name.Substring(0, name.Length - 3)) >= 0) return HobbyChest(name);
@@ -222,6 +224,9 @@ public static class Prefabs
         }
         // The mayor's chair, where the town wishes are granted (GameScript.SitInMayorsChair).
         if (name == "My Office Indoor") Furniture(room, "My Chair", -0.2f, 0.4f);
+        // The shops' signs (GameScript.Interact), beside where the player comes in (0, 0.1), away from the shelves.
+        if (name == "General Shop Indoor") Furniture(room, "Shop Sign", -0.2f, 0.1f);
+        if (name == "Decor Shop Indoor") Furniture(room, "Decor Sign", 0.2f, 0.1f);
         // The stand where the building is donated to (GameScript.Interact, DonationMenu); the museum's
         // in its row of stands, aside from the way up to the east wing.
         if (DonatedRooms.Contains(name)) Furniture(room, "DonationStand", -0.4f, name == "Museum Indoor" ? 0.3f : 0.6f);

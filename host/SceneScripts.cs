@@ -27,6 +27,7 @@ public static class SceneScripts
         MysteriousVisitor visitor = EventObj("Mysterious Visitor", game).AddComponent<MysteriousVisitor>();
         visitor.itemSale = Stalls(visitor.gameObject);
         game.townSquareObj.AddComponent<HouseScript>().eventObj = new[] { null, farmersDay.gameObject, visitor.gameObject };
+        SquareThings(game, farmersDay.gameObject, visitor.gameObject);
         ScoreEvents(game);
 
         // The Marketplace, hidden until the map places it: layer 25 like the square, its box 11 by 7
@@ -198,6 +199,25 @@ public static class SceneScripts
         game.cowEventPrefab = StandIn.Asset(() => EventAnimal("Cow Event"));
     }
 
+    /// <summary>
+    /// What GameScript.Interact has lines for at the square: its bench, fountain and statue in the row
+    /// above the stalls (the fountain is fountainBox, told to play its sound while the player is on the
+    /// square); on Farmers Day the Farmer Sack, the Farmer Sign and the Barrel Veggies, on the Mysterious
+    /// Visitor's day the Mystery Sign and the Mysterious Merchant, at the ends of the stalls' row. All
+    /// stand after the square's bottom-left cell in the map scan's order, which hides them with the square.
+    /// </summary>
+    static void SquareThings(GameScript game, GameObject farmersDay, GameObject visitor)
+    {
+        Cell(game.townSquareObj, "Bench", 10, 0.2f, 0.5f);
+        game.fountainBox = Cell(game.townSquareObj, "Fountain", 10, 0.4f, 0.5f);
+        Cell(game.townSquareObj, "Statue", 10, 0.6f, 0.5f);
+        Cell(farmersDay, "Farmer Sack", 10, 0f, 0.4f);
+        Cell(farmersDay, "Farmer Sign", 10, 0.1f, 0.4f);
+        Cell(farmersDay, "Barrel Veggies", 10, 0.7f, 0.4f);
+        Cell(visitor, "Mystery Sign", 10, 0.1f, 0.4f);
+        Cell(visitor, "Mysterious Merchant", 10, 0.7f, 0.4f);
+    }
+
     static GameObject EventAnimal(string name)
     {
         GameObject go = new GameObject(name);
@@ -255,6 +275,8 @@ public static class SceneScripts
         game.axeChest = Cell(game.forestEntrance, "Axe Chest", 10, -0.3f, 0.4f);
         // The Wither Weed, shown until the tenth trip into the forest, below where the player comes out of it (-0.2, 0.1).
         game.witherWeedObj = Cell(game.forestEntrance, "Wither Weed", 10, -0.2f, -0.1f);
+        // The water with the mud dog (GameScript.Interact), west of where the traveller steps out.
+        Cell(game.forestEntrance, "WaterWithDragon", 10, -0.8f, 0.3f);
         game.fionaObj = Object.Instantiate(Resources.Load<GameObject>("Object/Archmage Fiona"));
         game.fionaObj.name = "Fiona";
         game.fionaObj.SetActive(false);
@@ -340,6 +362,9 @@ public static class SceneScripts
         game.pickAxeChest = Cell(game.CavernEntrance, "Pickaxe Chest", 10, 0.7f, 0.4f);
         // Toad's note, shown from the tenth trip into the cavern, right of its blocker.
         game.cavernNote = Cell(game.CavernEntrance, "Cavern Note", 10, -0.3f, 0.3f);
+        // A pile and a barrel of magic dust (GameScript.Interact) west of the cavern's door and of Toad's place (-0.6, 0.1).
+        Cell(game.CavernEntrance, "Dust Pile", 10, -0.8f, 0.2f);
+        Cell(game.CavernEntrance, "Dust Barrel", 10, -0.8f, 0.1f);
     }
 
     /// <summary>
@@ -508,16 +533,31 @@ public static class SceneScripts
         game.delucaAnimalObj = Cell(game.delucaObj, "Animal", 26, 3.2f, 0.6f);
         game.delucaBuildItemObj = Cell(game.delucaObj, "Fish Tank", 26, 3.2f, 0.6f);
         game.delucaAnimalObj.tag = game.delucaBuildItemObj.tag = "delucaAnimal";
+        // The merchants (GameScript.Interact) behind their goods, and the Deluca Sign and the Casino Tree
+        // in the buildings' row, aside from the doors.
+        Cell(game.delucaObj, "Item Merchant", 10, 2.2f, 0.5f);
+        Cell(game.delucaObj, "Furniture Merchant", 10, 2.8f, 0.5f);
+        Cell(game.delucaObj, "Animal Merchant", 10, 3.2f, 0.5f);
+        Cell(game.delucaObj, "Deluca Sign", 10, 2.1f, 1.0f);
+        Cell(game.delucaObj, "Casino Tree", 10, 1.5f, 1.0f);
         game.cardShopObj = DelucaBuilding(game, "Card Shop", 42, 0.6f, 0.1f);
         game.petRescueObj = DelucaBuilding(game, "Pet Rescue", 41, 1.1f, 0.1f);
         game.casinoObj = DelucaBuilding(game, "Casino", 40, 1.6f, 0.2f);
         game.auctionHouseObj = DelucaBuilding(game, "Auction House", 43, 2.7f, 0.2f);
         game.cardShopIndoorObj = DelucaRoom("Card Shop", 42);
+        // The card shop's cases, binder and shy gobby (GameScript.Interact) in a row below Maximilian's place (0, 0.5).
+        Cell(game.cardShopIndoorObj, "Card Case", 10, -0.3f, 0.4f);
+        Cell(game.cardShopIndoorObj, "Card Case Large", 10, -0.2f, 0.4f);
+        Cell(game.cardShopIndoorObj, "Card Binder", 10, 0.2f, 0.4f);
+        Cell(game.cardShopIndoorObj, "Gobby Card", 10, 0.3f, 0.4f);
         game.petRescueIndoorObj = DelucaRoom("Pet Rescue", 41);
         game.casinoIndoorObj = DelucaRoom("Casino", 40);
         Cell(game.casinoIndoorObj, "Slot Machine", 10, 0.2f, 0.2f);
         Cell(game.casinoIndoorObj, "Spin Machine", 10, 0.2f, 0.1f);
+        // Each note (GameScript.Interact) left of where the player comes in (0, 0.1).
+        Cell(game.casinoIndoorObj, "Casino Note", 10, -0.2f, 0.1f);
         game.auctionHouseIndoorObj = DelucaRoom("Auction House", 43);
+        Cell(game.auctionHouseIndoorObj, "Auction House Note", 10, -0.2f, 0.1f);
         for (int i = 0; i < 4; i++) game.auctionHouseItemObj[i] = Cell(game.auctionHouseIndoorObj, "" + i, 26, -0.1f + 0.1f * i, 0.4f);
         // The water (layer 14) that fishing probes for, over the cells where ResetDelucaFish puts the fish.
         GameObject water = Cell(game.delucaObj, "Deluca Water", 14, -1.9f, -0.3f);

@@ -76,6 +76,12 @@ public static class Scenes
         MapObject("Tall Tree", -0.9f, 0.1f);
         MapObject("Bug", -0.8f, 0.4f);
         MapObject("Fish", -0.8f, -0.7f);
+        // Near the town's north edge the two tutorial markers, map objects that are gone from the map once
+        // read, beyond the spaces where the day's townsfolk, weeds and event animals are placed; the Coming
+        // Soon sign just past the map's top row, where the map scan doesn't reach: it stays with the scene.
+        MapObject("Tutorial0", -0.5f, 2.2f);
+        MapObject("Tutorial1", -0.3f, 2.2f);
+        MapObject("Coming Soon", -0.1f, 2.5f);
         foreach (GameObject go in StandIn.SceneObjects)
             if (go.transform.parent == null && !before.Contains(go)) go.transform.SetParent(game.mainTownObj.transform, true);
     }

@@ -113,6 +113,16 @@ public static class Engine
         return GameScript.adjacentObj[GameScript.facingDir];
     }
 
+    /// <summary>Faces <paramref name="name"/>, reads its line (<paramref name="line"/>, said to oneself) and closes it.</summary>
+    public static void Read(string name, string line)
+    {
+        Assert.Equal(name, Faced().name);
+        Press();
+        Assert.Equal("[txtSelfDialogueText] " + line, StandIn.Log.Last(l => l.StartsWith("[txtSelfDialogueText]")));
+        for (int i = 0; i < 10 && GameScript.interacting; i++) Press();
+        Assert.False(GameScript.interacting);
+    }
+
     /// <summary>What the townsfolk's gifts send the game: <paramref name="q"/> of item <paramref name="id"/>.</summary>
     public static void Gift(int id, int q)
     {

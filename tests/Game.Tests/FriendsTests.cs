@@ -114,19 +114,21 @@ public class FriendsTests
         Engine.Walk("W", 2);
         Assert.Equal("Town Beauty", Engine.Faced().name);
 
-        // Two houses (100 each) and two buildings (200 each): 600, up from 0, a Plain town now.
+        // Two houses (100 each), two buildings (200 each) and the two tutorial markers, decorations of
+        // 125 each (half the value of build item 0, which GetDiscoverLevel gives an unknown name): 850,
+        // up from 0, a Plain town now.
         Engine.Play("button Submit\nwait 30\n");
         Assert.Contains("[txtTownBeautyLvl] 0", StandIn.Log);
         Program.Click("Appraise", null);
         Engine.Play("wait 300\nbutton Cancel\nwait 30\n");
-        Assert.Contains("[txtDif] +600", StandIn.Log);
+        Assert.Contains("[txtDif] +850", StandIn.Log);
         Assert.Contains("[txtOldBeautyTitle] Plain", StandIn.Log);
         Assert.False(GameScript.interacting);
-        Assert.Equal(600, Engine.Saved().townBeautyLvl);
+        Assert.Equal(850, Engine.Saved().townBeautyLvl);
 
         // Appraised again with nothing changed, the stand lets the player go.
         Engine.Play("button Submit\nwait 30\n");
-        Assert.Contains("[txtTownBeautyLvl] 600", StandIn.Log);
+        Assert.Contains("[txtTownBeautyLvl] 850", StandIn.Log);
         Program.Click("Appraise", null);
         Engine.Play("wait 120\nbutton Cancel\nwait 30\n");
         Assert.False(GameScript.interacting);
@@ -137,7 +139,7 @@ public class FriendsTests
         Engine.Walk("W", 1);
         Assert.Equal("Town Beauty 2", Engine.Faced().name);
         Engine.Play("button Submit\nwait 30\n");
-        Assert.Contains("[txtTownObjects] 2\n2\n0/15\n0\n0", StandIn.Log);
+        Assert.Contains("[txtTownObjects] 2\n2\n2/15\n0\n0", StandIn.Log);
         Engine.Play("button Cancel\nwait 30\n");
         Assert.False(GameScript.interacting);
         Engine.NoExceptions();
