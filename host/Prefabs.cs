@@ -181,13 +181,13 @@ public static class Prefabs
     static readonly string[] CropItems = { "Carrot", "Cabbage", "Potato", "Corn", "Motato", "Eggplant", "Onion", "Kacoomba", "Bloccoli", "Golden Carrot" };
 
     /// <summary>
-    /// A house of 4 by 3 cells, its door in the bottom row, second cell: where the player who
-    /// comes out stands below (GameScript.GetOutsidePos) and faces it.
+    /// A house of 4 by 3 cells, its door in the bottom row, second cell (the third for the Tavern, the
+    /// Museum and My Office): where the player who comes out stands below (GameScript.GetOutsidePos) and faces it.
     /// </summary>
     public static GameObject House(string name)
     {
         GameObject door = Blank("door");
-        door.transform.localPosition = new Vector3(0.1f, 0f, 0f);
+        door.transform.localPosition = new Vector3(name == "Tavern" || name == "Museum" || name == "My Office" ? 0.2f : 0.1f, 0f, 0f);
         Put<DoorScript>(door, "Untagged", DoorLayer, 1, 1);
         HouseScript house = Put<HouseScript>(name, "house", MapLayer, 4, 3, h => h.door = door);
         door.transform.SetParent(house.transform, false);

@@ -288,15 +288,16 @@ public static class SceneScripts
 
     /// <summary>
     /// A cell of the scene under <paramref name="parent"/> at (<paramref name="x"/>, <paramref name="y"/>),
-    /// on <paramref name="layer"/>, found by the probes 0.05 below a cell's point.
+    /// on <paramref name="layer"/>, found by the probes 0.05 below a cell's point; or <paramref name="width"/>
+    /// cells from it to the right by <paramref name="height"/> down.
     /// </summary>
-    static GameObject Cell(GameObject parent, string name, int layer, float x, float y)
+    static GameObject Cell(GameObject parent, string name, int layer, float x, float y, int width = 1, int height = 1)
     {
         GameObject go = new GameObject(name);
         go.layer = layer;
         BoxCollider2D box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(0.1f, 0.1f);
-        box.offset = new Vector2(0f, -0.05f);
+        box.size = new Vector2(0.1f * width, 0.1f * height);
+        box.offset = new Vector2(0.05f * (width - 1), -0.05f * height);
         go.transform.SetParent(parent.transform, false);
         go.transform.localPosition = new Vector3(x, y, 0f);
         return go;
@@ -340,6 +341,14 @@ public static class SceneScripts
         game.pickAxeChest = Cell(game.CavernEntrance, "Pickaxe Chest", 10, 0.7f, 0.4f);
         // Toad's note, shown from the tenth trip into the cavern, right of its blocker.
         game.cavernNote = Cell(game.CavernEntrance, "Cavern Note", 10, -0.3f, 0.3f);
+        // Toad, townsfolk 30, whom TravelToLocation puts at (-0.6, 0.1) or (-0.1, 0.9).
+        game.toadObj = Object.Instantiate(Resources.Load<GameObject>("Object/Toad"));
+        game.toadObj.name = "Toad";
+        game.toadObj.transform.SetParent(game.CavernEntrance.transform, false);
+        // He stays where he is put, glancing about (NPCScript.Update walks a townsperson back to its
+        // last place unless it is an NPC that looks about).
+        NPCScript toad = game.toadObj.GetComponent<NPCScript>();
+        toad.isNPC = toad.Random_Look = true;
     }
 
     /// <summary>
@@ -362,7 +371,7 @@ public static class SceneScripts
     /// <summary>
     /// The museum's interior, the room of house 21 (at x 10 + 21 * 5) with its way out at the
     /// bottom; in its front room a stand for the rare item 300 (layer 10, tagged museumStand, named
-    /// by its item), which GameScript.Interact offers to donate.
+    /// by its item), which GameScript.Interact offers to donate, and the museum's donation box.
     /// </summary>
     static void Museum(GameScript game)
     {
@@ -370,6 +379,12 @@ public static class SceneScripts
         game.museumIndoorObj.name = "Museum Indoor";
         game.museumIndoorObj.SetActive(false);
         Cell(game.museumIndoorObj, "300", 10, 0f, 0.3f).tag = "museumStand";
+        // Left of it the donation box (GameScript.OpenResearcherChest), with the marks that
+        // RefreshMuseumFrontRoom shows: its animator and its exclamation mark.
+        GameObject box = Cell(game.museumIndoorObj, "ResearcherChest", 10, -0.1f, 0.3f);
+        game.researcherChestAnim = box.AddComponent<Animator>();
+        game.researcherChestExcla = new GameObject("Excla");
+        game.researcherChestExcla.transform.SetParent(box.transform, false);
         MuseumFloors(game);
     }
 
@@ -450,7 +465,8 @@ public static class SceneScripts
     }
 
     /// <summary>
-    /// The twelve farm animals, hidden until owned (EnableFarmAnimals): named by their slot and tagged
+    /// The twelve farm animals of the town (mainTownObj, hidden when the player travels), hidden until
+    /// owned (EnableFarmAnimals): named by their slot and tagged
     /// by its kind, three of each (chickens 0 to 2, cows, pigs, sheep; GameScript.Interact, NPCScript),
     /// one cell on layer 10, three columns from (0.3, -0.4) with a row of each kind every two cells
     /// down; with their want (wantObj) and drop (exclaObj) marks and their sheet (ReSkinAnimation).
@@ -464,6 +480,7 @@ public static class SceneScripts
             animal.SetActive(false);
             animal.tag = kinds[i / 3].ToLower();
             animal.layer = 10;
+            animal.transform.SetParent(game.mainTownObj.transform, false);
             animal.transform.position = new Vector3(0.3f + 0.1f * (i % 3), -0.4f - 0.2f * (i / 3), 0f);
             BoxCollider2D box = animal.AddComponent<BoxCollider2D>();
             box.size = new Vector2(0.1f, 0.1f);
@@ -490,7 +507,8 @@ public static class SceneScripts
     /// row, each three cells on layer 10 with its door (layer 16, named by its house number) where
     /// GameScript.GetOutsidePos puts the player out below it. Their rooms stand at x 10 + house * 5
     /// (GameScript.OpenDoor): the Casino's holds its two machines, the Auction House's its four stands.
-    /// West of them its water holds the fish (ResetDelucaFish).
+    /// The ruins of three of them stand on their cells. West of them its water holds the fish
+    /// (ResetDelucaFish), and by it stands the Gobby Fisherman.
     /// </summary>
     static void Deluca(GameScript game)
     {
@@ -519,10 +537,18 @@ public static class SceneScripts
         Cell(game.casinoIndoorObj, "Spin Machine", 10, 0.2f, 0.1f);
         game.auctionHouseIndoorObj = DelucaRoom("Auction House", 43);
         for (int i = 0; i < 4; i++) game.auctionHouseItemObj[i] = Cell(game.auctionHouseIndoorObj, "" + i, 26, -0.1f + 0.1f * i, 0.4f);
-        // The water (layer 14) that fishing probes for, over the cells where ResetDelucaFish puts the fish.
-        GameObject water = Cell(game.delucaObj, "Deluca Water", 14, -1.9f, -0.3f);
-        water.GetComponent<BoxCollider2D>().size = new Vector2(1.5f, 1.1f);
-        water.GetComponent<BoxCollider2D>().offset = new Vector2(0.7f, -0.55f);
+        // The water (layer 14) that fishing probes for, over the cells where ResetDelucaFish puts the fish:
+        // three pools, with land between them at Hidden Cows' places (-1.0, -0.7) and (-1.7, -0.4)
+        // (GetCowEventSpaces) and the fisherman's (-1.7, -0.9) (RefreshDeluca).
+        Cell(game.delucaObj, "Deluca Water", 14, -1.9f, -0.3f, 2, 11);
+        Cell(game.delucaObj, "Deluca Water", 14, -1.0f, -0.3f, 6, 4);
+        Cell(game.delucaObj, "Deluca Water", 14, -1.6f, -0.8f, 12, 6);
+        // The ruins shown below their donation levels where their buildings stand, and the Gobby
+        // Fisherman, whom RefreshDeluca moves (GameScript.Interact reads them by name).
+        game.cardShopRUINObj = Cell(game.delucaObj, "Card Shop Ruin", 10, 0.6f, 1.0f, 3);
+        game.petRescueRUINObj = Cell(game.delucaObj, "Pet Rescue Ruin", 10, 1.1f, 1.0f, 3);
+        game.auctionHouseRUINObj = Cell(game.delucaObj, "Auction House Ruin", 10, 2.7f, 1.0f, 3);
+        game.gobbyFishermanObj = Cell(game.delucaObj, "Gobby Fisherman", 10, -0.3f, -0.9f);
         GrandLibrary(game);
     }
 
@@ -537,10 +563,7 @@ public static class SceneScripts
     /// <summary>A Deluca building at (<paramref name="x"/>, 1.0), three cells wide, its door <paramref name="doorX"/> right of its point.</summary>
     static GameObject DelucaBuilding(GameScript game, string name, int house, float x, float doorX)
     {
-        GameObject building = Cell(game.delucaObj, name, 10, x, 1.0f);
-        BoxCollider2D box = building.GetComponent<BoxCollider2D>();
-        box.size = new Vector2(0.3f, 0.1f);
-        box.offset = new Vector2(0.1f, -0.05f);
+        GameObject building = Cell(game.delucaObj, name, 10, x, 1.0f, 3);
         StandIn.FillInspectorFields(Cell(building, "" + house, 16, doorX, 0f).AddComponent<DoorScript>());
         return building;
     }
@@ -556,13 +579,17 @@ public static class SceneScripts
 
     /// <summary>
     /// The donation stands of the places that donations upgrade (GameScript.DonationMenu): the Air
-    /// Balloon Platform's left of its second row, faced from the platform and, like the table, hidden
-    /// with the platform before the map scan reaches it; the Forest Entrance's, the
+    /// Balloon Platform's right of its second row, above its table and, like it, outside the box that
+    /// the build preview probes and hidden with the platform before the map scan reaches it; a railing
+    /// (layer 11) on its other two sides, so that it is faced only from the platform, where DonationMenu
+    /// finds the platform underfoot. The Forest Entrance's, the
     /// Cavern Entrance's and Deluca's aside from where the traveller walks.
     /// </summary>
     static void DonationStands(GameScript game)
     {
-        Cell(game.airBalloonPlatformObj, "DonationStand", 10, -0.1f, 0.1f);
+        Cell(game.airBalloonPlatformObj, "DonationStand", 10, 0.6f, 0.1f);
+        Cell(game.airBalloonPlatformObj, "Railing", 11, 0.7f, 0.1f);
+        Cell(game.airBalloonPlatformObj, "Railing", 11, 0.6f, 0.2f);
         Cell(game.forestEntrance, "DonationStand", 10, -0.5f, 0.1f);
         Cell(game.CavernEntrance, "DonationStand", 10, 0.9f, 0.2f);
         Cell(game.delucaObj, "DonationStand", 10, 2.3f, 1.0f);

@@ -49,6 +49,8 @@ public static class Scenes
         player.AddComponent<BoxCollider2D>().size = new Vector2(0.05f, 0.05f);
         game.playerTransform = player.transform;
         game.borderTrees = new GameObject("Border Trees").AddComponent<BorderTrees>();
+        // The town's object, which travelling hides (TravelToLocation).
+        game.mainTownObj = new GameObject("Main Town");
         SceneScripts.Attach(game);
         // The player's logical cell marker, which GameScript and the controller both move.
         game.debugSquare = controller.debugSquare = new GameObject("Debug Square").transform;
@@ -57,8 +59,7 @@ public static class Scenes
         controller.animatorOutfit = game.outfitSpriteObj.GetComponent<Animator>();
 
         // The starting town that a new game scans into its first map: the two first townsfolk's houses
-        // and what lies around them, all under the town's object, which travelling hides (TravelToLocation).
-        game.mainTownObj = new GameObject("Main Town");
+        // and what lies around them, all under the town's object.
         System.Collections.Generic.List<GameObject> before = new System.Collections.Generic.List<GameObject>(StandIn.SceneObjects);
         Prefabs.House("Willow's House").transform.position = new Vector3(-0.4f, 0.2f, 0f);
         Prefabs.House("Dalton's House").transform.position = new Vector3(0.8f, 0.2f, 0f);

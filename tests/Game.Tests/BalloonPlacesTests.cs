@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -42,8 +43,8 @@ public class BalloonPlacesTests
         Engine.AssertAt(0.2f, -0.3f);
 
         // The second time the player steps down through the balloon's door, free to walk.
-        Engine.Walk("D", 1);
         Engine.Walk("S", 1);
+        Engine.Walk("D", 1);
         Fly("Forest Entrance");
         Engine.NoExceptions();
         Engine.AssertAt(-0.2f, 0.4f);
@@ -244,5 +245,70 @@ public class BalloonPlacesTests
         Assert.Equal("balloonTable", Engine.Faced().name);
         Engine.Play("button Submit\nwait 30\n");
         Assert.True(Camera.main.GetComponent<GameScript>().menuAirBalloon.activeSelf);
+    }
+
+    [Fact]
+    public void ToadIsTalkedToAtTheCavernEntrance()
+    {
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("To");
+        Engine.Trip("Cavern Entrance");
+        // Before the tenth trip into the cavern he stands at (-0.1, 0.9), up left of the landing.
+        Engine.Walk("W", 5);
+        Engine.Walk("A", 7);
+        Assert.Equal("Toad", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Program.Click("Talk", null);
+        for (int i = 0; i < 30 && (GameScript.talking || GameScript.interacting); i++) Engine.Press();
+        Engine.NoExceptions();
+        Assert.False(GameScript.talking || GameScript.interacting);
+        Assert.Contains("[txtDialogueName] Toad", StandIn.Log);
+    }
+
+    [Fact]
+    public void DelucasRuinAndTheGobbyFishermanAreRead()
+    {
+        // Deluca at level 3 (6 upgrade points): the Pet Rescue stands, the Card Shop and the Auction House are ruins.
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Ru");
+        Engine.ContinueChanged(d => d.structureUpgradeEXP[52] = 6, seed: 7);
+        Engine.Trip("Deluca");
+        Engine.Walk("S", 1);
+        Engine.Walk("D", 4);
+        Engine.Walk("W", 1);
+        Assert.Equal("Auction House Ruin", Engine.Faced().name);
+        Engine.Press();
+        Assert.Contains("[txtSelfDialogueText] 这里以前是拍卖行。或许我们能重建！", StandIn.Log);
+        for (int i = 0; i < 10 && GameScript.interacting; i++) Engine.Press();
+        // The fisherman, from level 3 on the land west of the water at (-1.7, -0.9).
+        Engine.Walk("A", 45);
+        Engine.Walk("S", 17);
+        Assert.Equal("Gobby Fisherman", Engine.Faced().name);
+        Engine.Press();
+        Assert.Contains("[txtSelfDialogueText] 戈哔渔夫紧紧盯着水面。", StandIn.Log);
+        Engine.NoExceptions();
+    }
+
+    [Fact]
+    public void ThePlatformsStandIsFacedOnlyFromThePlatformAndOpensItsDonation()
+    {
+        // The stand right of the platform's second row, at (0.3, -0.3), faced from the platform's cell left of it.
+        PlatformInTown("Ds");
+        Engine.Walk("W", 1);
+        Engine.Walk("D", 6);
+        Engine.AssertAt(0.2f, -0.3f);
+        Assert.Equal("DonationStand", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 30\n");
+        Assert.Equal("[txtDonateName] Air Balloon Platform", StandIn.Log.Last(l => l.StartsWith("[txtDonateName]")));
+        Engine.Play("button Cancel\nwait 30\n");
+        Assert.False(GameScript.interacting);
+        // From the grass on its right the railing is faced, not the stand.
+        Engine.Walk("W", 2);
+        Engine.Walk("D", 3);
+        Engine.Walk("S", 2);
+        Engine.Walk("A", 1);
+        Engine.AssertAt(0.5f, -0.3f);
+        Assert.Equal("Railing", Engine.Faced().name);
+        Engine.NoExceptions();
     }
 }

@@ -76,7 +76,7 @@ public class BuildingTests
         Engine.ContinueChanged(d => { d.structureUpgradeEXP[23] = 2; d.inventory[100] = 5; d.cutsceneLevel[8] = 1; });
         GameScript game = Camera.main.GetComponent<GameScript>();
         Engine.Walk("A", 1);
-        Engine.Walk("D", 1);
+        Engine.Walk("D", 2);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
         Assert.Equal(23, GameScript.curHouse);

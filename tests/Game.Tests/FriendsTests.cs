@@ -106,7 +106,7 @@ public class FriendsTests
         GameScript game = Camera.main.GetComponent<GameScript>();
         Engine.Walk("A", 1);
         Engine.Walk("S", 17);
-        Engine.Walk("A", 9);
+        Engine.Walk("A", 8);
         Engine.Walk("W", 1);
         Assert.Equal("My Office", Engine.Faced().name);
         Engine.Play("button Submit\nwait 200\n");

@@ -163,7 +163,7 @@ public class HandlersTests
         GameScript game = Camera.main.GetComponent<GameScript>();
         Engine.Walk("A", 1);
         Engine.Walk("S", 17);
-        Engine.Walk("A", 14);
+        Engine.Walk("A", 13);
         Engine.Walk("W", 1);
         Assert.Equal("Tavern", Engine.Faced().name);
         Engine.Play("button Submit\nwait 200\n");

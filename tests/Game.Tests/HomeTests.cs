@@ -19,11 +19,11 @@ public class HomeTests
         Engine.Unlock(160);
         Engine.Gift(60, 20);
         Engine.Gift(100, 20);
-        // The Tavern, on the structures page, five cells below the player; its door is its second cell.
+        // The Tavern, on the structures page, five cells below the player; its door is its third cell.
         Place(1, 0, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
         // Bubsy's first visit to the tavern, a scene for when she lives in town, is taken as seen.
         Engine.ContinueChanged(d => d.cutsceneLevel[7] = 1);
-        Engine.Walk("D", 2);
+        Engine.Walk("D", 3);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
         Assert.Equal(20, GameScript.curHouse);
@@ -141,5 +141,27 @@ public class HomeTests
         GameData saved = Engine.Saved();
         Assert.Equal(5, saved.hobbyMilestone[2]);
         Assert.True(Enumerable.Range(0, before.Length).Sum(i => saved.inventory[i] - before[i]) > 0);
+    }
+
+    [Fact]
+    public void LeavingTheTavernThePlayerStandsUnderItsDoor()
+    {
+        // The Tavern five cells below the player; its door is its third cell. Bubsy's first visit is taken as seen.
+        Engine.Build("Td", 160, 0);
+        Engine.ContinueChanged(d => d.cutsceneLevel[7] = 1);
+        Engine.Walk("D", 3);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(20, GameScript.curHouse);
+        Engine.AssertAt(110f, 0.1f);
+        // Out through the room's way out, below the door: turned to it, it opens again.
+        Engine.Walk("S", 1);
+        Engine.Play("wait 100\n");
+        Engine.AssertAt(-0.1f, -0.5f);
+        Engine.Walk("W", 1);
+        Engine.AssertAt(-0.1f, -0.5f);
+        Engine.Play("button Submit\nwait 200\n");
+        Engine.AssertAt(110f, 0.1f);
+        Engine.NoExceptions();
     }
 }

@@ -11,7 +11,7 @@ public class MuseumAndAnimalsTests
         // The Museum five cells below the player, as in the front room's test; into it.
         Engine.Build("Mu", 161, 1);
         Engine.ContinueChanged(d => d.cutsceneLevel[5] = 1);
-        Engine.Walk("D", 2);
+        Engine.Walk("D", 3);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
         GameScript game = Camera.main.GetComponent<GameScript>();
@@ -114,5 +114,49 @@ public class MuseumAndAnimalsTests
         Assert.Equal(0, saved.farmAnimalDrop[3]);
         Assert.Equal(new[] { 0, 1 }, new[] { saved.inventory[282], saved.inventory[283] });
         Assert.Equal(1, saved.inventory[243]);
+    }
+
+    [Fact]
+    public void TheMuseumsDonationBoxPaysFromLevelSixThenIsEmpty()
+    {
+        // The Museum five cells below the player at level 6 (15 upgrade points), one item donated; a new day fills its box.
+        Engine.Build("Rb", 161, 1);
+        Engine.ContinueChanged(d => { d.structureUpgradeEXP[21] = 15; d.museumDonations = 1; d.cutsceneLevel[5] = 1; d.dew = 0; });
+        Engine.Play("click EndOfDayNext\nwait 800\n");
+        // Its door is its third cell.
+        Engine.Walk("D", 3);
+        Engine.Walk("W", 1);
+        Engine.Play("button Submit\nwait 200\n");
+        Assert.Equal(21, GameScript.curHouse);
+
+        // The box, left of the first stand: 10 dewdrops and one for the donated item, then empty.
+        Engine.Walk("A", 1);
+        Engine.Walk("W", 1);
+        Assert.Equal("ResearcherChest", Engine.Faced().name);
+        Engine.Play("button Submit\nwait 60\n");
+        Assert.Equal(11, GameScript.actualDew);
+        Engine.Press();
+        Assert.Equal("[txtSelfDialogueText] The donation box is empty. Visitors will fill it up again!", StandIn.Log.Last(l => l.StartsWith("[txtSelfDialogueText]")));
+        Engine.NoExceptions();
+        Assert.Equal(11, Engine.Saved().dew);
+    }
+
+    [Fact]
+    public void FarmAnimalsStayInTownWhenThePlayerTravels()
+    {
+        // A chicken (slot 0) owned, at its place in town (0.3, -0.4); a trip to Deluca.
+        UnityEngine.Random.InitState(3);
+        Engine.FreeInTown("Fd");
+        Engine.ContinueChanged(d => d.farmAnimalLevel[0] = 1, seed: 7);
+        GameScript game = Camera.main.GetComponent<GameScript>();
+        Assert.True(game.farmAnimalObj[0].activeInHierarchy);
+        Engine.Trip("Deluca");
+        // Deluca's ground at that place is free: the player walks onto it.
+        Engine.Walk("S", 1);
+        Engine.Walk("A", 21);
+        Engine.Walk("S", 13);
+        Engine.AssertAt(0.3f, -0.4f);
+        Assert.False(game.farmAnimalObj[0].activeInHierarchy);
+        Engine.NoExceptions();
     }
 }

@@ -19,8 +19,9 @@ public class PlacesTests
         Engine.AssertAt(0.6f, 0.4f);
         Assert.False(GameScript.interacting);
 
-        // The cavern's door is up at (-0.4, 0.3): the cavern is grown and the player put in it.
+        // The cavern's door is up at (-0.4, 0.3): the cavern is grown (from seed 2) and the player put in it.
         Engine.Walk("A", 10);
+        UnityEngine.Random.InitState(2);
         Engine.Walk("S", 1);
         Engine.Play("wait 200\n");
         Engine.NoExceptions();
@@ -29,10 +30,9 @@ public class PlacesTests
         Assert.NotNull(game.CavernParentObj.transform.Find("Chunk 0"));
         Assert.False(GameScript.interacting);
 
-        // A tall spire two cells right and one down, past an ore: one cut takes it a stage down for a Dust (item 296).
-        Engine.Walk("W", 1);
-        Engine.Walk("D", 4);
-        Engine.Walk("S", 1);
+        // A tall spire two cells left and two up: one cut takes it a stage down for a Dust (item 296).
+        Engine.Walk("W", 2);
+        Engine.Walk("A", 2);
         Assert.Equal("Dust Spire 3", Engine.Faced().name);
         Engine.Play("button Submit\nwait 60\n");
         Assert.Equal("Dust Spire 2", Engine.Faced().name);
@@ -98,11 +98,11 @@ public class PlacesTests
     [Fact]
     public void RareItemDonatedAtTheMuseumsFrontRoomStand()
     {
-        // The Museum (structure 161), five cells below the player; its door is its second cell.
+        // The Museum (structure 161), five cells below the player; its door is its third cell.
         Engine.Build("Mu", 161, 1);
         // Laura's first visit to the museum, a scene for when she lives in town, is taken as seen.
         Engine.ContinueChanged(d => d.cutsceneLevel[5] = 1);
-        Engine.Walk("D", 2);
+        Engine.Walk("D", 3);
         Engine.Walk("W", 1);
         Assert.Equal("Museum", Engine.Faced().name);
         Engine.Play("button Submit\nwait 200\n");

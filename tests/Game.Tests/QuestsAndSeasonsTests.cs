@@ -127,7 +127,7 @@ public class QuestsAndSeasonsTests
         Program.Click("EndOfDayNext", null);
         StandIn.Frames(400);
         Engine.Walk("S", 1);
-        Engine.Walk("D", 17);
+        Engine.Walk("D", 18);
         Engine.Walk("W", 2);
         Assert.Equal("Tavern", Engine.Faced().name);
         Engine.Play("button Submit\nwait 200\n");

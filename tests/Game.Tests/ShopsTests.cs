@@ -176,7 +176,7 @@ public class ShopsTests
         Assert.DoesNotContain(-1, before.townWish);
         int wish = before.townWish[0];
         Engine.Walk("A", 1);
-        Engine.Walk("D", 1);
+        Engine.Walk("D", 2);
         Engine.Walk("W", 1);
         Assert.Equal("My Office", Engine.Faced().name);
         Engine.Play("button Submit\nwait 200\n");

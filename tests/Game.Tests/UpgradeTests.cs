@@ -16,7 +16,7 @@ public class UpgradeTests
         GameScript game = Camera.main.GetComponent<GameScript>();
         HouseScript office = StandIn.SceneObjects.Single(o => o.tag == "structure").GetComponent<HouseScript>();
         Engine.Walk("A", 1);
-        Engine.Walk("D", 1);
+        Engine.Walk("D", 2);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
         Engine.Walk("A", 4);
