@@ -99,11 +99,11 @@ public class PlacesTests
     [Fact]
     public void RareItemDonatedAtTheMuseumsFrontRoomStand()
     {
-        // The Museum (structure 161), five cells below the player; its door is its second cell.
+        // The Museum (structure 161), five cells below the player; its door is its third cell.
         Engine.Build("Mu", 161, 1);
         // Laura's first visit to the museum, a scene for when she lives in town, is taken as seen.
         Engine.ContinueChanged(d => d.cutsceneLevel[5] = 1);
-        Engine.Walk("D", 2);
+        Engine.Walk("D", 3);
         Engine.Walk("W", 1);
         Assert.Equal("Museum", Engine.Faced().name);
         Engine.Play("button Submit\nwait 200\n");
