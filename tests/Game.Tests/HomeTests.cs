@@ -15,6 +15,7 @@ public class HomeTests
     [Fact]
     public void DishCookedInTheTavernGoesIntoThePantry()
     {
+        UnityEngine.Random.InitState(3);
         Engine.FreeInTown("Cook");
         Engine.Unlock(160);
         Engine.Gift(60, 20);

@@ -126,9 +126,9 @@ public class ScoreEventsTests
         Program.Click("BeginScoreEvent", null);
         Engine.Play("wait 300\n");
         Engine.Trip("Deluca");
-        // (0.9, 1.6) up between the Pet Rescue and the Casino, (0.0, 1.2), (-1.8, 1.2) and (-1.3, 0.8); then by the water
+        // (0.9, 1.6) up between the Pet Rescue and the Casino Tree, (0.0, 1.2), (-1.8, 1.2) and (-1.3, 0.8); then by the water
         // (-1.7, -0.4) and (-1.0, -0.7).
-        foreach (string[] steps in new[] { new[] { "S 1", "A 9", "W 7", "A 6" }, new[] { "S 4", "A 10" }, new[] { "A 19" },
+        foreach (string[] steps in new[] { new[] { "S 1", "A 10", "W 7", "A 5" }, new[] { "S 4", "A 10" }, new[] { "A 19" },
             new[] { "S 4", "D 4" }, new[] { "A 3", "S 12" }, new[] { "S 4", "D 7" } })
         {
             Steps(steps);
