@@ -105,35 +105,23 @@ public static class SceneScripts
         // blank; the edge tiles show the first three, one a season.
         game.walkableElevation1 = new Sprite[6];
         game.walkableElevation2 = new Sprite[6];
-        string[] seasons = { "", " Winter", " Autumn" };
         for (int i = 0; i < 6; i++)
         {
             game.walkableElevation1[i] = BlankSprite("Walkable Edge 1 " + i);
             game.walkableElevation2[i] = BlankSprite("Walkable Edge 2 " + i);
         }
-        EdgeTile[] edges = new EdgeTile[6];
-        for (int i = 0; i < 6; i++)
-        {
-            int level = i / 3 + 1, season = i % 3;
-            edges[i] = new EdgeTile
-            {
-                sprite = BlankSprite("Edge Corner " + level + seasons[season]),
-                walkable = (level == 1 ? game.walkableElevation1 : game.walkableElevation2)[season],
-                stairs = BlankSprite("Edge For Stairs " + level + seasons[season]),
-            };
-        }
-        game.elevatedEdge1 = edges[0];
-        game.elevatedEdge1Winter = edges[1];
-        game.elevatedEdge1Autumn = edges[2];
-        game.elevatedEdge2 = edges[3];
-        game.elevatedEdge2Winter = edges[4];
-        game.elevatedEdge2Autumn = edges[5];
-        game.edgeForStairs1 = edges[0].stairs;
-        game.edgeForStairs1Winter = edges[1].stairs;
-        game.edgeForStairs1Autumn = edges[2].stairs;
-        game.edgeForStairs2 = edges[3].stairs;
-        game.edgeForStairs2Winter = edges[4].stairs;
-        game.edgeForStairs2Autumn = edges[5].stairs;
+        game.elevatedEdge1 = Edge(game.walkableElevation1[0], game.edgeForStairs1 = BlankSprite("Edge For Stairs 1"));
+        game.elevatedEdge1Winter = Edge(game.walkableElevation1[1], game.edgeForStairs1Winter = BlankSprite("Edge For Stairs 1 Winter"));
+        game.elevatedEdge1Autumn = Edge(game.walkableElevation1[2], game.edgeForStairs1Autumn = BlankSprite("Edge For Stairs 1 Autumn"));
+        game.elevatedEdge2 = Edge(game.walkableElevation2[0], game.edgeForStairs2 = BlankSprite("Edge For Stairs 2"));
+        game.elevatedEdge2Winter = Edge(game.walkableElevation2[1], game.edgeForStairs2Winter = BlankSprite("Edge For Stairs 2 Winter"));
+        game.elevatedEdge2Autumn = Edge(game.walkableElevation2[2], game.edgeForStairs2Autumn = BlankSprite("Edge For Stairs 2 Autumn"));
+    }
+
+    /// <summary>An edge tile of one level and season (see EdgeTile), its corner a blank sprite.</summary>
+    static EdgeTile Edge(Sprite walkable, Sprite stairs)
+    {
+        return new EdgeTile { sprite = BlankSprite("Edge Corner"), walkable = walkable, stairs = stairs };
     }
 
     static TilemapCollider2D CellCollider(Tilemap map, int layer)
