@@ -442,9 +442,9 @@ public partial class Dialogue : MonoBehaviour
                 break;
             case "Dalton":
                 curTownsfolk = 2;
-                // Range(0, 5) yields 0 to 4, but only 0 to 2 have lines. Rolls of 3 and 4 fall to
-                // the default, so "*" is returned two times in five.
-                switch (UnityEngine.Random.Range(0, 5))
+                // Range(0, 3) yields 0 to 2, so each of the three lines below comes up one time in
+                // three.
+                switch (UnityEngine.Random.Range(0, 3))
                 {
                     case 0:
                         currentDialogue = "哇哦！约会听起来超级有趣！";
