@@ -795,7 +795,7 @@ public partial class GameScript : MonoBehaviour {
             StartCoroutine(DelayedSetInteracting());
             talkPhasing = false;
             complimenting = false;
-            int i = GetTownsfolkID(adjacentObj[facingDir].name);
+            int i = townsfolkToAddHeartEXP;
             // townsfolkCanRomance is one-shot: it is reset to 0 once used. Flirt gives 25, a date
             // gives 40 and books event 120 plus id, and a plain compliment gives 20 and counts
             // toward personal goals.
