@@ -693,7 +693,7 @@ public partial class GameScript : MonoBehaviour {
 
 	private bool HitElevationEdge1 (Vector2 p) {
 		Vector2 rayOrigin = p;
-		RaycastHit2D hit = Physics2D.Raycast (rayOrigin, Vector2.zero, 10, 0);
+		RaycastHit2D hit = Physics2D.Raycast (rayOrigin, Vector2.zero, 10, (1 << 11));
 		bool a = false;
 		if (hit) {
 			if (hit.transform.gameObject.name == "ElevationEdges1") {
