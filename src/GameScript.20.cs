@@ -191,6 +191,16 @@ public partial class GameScript : MonoBehaviour {
 				animatingPersonalGoals = false;
 				interacting = false;
 			}
+			else {
+				if (completedOne) {
+					yield return new WaitForSeconds (0.6f);
+				}
+				for (int i = 0; i < 5; i++) {
+					bPersonalGoal[i].GetComponent<Button>().interactable = true;
+				}
+				animatingPersonalGoals = false;
+				SetButton (bPersonalGoal[0]);
+			}
 		}
 		else {
 			if (completedOne) {
