@@ -193,19 +193,19 @@ public partial class GameScript : MonoBehaviour {
 					questTownsfolkIcon[i].sprite = townsfolkSprite[questTownsfolk[i]];
 					if(questType[i] == 1) {
 						questIcon[i].sprite = itemSprite[questId[i]];
-						txtQuest[i].text = dialogue.GetDeliveryText(name, GetItemName(questId[i]));
+						txtQuest[i].text = dialogue.GetDeliveryText(GetTownsfolkName(questTownsfolk[i]), GetItemName(questId[i]));
 					}
 					else if(questType[i] == 2) {
 						questIcon[i].sprite = hobbySprite[questId[i]];
-						txtQuest[i].text = dialogue.GetHobbyText(name, questId[i], questQ[i]);
+						txtQuest[i].text = dialogue.GetHobbyText(GetTownsfolkName(questTownsfolk[i]), questId[i], questQ[i]);
 					}
 					else if(questType[i] == 3) {
 						questIcon[i].sprite = itemSprite[questId[i]];
-						txtQuest[i].text = dialogue.GetSellText(name, GetItemNamePlural(questId[i]), questQ[i]);
+						txtQuest[i].text = dialogue.GetSellText(GetTownsfolkName(questTownsfolk[i]), GetItemNamePlural(questId[i]), questQ[i]);
 					}
 					else if(questType[i] == 4) {
 						questIcon[i].sprite = recipeSprite[questId[i]];
-						txtQuest[i].text = dialogue.GetFoodText(name, GetRecipeName(questId[i]));
+						txtQuest[i].text = dialogue.GetFoodText(GetTownsfolkName(questTownsfolk[i]), GetRecipeName(questId[i]));
 					}
 					questIcon[i].SetNativeSize();
 					float progress = 0;
