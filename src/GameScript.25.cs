@@ -173,6 +173,9 @@ public partial class GameScript : MonoBehaviour
           AdjacentElevationCheck();
         }
       }else{
+        skinSpriteObj.GetComponent<Animator>().enabled = true;
+        hairSpriteObj.GetComponent<Animator>().enabled = true;
+        outfitSpriteObj.GetComponent<Animator>().enabled = true;
         yield return new WaitForSeconds(0.01f);
         interacting = false;  
       }
