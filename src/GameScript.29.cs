@@ -996,7 +996,7 @@ public partial class GameScript : MonoBehaviour
                     count++;
                     if (count >= 75)
                     {
-                        break;
+                        return new Vector3(-999, -999, -999);
                     }
                 }
             }
