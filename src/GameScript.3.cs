@@ -604,7 +604,7 @@ public partial class GameScript : MonoBehaviour
 		{
 			activeIngredients = gameData.activeIngredients;
 		}
-		if(gameData.bubblePotRecipeUnlocked != null)
+		if(gameData.recipeTimesCooked != null)
 		{
 			recipeTimesCooked = gameData.recipeTimesCooked;
 		}
@@ -612,7 +612,7 @@ public partial class GameScript : MonoBehaviour
 		{
 			recipeTimesCooked = new int[120];
 		}
-		if(gameData.sizzlePanRecipeUnlocked != null)
+		if(gameData.recipeMasterpiecesCooked != null)
 		{
 			recipeMasterpiecesCooked = gameData.recipeMasterpiecesCooked;
 		}
