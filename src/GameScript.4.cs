@@ -1226,7 +1226,7 @@ public partial class GameScript : MonoBehaviour
                 bool hasIngredients = true;
                 for (int k = 0; k < 2; k++)
                 {
-                    if (inventory[sizzlePanRecipe[recipeIndex].ingredientId[k]] == 0)
+                    if (inventory[sizzlePanRecipe[recipeIndex].ingredientId[k]] < (sizzlePanRecipe[recipeIndex].ingredientId[0] == sizzlePanRecipe[recipeIndex].ingredientId[1] ? 2 : 1))
                     {
                         hasIngredients = false;
                     }
@@ -1287,7 +1287,7 @@ public partial class GameScript : MonoBehaviour
             bool hasIngredients = true;
             for (int m = 0; m < 2; m++)
             {
-                if (inventory[chopBoardRecipe[recipeIndex].ingredientId[m]] == 0)
+                if (inventory[chopBoardRecipe[recipeIndex].ingredientId[m]] < (chopBoardRecipe[recipeIndex].ingredientId[0] == chopBoardRecipe[recipeIndex].ingredientId[1] ? 2 : 1))
                 {
                     hasIngredients = false;
                 }
