@@ -877,7 +877,7 @@ public partial class GameScript : MonoBehaviour
                             }
                         }
                         menuInventory.SetActive(false);
-                        placingItemStand = false;
+                        addingIngredient = false;
                         StartCoroutine(StopInteracting());
                         Camera.main.SendMessage("SetTarget", playerTransform);
                         verticalArrow.SetActive(false);
