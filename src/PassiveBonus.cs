@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Holds a bonus id and the experience amount it grants.
 /// </summary>
-public class PassiveBonus : MonoBehaviour {
+public class PassiveBonus {
     public int id;
     public int exp;
 
