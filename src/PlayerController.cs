@@ -141,7 +141,7 @@ public class PlayerController : MonoBehaviour
                 lastDustPos = lastPlayerPos;
                 StartCoroutine(DisableGameObject(sprintDust[curSprintDust]));
                 curSprintDust++;
-                if (curSprintDust >= 6) {
+                if (curSprintDust >= sprintDust.Length) {
                     curSprintDust = 0;
                 }
             }
