@@ -38,6 +38,8 @@ public class WomperScript : MonoBehaviour
 					else
 					{
 						this.dir = this.permanentDir;
+						this.SetTargetPosBasedOnDir();
+						this.moving = false;
 					}
 				}
 				yield return new WaitForSeconds(this.waitTime);
