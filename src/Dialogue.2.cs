@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Dialogue : MonoBehaviour
+public partial class Dialogue
 {
 	/// <summary>
 	/// Returns one line of a villager's chicken-event dialogue per call, picked by the shared

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Dialogue : MonoBehaviour
+public partial class Dialogue
 {
     /// <summary>
     /// Picks a random flirt line for a villager and sets curTownsfolk to that villager's index.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Dialogue : MonoBehaviour
+public partial class Dialogue
 {
 
     /// <summary>

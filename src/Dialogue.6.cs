@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Dialogue : MonoBehaviour
+public partial class Dialogue
 {
     /// <summary>
     /// Returns the text for one step of a talk with the villager called name, and runs that step's

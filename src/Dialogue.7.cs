@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Dialogue : MonoBehaviour {
+public partial class Dialogue {
 	// Dialogue is made with new and has no GameObject of its own. What it changes in GameScript it
 	// sends to the main camera, which carries GameScript, as PlayerController does.
 

@@ -4,7 +4,7 @@ using TMPro;
 using UnityEngine;
 using Rewired;
 
-public partial class Dialogue : MonoBehaviour {
+public partial class Dialogue {
 /// <summary>
 /// Index of the townsfolk last passed to GetHangoutText, 1 for Willow through 13 for Stranger; it
 /// is reset to 0 on every call, so an unknown name leaves it at 0.

@@ -411,7 +411,7 @@ public class PastureScript : MonoBehaviour
     }
 }
 
-public class Recipe : MonoBehaviour
+public class Recipe
 {
     public int id;
     public int[] ingredientId;
