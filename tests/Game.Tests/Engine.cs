@@ -161,12 +161,13 @@ public static class Engine
         return ReadSave();
     }
 
-    /// <summary>The game saved, changed as <paramref name="change"/> says, and slot 0 continued 300 frames in a second run (Random seeded with <paramref name="seed"/> just before, if given); returns the changed data.</summary>
-    public static GameData ContinueChanged(Action<GameData> change, int? seed = null)
+    /// <summary>The game saved, changed as <paramref name="change"/> says (and its text as <paramref name="text"/> says, if given), and slot 0 continued 300 frames in a second run (Random seeded with <paramref name="seed"/> just before, if given); returns the changed data.</summary>
+    public static GameData ContinueChanged(Action<GameData> change, int? seed = null, Func<string, string> text = null)
     {
         GameData data = Saved();
         change(data);
-        File.WriteAllText(SaveFile(), JsonUtility.ToJson(data));
+        string json = JsonUtility.ToJson(data);
+        File.WriteAllText(SaveFile(), text == null ? json : text(json));
         if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
         RestartProgram();
         Play("wait 2\nclick ContinueGame 0\nwait 300\n");

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -22,8 +23,13 @@ public class HomeTests
         Engine.Gift(100, 20);
         // The Tavern, on the structures page, five cells below the player; its door is its third cell.
         Place(1, 0, Engine.Repeat("axis Vertical -1 3\nwait 12\n", 5));
-        // Bubsy's first visit to the tavern, a scene for when she lives in town, is taken as seen.
-        Engine.ContinueChanged(d => d.cutsceneLevel[7] = 1);
+        // Bubsy's first visit to the tavern, a scene for when she lives in town, is taken as seen. The save is
+        // one from before cook counts were kept, and knows the sizzle pan's first recipe, two Minnows.
+        Engine.ContinueChanged(d =>
+        {
+            d.cutsceneLevel[7] = 1;
+            d.sizzlePanRecipeUnlocked[0] = 1;
+        }, text: json => Regex.Replace(json, "\"recipe(TimesCooked|MasterpiecesCooked)\":\\[[^\\]]*\\],", ""));
         Engine.Walk("D", 3);
         Engine.Walk("W", 1);
         Engine.Play("button Submit\nwait 200\n");
@@ -61,6 +67,13 @@ public class HomeTests
         Engine.Play("button Cancel\nwait 60\n");
         Assert.Contains("[txtTimesCooked] 2", StandIn.Log);
         Assert.False(GameScript.interacting);
+        // One Minnow is not enough for a recipe that takes two.
+        Engine.Gift(160, 1);
+        Engine.Play("button Submit\nwait 60\n");
+        Program.Click("HoverTopRecipeButton", "1");
+        Program.Click("InstantlyCookRecipe", "0");
+        Assert.Equal("[txtErrorMessage] 材料不足！", StandIn.Log.Last());
+        Engine.Play("button Cancel\nwait 60\n");
 
         GameData saved = Engine.Saved();
         Engine.NoExceptions();
