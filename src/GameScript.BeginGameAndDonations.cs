@@ -528,9 +528,9 @@ public partial class GameScript : MonoBehaviour
 		}
 		else
 		{
-			for(int num = 0; num < 3; num++)
+			for(int i = 0; i < 3; i++)
 			{
-				passiveBonusArray[num] = new PassiveBonus(-1, 0);
+				passiveBonusArray[i] = new PassiveBonus(-1, 0);
 			}
 		}
 		coffeesHadToday = gameData.coffeesHadToday;
@@ -819,21 +819,21 @@ public partial class GameScript : MonoBehaviour
 
 	public void Donate()
 	{
-		bool flag = false;
+		bool hasEnough = false;
 		// Donation id 999 means dewdrops and is checked against actualDew. Any other id is an
 		// inventory index checked against its item count.
 		if(curDonationID == 999)
 		{
 			if(actualDew >= curDonationQ)
 			{
-				flag = true;
+				hasEnough = true;
 			}
 		}
 		else if(inventory[curDonationID] >= curDonationQ)
 		{
-			flag = true;
+			hasEnough = true;
 		}
-		if(flag)
+		if(hasEnough)
 		{
 			audio.PlayOneShot(clickSelect, MenuScript.soundEffectsVolume);
 			doneDonating = false;
