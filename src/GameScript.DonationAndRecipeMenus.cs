@@ -20,14 +20,14 @@ public partial class GameScript : MonoBehaviour
         {
             if (curLocation == "Town")
             {
-                Vector2 vector = new Vector2(playerTransform.position.x, playerTransform.position.y - 0.05f);
+                Vector2 origin = new Vector2(playerTransform.position.x, playerTransform.position.y - 0.05f);
                 // A zero-length ray only reports a collider overlapping the point just below the
                 // player. The last argument is a layer mask limiting which colliders count. If no
                 // "Air Balloon Platform" is hit, curDonatingStructure is not changed here.
-                RaycastHit2D raycastHit2D = Physics2D.Raycast(vector, Vector2.zero, 0f, 33554432);
-                if (raycastHit2D)
+                RaycastHit2D hit = Physics2D.Raycast(origin, Vector2.zero, 0f, 33554432);
+                if (hit)
                 {
-                    string name = raycastHit2D.collider.transform.gameObject.name;
+                    string name = hit.collider.transform.gameObject.name;
                     if (name == "Air Balloon Platform")
                     {
                         curDonatingStructure = 28;
