@@ -445,8 +445,8 @@ public partial class GameScript : MonoBehaviour {
 		menuQuestBoard.SetActive(false);
 		yield return new WaitForSeconds(0.2f);
 		List<Vector3> openSpacePos = GetOpenSpaces();
-		int num = UnityEngine.Random.Range(1,4);
-		for(int i=0; i<num; i++) {
+		int chestCount = UnityEngine.Random.Range(1,4);
+		for(int i=0; i<chestCount; i++) {
 			int rand = UnityEngine.Random.Range(0,openSpacePos.Count);
 			FadeOutFast();
 			yield return new WaitForSeconds(0.5f);
