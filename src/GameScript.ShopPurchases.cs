@@ -416,141 +416,141 @@ public partial class GameScript : MonoBehaviour {
 	private int GetBuildItemValue (int id) {
 		// The base price comes from the first divisibility test that matches. Id 10 gives 250, id
 		// 9 gives 300, and id 7 stays at 200. The ids listed in the switch replace that base.
-		int a = 200;
+		int value = 200;
 		if (id % 2 == 0) {
-			a = 250;
+			value = 250;
 		} else if (id % 3 == 0) {
-			a = 300;
+			value = 300;
 		} else if (id % 4 == 0) {
-			a = 350;
+			value = 350;
 		}
 		switch (id) {
 		case 172:
-			a = 500;
+			value = 500;
 			break;
 		case 173:
-			a = 500;
+			value = 500;
 			break;
 		case 174:
-			a = 500;
+			value = 500;
 			break;
 		case 175:
-			a = 500;
+			value = 500;
 			break;
 		// expert
 		case 520:
-			a = 1200;
+			value = 1200;
 			break;
 		case 521:
-			a = 1100;
+			value = 1100;
 			break;
 		case 522:
-			a = 1300;
+			value = 1300;
 			break;
 		case 523:
-			a = 1100;
+			value = 1100;
 			break;
 		case 524:
-			a = 1300;
+			value = 1300;
 			break;
 		case 525:
-			a = 950;
+			value = 950;
 			break;
 		// pro
 		case 526:
-			a = 900;
+			value = 900;
 			break;
 		case 527:
-			a = 1100;
+			value = 1100;
 			break;
 		case 528:
-			a = 1200;
+			value = 1200;
 			break;
 		case 529:
-			a = 1100;
+			value = 1100;
 			break;
 		case 530:
-			a = 1350;
+			value = 1350;
 			break;
 		case 531:
-			a = 1200;
+			value = 1200;
 			break;
 		case 532:
-			a = 1100;
+			value = 1100;
 			break;
 		case 533:
-			a = 1200;
+			value = 1200;
 			break;
 		case 534:
-			a = 950;
+			value = 950;
 			break;
 		// monarch
 		case 600:
-			a = 750;
+			value = 750;
 			break;
 		case 601:
-			a = 600;
+			value = 600;
 			break;
 		case 602:
-			a = 750;
+			value = 750;
 			break;
 		case 603:
-			a = 600;
+			value = 600;
 			break;
 		case 604:
-			a = 750;
+			value = 750;
 			break;
 		case 605:
-			a = 900;
+			value = 900;
 			break;
 		case 606:
-			a = 750;
+			value = 750;
 			break;
 		case 607:
-			a = 600;
+			value = 600;
 			break;
 		case 608:
-			a = 750;
+			value = 750;
 			break;
 		case 609:
-			a = 600;
+			value = 600;
 			break;
 		case 610:
-			a = 750;
+			value = 750;
 			break;
 		case 611:
-			a = 900;
+			value = 900;
 			break;
 		case 612:
-			a = 750;
+			value = 750;
 			break;
 		case 613:
-			a = 600;
+			value = 600;
 			break;
 		case 614:
-			a = 750;
+			value = 750;
 			break;
 		// aqua
 		case 680:
-			a = 450;
+			value = 450;
 			break;
 		case 681:
-			a = 500;
+			value = 500;
 			break;
 		case 682:
-			a = 450;
+			value = 450;
 			break;
 		case 683:
-			a = 500;
+			value = 500;
 			break;
 		case 684:
-			a = 450;
+			value = 450;
 			break;
 		case 685:
-			a = 450;
+			value = 450;
 			break;
 		}
-		return a;
+		return value;
 	}
 
 	public void Purchase () {
@@ -692,14 +692,13 @@ public partial class GameScript : MonoBehaviour {
 	}
 
 	private bool HitElevationEdge1 (Vector2 p) {
-		Vector2 rayOrigin = p;
-		RaycastHit2D hit = Physics2D.Raycast (rayOrigin, Vector2.zero, 10, (1 << 11));
-		bool a = false;
+		RaycastHit2D hit = Physics2D.Raycast (p, Vector2.zero, 10, (1 << 11));
+		bool onEdge = false;
 		if (hit) {
 			if (hit.transform.gameObject.name == "ElevationEdges1") {
-				a = true;
+				onEdge = true;
 			}
 		}
-		return a;
+		return onEdge;
 	}
 }
