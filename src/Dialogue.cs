@@ -29,7 +29,7 @@ public int curTownsfolk;
 	{
 		// Exclusive upper bound for UnityEngine.Random.Range with int arguments, so the rolls run
 		// from 0 to 9 and each of the ten cases is equally likely.
-		int num = 10;
+		int lineCount = 10;
 		string text = string.Empty;
 		// Reset first so a name that matches no case leaves no index from a previous call behind.
 		curTownsfolk = 0;
@@ -45,7 +45,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Ooh, what are we going to do today?";
@@ -91,7 +91,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Sure! I packed some Slimeapples in case we get hungry.";
@@ -135,7 +135,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Don't run too fast, now. These legs aren't what they used to be.";
@@ -179,7 +179,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Ooh, could we look for random items along the way?";
@@ -223,7 +223,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Hmm I suppose I could hang out for a bit.";
@@ -267,7 +267,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Whoa, you wanna hang out with me? Right on!";
@@ -311,7 +311,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "You want to hang out with me? Okay!";
@@ -355,7 +355,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "I thought you'd never ask!";
@@ -399,7 +399,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Our great hero wants to hang out with me!? It would be my honor!";
@@ -443,7 +443,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Ooh! We're going to hang out?";
@@ -487,7 +487,7 @@ public int curTownsfolk;
 				text = "Let's go to Deluca!";
 				break;
 			}
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Huh? We're hanging out today?";
@@ -533,7 +533,7 @@ public int curTownsfolk;
 			}
 			// Only cases 0 to 4 are listed, so rolls 5 to 9 fall to the default. Every branch
 			// gives the same line, so the roll does not change the result.
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Let's hang out!";
@@ -564,7 +564,7 @@ public int curTownsfolk;
 			}
 			// As with Iris, every roll gives the same line, whether it hits a listed case or the
 			// default.
-			switch (UnityEngine.Random.Range(0, num))
+			switch (UnityEngine.Random.Range(0, lineCount))
 			{
 			case 0:
 				text = "Let's hang out!";
@@ -642,11 +642,11 @@ public int curTownsfolk;
 		PortraitBlush();
 		// One roll from 0 to 4 is shared by all names, so the "*" defaults in the inner switches
 		// are never reached.
-		int num = UnityEngine.Random.Range(0, 5);
+		int roll = UnityEngine.Random.Range(0, 5);
 		switch (name)
 		{
 		case "Willow":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "Oh... Is this for me!? How sweet of you, " + N() + "!";
@@ -669,7 +669,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Dalton":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "哇 哦 ， 这 是 真 的 吗 ， " + N() + "? I... Really like you to!";
@@ -692,7 +692,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Dudley":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "谢 谢 " + N() + "。 但 我 的 心 属 于 我 的 妻 子 ！ ";
@@ -715,7 +715,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Laura":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "A Heart Clover!? For me!?";
@@ -738,7 +738,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Bubsy":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "Oh. You shouldnt' have...";
@@ -761,7 +761,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Ash":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "Oh... I guess this means there's something between us, huh?";
@@ -784,7 +784,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Lilith":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "Thanks for the Heart Clover, " + N() + ". I um... Really like you too.";
@@ -807,7 +807,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Zana":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "You DO think I'm pretty!";
@@ -830,7 +830,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Terric":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "A Heart Clover!? This cannot be...";
@@ -853,7 +853,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Mel":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "Oh... This is for me? I don't know what to say...";
@@ -876,7 +876,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Maximilian":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "This is the most romantic thing someone's ever done for me.";
@@ -901,7 +901,7 @@ public int curTownsfolk;
 		// For Iris, Stranger and the default case, only roll 0 gives a line. The other four rolls
 		// return the empty string, so four calls in five produce no text.
 		case "Iris":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "Oh... You know what a Heart Clover represents, right?";
@@ -924,7 +924,7 @@ public int curTownsfolk;
 			}
 			break;
 		case "Stranger":
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "I... Don't believe in love...";
@@ -949,7 +949,7 @@ public int curTownsfolk;
 		// Any name not listed above, including null, reaches this branch. A switch on a string in
 		// C# does not throw on null.
 		default:
-			switch (num)
+			switch (roll)
 			{
 			case 0:
 				text = "You're sharing a Heart Clover with me!? But that means...";
