@@ -96,63 +96,63 @@ public class NPCScript : MonoBehaviour
         {
             // Slots map in groups of three: 0-2 chicken, 3-5 cow, 6-8 pig, 9-11 sheep; other
             // indices keep their current sheet.
-            int num = int.Parse(this.gameObject.name);
+            int slot = int.Parse(this.gameObject.name);
 
             // Level 25 and up gives the "2" sheet, 10-24 the "1" sheet and below 10 the base
             // sheet, so a level 12 cow gets "Cow 1"; the new sheet loads on the next enable.
-            if (GameScript.farmAnimalLevel[num] >= 25)
+            if (GameScript.farmAnimalLevel[slot] >= 25)
             {
-                if (num == 0 || num == 1 || num == 2)
+                if (slot == 0 || slot == 1 || slot == 2)
                 {
                     reSkinAnimation.spriteSheetName = "Chicken 2";
                 }
-                else if (num == 3 || num == 4 || num == 5)
+                else if (slot == 3 || slot == 4 || slot == 5)
                 {
                     reSkinAnimation.spriteSheetName = "Cow 2";
                 }
-                else if (num == 6 || num == 7 || num == 8)
+                else if (slot == 6 || slot == 7 || slot == 8)
                 {
                     reSkinAnimation.spriteSheetName = "Pig 2";
                 }
-                else if (num == 9 || num == 10 || num == 11)
+                else if (slot == 9 || slot == 10 || slot == 11)
                 {
                     reSkinAnimation.spriteSheetName = "Sheep 2";
                 }
             }
-            else if (GameScript.farmAnimalLevel[num] >= 10)
+            else if (GameScript.farmAnimalLevel[slot] >= 10)
             {
-                if (num == 0 || num == 1 || num == 2)
+                if (slot == 0 || slot == 1 || slot == 2)
                 {
                     reSkinAnimation.spriteSheetName = "Chicken 1";
                 }
-                else if (num == 3 || num == 4 || num == 5)
+                else if (slot == 3 || slot == 4 || slot == 5)
                 {
                     reSkinAnimation.spriteSheetName = "Cow 1";
                 }
-                else if (num == 6 || num == 7 || num == 8)
+                else if (slot == 6 || slot == 7 || slot == 8)
                 {
                     reSkinAnimation.spriteSheetName = "Pig 1";
                 }
-                else if (num == 9 || num == 10 || num == 11)
+                else if (slot == 9 || slot == 10 || slot == 11)
                 {
                     reSkinAnimation.spriteSheetName = "Sheep 1";
                 }
             }
             else
             {
-                if (num == 0 || num == 1 || num == 2)
+                if (slot == 0 || slot == 1 || slot == 2)
                 {
                     reSkinAnimation.spriteSheetName = "Chicken";
                 }
-                else if (num == 3 || num == 4 || num == 5)
+                else if (slot == 3 || slot == 4 || slot == 5)
                 {
                     reSkinAnimation.spriteSheetName = "Cow";
                 }
-                else if (num == 6 || num == 7 || num == 8)
+                else if (slot == 6 || slot == 7 || slot == 8)
                 {
                     reSkinAnimation.spriteSheetName = "Pig";
                 }
-                else if (num == 9 || num == 10 || num == 11)
+                else if (slot == 9 || slot == 10 || slot == 11)
                 {
                     reSkinAnimation.spriteSheetName = "Sheep";
                 }
@@ -529,7 +529,7 @@ public class NPCScript : MonoBehaviour
 
             if (Random_Look)
             {
-                int num = UnityEngine.Random.Range(0, 4);
+                int lookDir = UnityEngine.Random.Range(0, 4);
                 needToChange = true;
 
                 // Random_Look is checked again because another call may have cleared it during the
@@ -540,15 +540,15 @@ public class NPCScript : MonoBehaviour
                 }
                 else
                 {
-                    if (num == 0)
+                    if (lookDir == 0)
                     {
                         animator.Play("Look_Down");
                     }
-                    else if (num == 1)
+                    else if (lookDir == 1)
                     {
                         animator.Play("Look_Left");
                     }
-                    else if (num == 2)
+                    else if (lookDir == 2)
                     {
                         animator.Play("Look_Up");
                     }
@@ -571,7 +571,7 @@ public class NPCScript : MonoBehaviour
                             }
                             else
                             {
-                                TryToMove(num);
+                                TryToMove(lookDir);
                             }
                         }
                     }
