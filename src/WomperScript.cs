@@ -14,7 +14,7 @@ public class WomperScript : MonoBehaviour
 		{
 			this.dir = this.permanentDir;
 			this.SetWomperDir(this.dir);
-			this.speed = (float)UnityEngine.Random.Range(2, 6) * 0.1f;
+			this.speed = UnityEngine.Random.Range(2, 6) * 0.1f;
 			this.waitTime = 0.1f;
 		}
 	}
@@ -116,26 +116,25 @@ public class WomperScript : MonoBehaviour
 	/// </summary>
 	private void SetTargetPosBasedOnDir()
 	{
-		int num = this.dir;
-		if (num == 0)
+		if (this.dir == 0)
 		{
 			this.ray = new Vector2(base.transform.position.x, base.transform.position.y - 0.1f - 0.05f);
 			this.targetPos = new Vector3(base.transform.position.x, base.transform.position.y - 0.1f, (base.transform.position.y - 0.1f) * 0.001f);
 			return;
 		}
-		if (num == 1)
+		if (this.dir == 1)
 		{
 			this.ray = new Vector2(base.transform.position.x - 0.1f, base.transform.position.y - 0.05f);
 			this.targetPos = new Vector3(base.transform.position.x - 0.1f, base.transform.position.y, base.transform.position.y * 0.001f);
 			return;
 		}
-		if (num == 2)
+		if (this.dir == 2)
 		{
 			this.ray = new Vector2(base.transform.position.x, base.transform.position.y + 0.1f - 0.05f);
 			this.targetPos = new Vector3(base.transform.position.x, base.transform.position.y + 0.1f, (base.transform.position.y + 0.1f) * 0.001f);
 			return;
 		}
-		if (num != 3)
+		if (this.dir != 3)
 		{
 			return;
 		}
@@ -145,37 +144,37 @@ public class WomperScript : MonoBehaviour
 
 	private void DestroyWomper()
 	{
-		int a = 0;
+		int fadeDir = 0;
 		// Fades toward the side opposite the facing direction. The destroy delay leaves 1.5 s for
 		// the clip.
 		switch (this.dir)
 		{
 		case 0:
-			a = 2;
+			fadeDir = 2;
 			break;
 		case 1:
-			a = 3;
+			fadeDir = 3;
 			break;
 		case 2:
-			a = 0;
+			fadeDir = 0;
 			break;
 		case 3:
-			a = 1;
+			fadeDir = 1;
 			break;
 		}
-		if (a == 0)
+		if (fadeDir == 0)
 		{
 			this.anim.Play("WomperFadeDown");
 		}
-		else if (a == 1)
+		else if (fadeDir == 1)
 		{
 			this.anim.Play("WomperFadeLeft");
 		}
-		else if (a == 2)
+		else if (fadeDir == 2)
 		{
 			this.anim.Play("WomperFadeUp");
 		}
-		else if (a == 3)
+		else if (fadeDir == 3)
 		{
 			this.anim.Play("WomperFadeRight");
 		}
