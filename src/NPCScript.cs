@@ -559,9 +559,9 @@ public class NPCScript : MonoBehaviour
 
                     // Each glance has a 1 in 12 chance to try a step, or for Dudley half the time
                     // to try fishing, and 1 in 12 to dance, only in Town for plain townsfolk.
-                    int numb = UnityEngine.Random.Range(0, 12);
+                    int actionRoll = UnityEngine.Random.Range(0, 12);
 
-                    if (numb == 0)
+                    if (actionRoll == 0)
                     {
                         if (!isGobby && !isNPC && GameScript.curLocation == "Town")
                         {
@@ -575,7 +575,7 @@ public class NPCScript : MonoBehaviour
                             }
                         }
                     }
-                    else if(numb == 1)
+                    else if(actionRoll == 1)
                     {
                         if (!isGobby && !isNPC && GameScript.curLocation == "Town")
                         {
