@@ -697,19 +697,19 @@ public partial class GameScript : MonoBehaviour
 						this.spawnedForestChunkObj [k] = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Forest Chunk Base"), new Vector3 (this.forestNodeList [k].x * 0.9f, this.forestNodeList [k].y * 0.9f, this.forestNodeList [k].y * 0.9f * 0.001f), Quaternion.identity) as GameObject);
 						this.spawnedForestChunkObj [k].transform.SetParent (this.forestParentObj.transform);
 						this.spawnedForestChunkObj [k].name = "Chunk " + k;
-						int num;
+						int layout;
 						// There is a 1% chance per chunk of becoming the event chunk, and at most
 						// one can. The integer Random.Range excludes its max, so (100, 101) always
 						// yields 100 and loads "Forest Chunk 100". Ordinary chunks use layouts 0
 						// to 5.
 						if (UnityEngine.Random.Range (0, 100) < 1 && this.forestEventChunk == -1) {
 								this.forestEventChunk = k;
-								num = UnityEngine.Random.Range (100, 101);
+								layout = UnityEngine.Random.Range (100, 101);
 						} else {
-								num = UnityEngine.Random.Range (0, 6);
+								layout = UnityEngine.Random.Range (0, 6);
 						}
-						GameObject gameObject = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Forest Chunks/Forest Chunk " + num), this.spawnedForestChunkObj [k].transform.position, Quaternion.identity) as GameObject;
-						gameObject.transform.SetParent (this.spawnedForestChunkObj [k].transform);
+						GameObject chunkLayout = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Forest Chunks/Forest Chunk " + layout), this.spawnedForestChunkObj [k].transform.position, Quaternion.identity) as GameObject;
+						chunkLayout.transform.SetParent (this.spawnedForestChunkObj [k].transform);
 				}
 		}
 
