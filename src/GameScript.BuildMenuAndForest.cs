@@ -716,61 +716,61 @@ public partial class GameScript : MonoBehaviour
 		private void SpawnForestEdgeNodes()
 		{
 				Vector2 origin = new Vector2 (0f, 0f);
-				RaycastHit2D raycastHit2D = new RaycastHit2D ();
-				string text = string.Empty;
+				RaycastHit2D hit = new RaycastHit2D ();
+				string cornerHits = string.Empty;
 				// The scan runs one row and one column past the forest size so the outer border of
 				// the last chunks also gets edge nodes.
 				for (int i = 0; i < this.forestHeight + 2; i++) {
 						for (int j = 0; j < this.forestWidth + 2; j++) {
-								text = string.Empty;
+								cornerHits = string.Empty;
 								// It samples four points offset by 0.4 around grid point (j, i) in
 								// the order bottom-left, top-left, top-right, bottom-right. Each
 								// one adds a "1" if it hits a chunk and a "0" if not.
 								// GetForestSpriteIndex relies on this order.
-								origin = new Vector2 ((float)j * 0.9f - 0.4f, (float)i * 0.9f - 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f - 0.4f, i * 0.9f - 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
-								origin = new Vector2 ((float)j * 0.9f - 0.4f, (float)i * 0.9f + 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f - 0.4f, i * 0.9f + 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
-								origin = new Vector2 ((float)j * 0.9f + 0.4f, (float)i * 0.9f + 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f + 0.4f, i * 0.9f + 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
-								origin = new Vector2 ((float)j * 0.9f + 0.4f, (float)i * 0.9f - 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f + 0.4f, i * 0.9f - 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
 								// "0000" is outside the forest and gets nothing. "1111" is fully
 								// inside and gets a node only half the time, which thins out the
 								// interior.
-								if (!(text == "0000")) {
-										if (text == "1111") {
+								if (!(cornerHits == "0000")) {
+										if (cornerHits == "1111") {
 												if (UnityEngine.Random.Range (0, 2) == 0) {
-														GameObject gameObject = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 ((float)j * 0.9f, (float)i * 0.9f, (float)i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
-														int forestSpriteIndex = this.GetForestSpriteIndex (text);
-														gameObject.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex]);
-														gameObject.transform.SetParent (this.forestParentObj.transform);
+														GameObject edgeNode = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 (j * 0.9f, i * 0.9f, i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
+														int forestSpriteIndex = this.GetForestSpriteIndex (cornerHits);
+														edgeNode.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex]);
+														edgeNode.transform.SetParent (this.forestParentObj.transform);
 												}
 										} else {
-												GameObject gameObject2 = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 ((float)j * 0.9f, (float)i * 0.9f, (float)i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
-												int forestSpriteIndex2 = this.GetForestSpriteIndex (text);
-												gameObject2.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex2]);
-												gameObject2.transform.SetParent (this.forestParentObj.transform);
+												GameObject edgeNode = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 (j * 0.9f, i * 0.9f, i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
+												int forestSpriteIndex = this.GetForestSpriteIndex (cornerHits);
+												edgeNode.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex]);
+												edgeNode.transform.SetParent (this.forestParentObj.transform);
 										}
 								}
 						}
