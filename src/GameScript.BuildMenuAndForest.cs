@@ -818,32 +818,32 @@ public partial class GameScript : MonoBehaviour
 						// The order is below, left, above, right, with 1 meaning a chunk exists in
 						// that neighbouring cell. The bounds checks keep the neighbour lookups
 						// inside forestMap at the grid edges.
-						int[] array = new int[4];
-						int num = (int)this.forestNodeList [i].x;
-						int num2 = (int)this.forestNodeList [i].y;
-						if (num2 != 0) {
-								if (this.forestMap [num, num2 - 1] == 1) {
-										array [0] = 1;
+						int[] walls = new int[4];
+						int x = (int)this.forestNodeList [i].x;
+						int y = (int)this.forestNodeList [i].y;
+						if (y != 0) {
+								if (this.forestMap [x, y - 1] == 1) {
+										walls [0] = 1;
 								}
 						}
-						if (num != 0) {
-								if (this.forestMap [num - 1, num2] == 1) {
-										array [1] = 1;
+						if (x != 0) {
+								if (this.forestMap [x - 1, y] == 1) {
+										walls [1] = 1;
 								}
 						}
-						if (num2 != this.forestHeight - 1) {
-								if (this.forestMap [num, num2 + 1] == 1) {
-										array [2] = 1;
+						if (y != this.forestHeight - 1) {
+								if (this.forestMap [x, y + 1] == 1) {
+										walls [2] = 1;
 								}
 						}
-						if (num != this.forestWidth - 1) {
-								if (this.forestMap [num + 1, num2] == 1) {
-										array [3] = 1;
+						if (x != this.forestWidth - 1) {
+								if (this.forestMap [x + 1, y] == 1) {
+										walls [3] = 1;
 								}
 						}
 						// Index i refers to the same chunk here as in spawnedForestChunkObj,
 						// because both follow forestNodeList order.
-						this.spawnedForestChunkObj [i].SendMessage ("SetWalls", array);
+						this.spawnedForestChunkObj [i].SendMessage ("SetWalls", walls);
 				}
 		}
 
