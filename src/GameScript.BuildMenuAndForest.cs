@@ -850,28 +850,28 @@ public partial class GameScript : MonoBehaviour
 		private void SpawnForestExtras()
 		{
 				for (int i = 0; i < this.forestNodeList.Count; i++) {
-						bool flag = false;
+						bool getsExtras = false;
 						// Every chunk except the event chunk receives extras. When no event chunk
 						// was chosen, all of them do.
 						if (this.forestEventChunk == -1) {
-								flag = true;
+								getsExtras = true;
 						}
 						else if (i != this.forestEventChunk) {
-								flag = true;
+								getsExtras = true;
 						}
-						if (flag) {
+						if (getsExtras) {
 								// The integer Range excludes the max, so a chunk gets from 0 to
 								// maxNumOfForestExtras - 1 extras.
-								int num = UnityEngine.Random.Range (0, this.maxNumOfForestExtras);
-								for (int j = 0; j < num; j++) {
+								int extraCount = UnityEngine.Random.Range (0, this.maxNumOfForestExtras);
+								for (int j = 0; j < extraCount; j++) {
 										string forestExtraObjName = this.GetForestExtraObjName ();
 										Vector3 emptyForestSpace = this.GetEmptyForestSpace (this.forestNodeList [i]);
 										// -999 means the chunk had no free spot, so that extra is
 										// simply skipped.
 										if (emptyForestSpace.x != -999f) {
-												GameObject gameObject = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + forestExtraObjName), emptyForestSpace, Quaternion.identity) as GameObject;
-												gameObject.name = forestExtraObjName;
-												gameObject.transform.SetParent (this.forestParentObj.transform);
+												GameObject extra = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + forestExtraObjName), emptyForestSpace, Quaternion.identity) as GameObject;
+												extra.name = forestExtraObjName;
+												extra.transform.SetParent (this.forestParentObj.transform);
 										}
 								}
 						}
