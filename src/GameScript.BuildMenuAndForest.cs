@@ -880,30 +880,29 @@ public partial class GameScript : MonoBehaviour
 
 		private Vector3 GetEmptyForestSpace(Vector2 chunk)
 		{
-				Vector3 vector = new Vector3 (chunk.x * 0.9f, chunk.y * 0.9f, chunk.y * 0.9f * 0.001f);
-				List<Vector3> list = new List<Vector3> ();
+				Vector3 chunkPos = new Vector3 (chunk.x * 0.9f, chunk.y * 0.9f, chunk.y * 0.9f * 0.001f);
+				List<Vector3> emptySpaces = new List<Vector3> ();
 				// Candidates form an 8 by 8 grid at 0.1 steps, from 0.1 to 0.8 inside the chunk.
 				// Each one is probed 0.05 below its position. It is kept only if nothing on the
 				// 19968 mask is there and the chunk mask used for edge nodes is hit, so the point
 				// lies on the forest floor.
 				for (int i = 1; i < 9; i++) {
 						for (int j = 1; j < 9; j++) {
-								Vector2 origin = new Vector2 (vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f - 0.05f);
-								RaycastHit2D raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 19968);
-								if (!raycastHit2D) {
-										Vector2 origin2 = new Vector2 (vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f - 0.05f);
-										RaycastHit2D raycastHit2D2 = Physics2D.Raycast (origin2, Vector2.zero, 0f, 524288);
-										if (raycastHit2D2) {
+								Vector2 origin = new Vector2 (chunkPos.x + j * 0.1f, chunkPos.y + i * 0.1f - 0.05f);
+								RaycastHit2D objectHit = Physics2D.Raycast (origin, Vector2.zero, 0f, 19968);
+								if (!objectHit) {
+										RaycastHit2D chunkHit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+										if (chunkHit) {
 												// The returned point is the unshifted grid position,
 												// with z = y * 0.001 for depth sorting.
-												list.Add (new Vector3 (vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f, (vector.y + (float)i * 0.1f) * 0.001f));
+												emptySpaces.Add (new Vector3 (chunkPos.x + j * 0.1f, chunkPos.y + i * 0.1f, (chunkPos.y + i * 0.1f) * 0.001f));
 										}
 								}
 						}
 				}
-				if (list.Count > 0) {
-						int index = UnityEngine.Random.Range (0, list.Count);
-						return list [index];
+				if (emptySpaces.Count > 0) {
+						int index = UnityEngine.Random.Range (0, emptySpaces.Count);
+						return emptySpaces [index];
 				}
 				// This sentinel is checked by x only in SpawnForestExtras.
 				return new Vector3 (-999f, -999f, -999f);
