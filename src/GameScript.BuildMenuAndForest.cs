@@ -917,35 +917,35 @@ public partial class GameScript : MonoBehaviour
 				// the band after it. At level 0 the odds are chest 10, bug 20, magic 15, golden 5,
 				// stone 10, weeds 36 and fruit 4. At level 10 they are chest 10, bug 15, magic 20,
 				// golden 10, stone 5, weeds 31 and fruit 9.
-				int num = UnityEngine.Random.Range (0, 100);
+				int roll = UnityEngine.Random.Range (0, 100);
 				int[] upgradeLevelAndRemainder = this.GetUpgradeLevelAndRemainder (structureUpgradeEXP [50]);
-				int num2 = 0;
-				int num3 = 0;
-				int num4 = 0;
+				int fruitBonus = 0;
+				int magicBonus = 0;
+				int goldenBonus = 0;
 				if (upgradeLevelAndRemainder [0] >= 3) {
-						num2 = 5;
+						fruitBonus = 5;
 				}
 				if (upgradeLevelAndRemainder [0] >= 6) {
-						num3 = 5;
+						magicBonus = 5;
 				}
 				if (upgradeLevelAndRemainder [0] >= 10) {
-						num4 = 5;
+						goldenBonus = 5;
 				}
-				if (num < 10) {
+				if (roll < 10) {
 						result = "Forest Chest";
-				} else if (num < 20) {
+				} else if (roll < 20) {
 						result = "Bug";
-				} else if (num < 35 + num3) {
+				} else if (roll < 35 + magicBonus) {
 						result = this.GetRandomMagicTree ();
-				} else if (num < 45) {
+				} else if (roll < 45) {
 						result = "Bug";
-				} else if (num < 50 + num4) {
+				} else if (roll < 50 + goldenBonus) {
 						result = this.GetRandomGoldenTree ();
-				} else if (num < 60) {
+				} else if (roll < 60) {
 						result = "Stone Deposit";
-				} else if (num < 70) {
+				} else if (roll < 70) {
 						result = "Weeds";
-				} else if (num < 74 + num2) {
+				} else if (roll < 74 + fruitBonus) {
 						result = this.GetRandomFruitTree ();
 				} else {
 						result = "Weeds";
@@ -956,21 +956,21 @@ public partial class GameScript : MonoBehaviour
 		private string GetRandomFruitTree()
 		{
 				// This returns the name of build item 40, 41, 42 or 43, since the max is excluded.
-				int a = UnityEngine.Random.Range (40, 44);
-				return this.GetBuildItemName (a);
+				int buildItemID = UnityEngine.Random.Range (40, 44);
+				return this.GetBuildItemName (buildItemID);
 		}
 
 		private string GetRandomMagicTree()
 		{
 				// Each of the four names is equally likely.
-				int num = UnityEngine.Random.Range (0, 4);
-				if (num == 0) {
+				int roll = UnityEngine.Random.Range (0, 4);
+				if (roll == 0) {
 						return "Magic Stump";
 				}
-				if (num == 1) {
+				if (roll == 1) {
 						return "Small Magic Tree";
 				}
-				if (num == 2) {
+				if (roll == 2) {
 						return "Medium Magic Tree";
 				}
 				return "Tall Magic Tree";
@@ -978,14 +978,14 @@ public partial class GameScript : MonoBehaviour
 
 		private string GetRandomGoldenTree()
 		{
-				int num = UnityEngine.Random.Range (0, 4);
-				if (num == 0) {
+				int roll = UnityEngine.Random.Range (0, 4);
+				if (roll == 0) {
 						return "Golden Stump";
 				}
-				if (num == 1) {
+				if (roll == 1) {
 						return "Small Golden Tree";
 				}
-				if (num == 2) {
+				if (roll == 2) {
 						return "Medium Golden Tree";
 				}
 				return "Tall Golden Tree";
