@@ -15,8 +15,8 @@ public partial class GameScript : MonoBehaviour
 						this.lastSelectedAction = a;
 						this.buildOptionBar.SetActive (false);
 						if (!isIndoor) {
-								int num = a;
-								switch (num) {
+								int action = a;
+								switch (action) {
 								case 0:
 										this.SelectElevateAndMove ();
 										this.menuBuildOptions.SetActive (false);
@@ -46,8 +46,8 @@ public partial class GameScript : MonoBehaviour
 								this.comingFromBottom = false;
 								this.RefreshBuildTopSprite ();
 								this.RefreshBuildPanel ();
-								int num2 = a;
-								switch (num2) {
+								int action = a;
+								switch (action) {
 								case 0:
 										this.SelectIndoorMove ();
 										break;
@@ -167,12 +167,12 @@ public partial class GameScript : MonoBehaviour
 												// before the preview is attached.
 												this.objCheckRay = new Vector2 (this.tileHoverObj.position.x, this.tileHoverObj.position.y - 0.05f);
 												this.objCheckRayHit = Physics2D.Raycast (this.objCheckRay, Vector2.zero, 0f, 1024);
-												Vector3 b = new Vector3 (0f, 0f, 0f);
+												Vector3 adjacentSpace = new Vector3 (0f, 0f, 0f);
 												if (this.objCheckRayHit) {
-														b = this.GetAdjacentEmptySpace (this.playerTransform.position);
-														PlayerController.pos = b;
+														adjacentSpace = this.GetAdjacentEmptySpace (this.playerTransform.position);
+														PlayerController.pos = adjacentSpace;
 														this.debugSquare.position = PlayerController.pos;
-														this.playerTransform.position = b;
+														this.playerTransform.position = adjacentSpace;
 												}
 												this.DisableMoveArrows ();
 												this.BuildCost (this.GetBuildItemCost (buildItemID));
@@ -186,12 +186,12 @@ public partial class GameScript : MonoBehaviour
 												this.tileHoverObj.gameObject.SetActive (true);
 												this.objCheckRay = new Vector2 (this.tileHoverObj.position.x, this.tileHoverObj.position.y - 0.05f);
 												this.objCheckRayHit = Physics2D.Raycast (this.objCheckRay, Vector2.zero, 0f, 1024);
-												Vector3 b = new Vector3 (0f, 0f, 0f);
+												Vector3 adjacentSpace = new Vector3 (0f, 0f, 0f);
 												if (this.objCheckRayHit) {
-														b = this.GetAdjacentEmptySpace (this.playerTransform.position);
-														PlayerController.pos = b;
+														adjacentSpace = this.GetAdjacentEmptySpace (this.playerTransform.position);
+														PlayerController.pos = adjacentSpace;
 														this.debugSquare.position = PlayerController.pos;
-														this.playerTransform.position = b;
+														this.playerTransform.position = adjacentSpace;
 												}
 												if (curBuildPage == 3) {
 														placingPainting = true;
@@ -322,19 +322,19 @@ public partial class GameScript : MonoBehaviour
 		/// </summary>
 		private void RefundMaterials(int[] mat)
 		{
-				int num = 0;
+				int usedPairs = 0;
 				if (mat [0] != -1) {
-						num++;
+						usedPairs++;
 				}
 				if (mat [2] != -1) {
-						num++;
+						usedPairs++;
 				}
 				if (mat [4] != -1) {
-						num++;
+						usedPairs++;
 				}
-				if (num == 1) {
+				if (usedPairs == 1) {
 						this.AddItemRefund (mat [0], mat [1]);
-				} else if (num == 2) {
+				} else if (usedPairs == 2) {
 						this.AddItem (new int[] {
 								mat [0],
 								mat [2]
@@ -343,7 +343,7 @@ public partial class GameScript : MonoBehaviour
 								mat [3]
 						});
 				}
-				if (num == 3) {
+				if (usedPairs == 3) {
 						this.AddItem (new int[] {
 								mat [0],
 								mat [2],
@@ -359,13 +359,13 @@ public partial class GameScript : MonoBehaviour
 		private void GenerateTempObject(int a, int buildPage)
 		{
 				this.menuBuildOptions.SetActive (false);
-				string text = string.Empty;
+				string itemName = string.Empty;
 				int buildItemID = this.GetBuildItemID (a);
-				text = this.GetBuildItemName (buildItemID);
+				itemName = this.GetBuildItemName (buildItemID);
 				if (isIndoor) {
 						// The item name must match a prefab under Resources/Object. Resources.Load
 						// returns null otherwise.
-						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + text)) as GameObject);
+						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + itemName)) as GameObject);
 						if (this.tempObjectToPlace.gameObject.tag == "chair") {
 								// The mirrored scale carries over only to the next chair. The flag
 								// is cleared for any indoor object.
@@ -376,37 +376,37 @@ public partial class GameScript : MonoBehaviour
 								}
 						}
 						this.justPlacedRotatedObject = false;
-				} else if (text == "Marketplace") {
+				} else if (itemName == "Marketplace") {
 						this.tempObjectToPlace = this.MarketplaceObj;
 						this.DisableStandColliders ();
 						this.tempObjectToPlace.SetActive (true);
 						this.tempObjectToPlace.SendMessage ("DisableContents");
-				} else if (text == "Town Square") {
+				} else if (itemName == "Town Square") {
 						this.tempObjectToPlace = this.townSquareObj;
 						this.tempObjectToPlace.SetActive (true);
 						this.tempObjectToPlace.SendMessage ("DisableContents");
-				} else if (text == "Air Balloon Platform") {
+				} else if (itemName == "Air Balloon Platform") {
 						this.tempObjectToPlace = this.airBalloonPlatformObj;
 						this.tempObjectToPlace.SetActive (true);
 						this.tempObjectToPlace.SendMessage ("DisableContents");
-				} else if (text == "Animal Pasture 1") {
+				} else if (itemName == "Animal Pasture 1") {
 						this.tempObjectToPlace = this.animalPastureObj [0];
 						this.tempObjectToPlace.SetActive (true);
-				} else if (text == "Animal Pasture 2") {
+				} else if (itemName == "Animal Pasture 2") {
 						this.tempObjectToPlace = this.animalPastureObj [1];
 						this.tempObjectToPlace.SetActive (true);
-				} else if (text == "Animal Pasture 3") {
+				} else if (itemName == "Animal Pasture 3") {
 						this.tempObjectToPlace = this.animalPastureObj [2];
 						this.tempObjectToPlace.SetActive (true);
-				} else if (text == "Animal Pasture 4") {
+				} else if (itemName == "Animal Pasture 4") {
 						this.tempObjectToPlace = this.animalPastureObj [3];
 						this.tempObjectToPlace.SetActive (true);
 				} else {
-						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + text)) as GameObject);
+						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + itemName)) as GameObject);
 				}
 				// Renaming drops the "(Clone)" suffix Unity adds, so the object carries the plain
 				// item name.
-				this.tempObjectToPlace.name = text;
+				this.tempObjectToPlace.name = itemName;
 				this.tempObjectToPlace.transform.SetParent (this.playerTransform);
 				// The preview follows the player. The tiny negative z draws it just in front of
 				// the player's position.
@@ -500,9 +500,9 @@ public partial class GameScript : MonoBehaviour
 		/// </summary>
 		private void RefreshBuildTopSprite()
 		{
-				int num = curAction;
+				int action = curAction;
 				if (isIndoor) {
-						if (num == 2) {
+						if (action == 2) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [5];
 								this.buildTopImage [1].sprite = this.buildTopSprite [7];
 								this.buildTopObj [0].SetActive (true);
@@ -510,7 +510,7 @@ public partial class GameScript : MonoBehaviour
 								this.buildTopObj [2].SetActive (false);
 								this.buildTopObj [3].SetActive (false);
 								this.buildTopObj [4].SetActive (false);
-						} else if (num == 3) {
+						} else if (action == 3) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [9];
 								this.buildTopImage [1].sprite = this.buildTopSprite [10];
 								this.buildTopImage [2].sprite = this.buildTopSprite [11];
@@ -520,7 +520,7 @@ public partial class GameScript : MonoBehaviour
 								this.buildTopObj [2].SetActive (true);
 								this.buildTopObj [3].SetActive (true);
 								this.buildTopObj [4].SetActive (false);
-						} else if (num == 4) {
+						} else if (action == 4) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [13];
 								this.buildTopImage [1].sprite = this.buildTopSprite [14];
 								this.buildTopImage [2].sprite = this.buildTopSprite [15];
@@ -531,14 +531,14 @@ public partial class GameScript : MonoBehaviour
 								this.buildTopObj [3].SetActive (true);
 								this.buildTopObj [4].SetActive (false);
 						}
-				} else if (num == 2) {
+				} else if (action == 2) {
 						this.buildTopImage [0].sprite = this.buildTopSprite [0];
 						this.buildTopObj [0].SetActive (true);
 						this.buildTopObj [1].SetActive (false);
 						this.buildTopObj [2].SetActive (false);
 						this.buildTopObj [3].SetActive (false);
 						this.buildTopObj [4].SetActive (false);
-				} else if (num == 3) {
+				} else if (action == 3) {
 						this.buildTopImage [0].sprite = this.buildTopSprite [1];
 						this.buildTopImage [1].sprite = this.buildTopSprite [2];
 						this.buildTopObj [0].SetActive (true);
@@ -546,7 +546,7 @@ public partial class GameScript : MonoBehaviour
 						this.buildTopObj [2].SetActive (false);
 						this.buildTopObj [3].SetActive (false);
 						this.buildTopObj [4].SetActive (false);
-				} else if (num == 4) {
+				} else if (action == 4) {
 						this.buildTopImage [0].sprite = this.buildTopSprite [3];
 						this.buildTopImage [1].sprite = this.buildTopSprite [17];
 						this.buildTopImage [2].sprite = this.buildTopSprite [4];
@@ -562,85 +562,85 @@ public partial class GameScript : MonoBehaviour
 
 		private void RefreshBuildPanel()
 		{
-				int b = 0;
+				int pageStart = 0;
 				if (isIndoor) {
 						if (curAction == 2) {
 								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "Wallpaper";
-										b = 240;
+										pageStart = 240;
 								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "Flooring";
-										b = 280;
+										pageStart = 280;
 								}
 						} else if (curAction == 3) {
 								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "Beds";
-										b = 320;
+										pageStart = 320;
 								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "Tables";
-										b = 360;
+										pageStart = 360;
 								} else if (curBuildPage == 2) {
 										this.txtBuildPage.text = "Chairs";
-										b = 400;
+										pageStart = 400;
 								} else if (curBuildPage == 3) {
 										this.txtBuildPage.text = "Lamps";
-										b = 440;
+										pageStart = 440;
 								}
 						} else if (curAction == 4) {
 								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "装饰 1";
-										b = 480;
+										pageStart = 480;
 								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "装饰 2";
-										b = 520;
+										pageStart = 520;
 								} else if (curBuildPage == 2) {
 										this.txtBuildPage.text = "装饰 3";
-										b = 560;
+										pageStart = 560;
 								} else if (curBuildPage == 3) {
 										this.txtBuildPage.text = "Paintings";
-										b = 600;
+										pageStart = 600;
 								}
 						}
 				} else if (curAction == 2) {
 						this.txtBuildPage.text = "Ground";
-						b = 0;
+						pageStart = 0;
 				} else if (curAction == 3) {
 						if (curBuildPage == 0) {
 								this.txtBuildPage.text = "树和矿石";
-								b = 40;
+								pageStart = 40;
 						} else {
 								this.txtBuildPage.text = "Crops";
-								b = 80;
+								pageStart = 80;
 						}
 				} else if (curAction == 4) {
 						if (curBuildPage == 0) {
 								this.txtBuildPage.text = "Houses";
-								b = 120;
+								pageStart = 120;
 						} else if (curBuildPage == 1) {
 								this.txtBuildPage.text = "Structures";
-								b = 160;
+								pageStart = 160;
 						} else if (curBuildPage == 2) {
 								this.txtBuildPage.text = "栅栏 + 独特小镇装饰";
-								b = 200;
+								pageStart = 200;
 						} else if (curBuildPage == 3) {
 								this.txtBuildPage.text = "小镇装饰 1";
-								b = 640;
+								pageStart = 640;
 						} else {
 								this.txtBuildPage.text = "小镇装饰 2";
-								b = 680;
+								pageStart = 680;
 						}
 				}
-				// Every page is a 40-slot block starting at b, so indoor "Chairs" shows entries
+				// Every page is a 40-slot block starting at pageStart, so indoor "Chairs" shows entries
 				// 400 to 439. discoverLevel 1 shows the item, 2 shows it with a check mark, and
-				// anything else hides the slot. The highest b is 680, so discoverLevel and
+				// anything else hides the slot. The highest pageStart is 680, so discoverLevel and
 				// buildIconSprite need at least 720 entries.
 				for (int i = 0; i < 40; i++) {
-						if (discoverLevel [i + b] == 1) {
-								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + b];
+						if (discoverLevel [i + pageStart] == 1) {
+								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + pageStart];
 								this.bBuildOption [i].SetActive (true);
 								this.buildCheck [i].SetActive (false);
-						} else if (discoverLevel [i + b] == 2) {
-								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + b];
+						} else if (discoverLevel [i + pageStart] == 2) {
+								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + pageStart];
 								this.bBuildOption [i].SetActive (true);
 								this.buildCheck [i].SetActive (true);
 						} else {
