@@ -15,8 +15,8 @@ public partial class GameScript : MonoBehaviour
 						this.lastSelectedAction = a;
 						this.buildOptionBar.SetActive (false);
 						if (!isIndoor) {
-								int num = a;
-								switch (num) {
+								int action = a;
+								switch (action) {
 								case 0:
 										this.SelectElevateAndMove ();
 										this.menuBuildOptions.SetActive (false);
@@ -46,8 +46,8 @@ public partial class GameScript : MonoBehaviour
 								this.comingFromBottom = false;
 								this.RefreshBuildTopSprite ();
 								this.RefreshBuildPanel ();
-								int num2 = a;
-								switch (num2) {
+								int action = a;
+								switch (action) {
 								case 0:
 										this.SelectIndoorMove ();
 										break;
@@ -167,12 +167,12 @@ public partial class GameScript : MonoBehaviour
 												// before the preview is attached.
 												this.objCheckRay = new Vector2 (this.tileHoverObj.position.x, this.tileHoverObj.position.y - 0.05f);
 												this.objCheckRayHit = Physics2D.Raycast (this.objCheckRay, Vector2.zero, 0f, 1024);
-												Vector3 b = new Vector3 (0f, 0f, 0f);
+												Vector3 adjacentSpace = new Vector3 (0f, 0f, 0f);
 												if (this.objCheckRayHit) {
-														b = this.GetAdjacentEmptySpace (this.playerTransform.position);
-														PlayerController.pos = b;
+														adjacentSpace = this.GetAdjacentEmptySpace (this.playerTransform.position);
+														PlayerController.pos = adjacentSpace;
 														this.debugSquare.position = PlayerController.pos;
-														this.playerTransform.position = b;
+														this.playerTransform.position = adjacentSpace;
 												}
 												this.DisableMoveArrows ();
 												this.BuildCost (this.GetBuildItemCost (buildItemID));
@@ -186,12 +186,12 @@ public partial class GameScript : MonoBehaviour
 												this.tileHoverObj.gameObject.SetActive (true);
 												this.objCheckRay = new Vector2 (this.tileHoverObj.position.x, this.tileHoverObj.position.y - 0.05f);
 												this.objCheckRayHit = Physics2D.Raycast (this.objCheckRay, Vector2.zero, 0f, 1024);
-												Vector3 b = new Vector3 (0f, 0f, 0f);
+												Vector3 adjacentSpace = new Vector3 (0f, 0f, 0f);
 												if (this.objCheckRayHit) {
-														b = this.GetAdjacentEmptySpace (this.playerTransform.position);
-														PlayerController.pos = b;
+														adjacentSpace = this.GetAdjacentEmptySpace (this.playerTransform.position);
+														PlayerController.pos = adjacentSpace;
 														this.debugSquare.position = PlayerController.pos;
-														this.playerTransform.position = b;
+														this.playerTransform.position = adjacentSpace;
 												}
 												if (curBuildPage == 3) {
 														placingPainting = true;
@@ -322,19 +322,19 @@ public partial class GameScript : MonoBehaviour
 		/// </summary>
 		private void RefundMaterials(int[] mat)
 		{
-				int num = 0;
+				int usedPairs = 0;
 				if (mat [0] != -1) {
-						num++;
+						usedPairs++;
 				}
 				if (mat [2] != -1) {
-						num++;
+						usedPairs++;
 				}
 				if (mat [4] != -1) {
-						num++;
+						usedPairs++;
 				}
-				if (num == 1) {
+				if (usedPairs == 1) {
 						this.AddItemRefund (mat [0], mat [1]);
-				} else if (num == 2) {
+				} else if (usedPairs == 2) {
 						this.AddItem (new int[] {
 								mat [0],
 								mat [2]
@@ -343,7 +343,7 @@ public partial class GameScript : MonoBehaviour
 								mat [3]
 						});
 				}
-				if (num == 3) {
+				if (usedPairs == 3) {
 						this.AddItem (new int[] {
 								mat [0],
 								mat [2],
@@ -359,13 +359,13 @@ public partial class GameScript : MonoBehaviour
 		private void GenerateTempObject(int a, int buildPage)
 		{
 				this.menuBuildOptions.SetActive (false);
-				string text = string.Empty;
+				string itemName = string.Empty;
 				int buildItemID = this.GetBuildItemID (a);
-				text = this.GetBuildItemName (buildItemID);
+				itemName = this.GetBuildItemName (buildItemID);
 				if (isIndoor) {
 						// The item name must match a prefab under Resources/Object. Resources.Load
 						// returns null otherwise.
-						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + text)) as GameObject);
+						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + itemName)) as GameObject);
 						if (this.tempObjectToPlace.gameObject.tag == "chair") {
 								// The mirrored scale carries over only to the next chair. The flag
 								// is cleared for any indoor object.
@@ -376,37 +376,37 @@ public partial class GameScript : MonoBehaviour
 								}
 						}
 						this.justPlacedRotatedObject = false;
-				} else if (text == "Marketplace") {
+				} else if (itemName == "Marketplace") {
 						this.tempObjectToPlace = this.MarketplaceObj;
 						this.DisableStandColliders ();
 						this.tempObjectToPlace.SetActive (true);
 						this.tempObjectToPlace.SendMessage ("DisableContents");
-				} else if (text == "Town Square") {
+				} else if (itemName == "Town Square") {
 						this.tempObjectToPlace = this.townSquareObj;
 						this.tempObjectToPlace.SetActive (true);
 						this.tempObjectToPlace.SendMessage ("DisableContents");
-				} else if (text == "Air Balloon Platform") {
+				} else if (itemName == "Air Balloon Platform") {
 						this.tempObjectToPlace = this.airBalloonPlatformObj;
 						this.tempObjectToPlace.SetActive (true);
 						this.tempObjectToPlace.SendMessage ("DisableContents");
-				} else if (text == "Animal Pasture 1") {
+				} else if (itemName == "Animal Pasture 1") {
 						this.tempObjectToPlace = this.animalPastureObj [0];
 						this.tempObjectToPlace.SetActive (true);
-				} else if (text == "Animal Pasture 2") {
+				} else if (itemName == "Animal Pasture 2") {
 						this.tempObjectToPlace = this.animalPastureObj [1];
 						this.tempObjectToPlace.SetActive (true);
-				} else if (text == "Animal Pasture 3") {
+				} else if (itemName == "Animal Pasture 3") {
 						this.tempObjectToPlace = this.animalPastureObj [2];
 						this.tempObjectToPlace.SetActive (true);
-				} else if (text == "Animal Pasture 4") {
+				} else if (itemName == "Animal Pasture 4") {
 						this.tempObjectToPlace = this.animalPastureObj [3];
 						this.tempObjectToPlace.SetActive (true);
 				} else {
-						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + text)) as GameObject);
+						this.tempObjectToPlace = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + itemName)) as GameObject);
 				}
 				// Renaming drops the "(Clone)" suffix Unity adds, so the object carries the plain
 				// item name.
-				this.tempObjectToPlace.name = text;
+				this.tempObjectToPlace.name = itemName;
 				this.tempObjectToPlace.transform.SetParent (this.playerTransform);
 				// The preview follows the player. The tiny negative z draws it just in front of
 				// the player's position.
@@ -500,9 +500,9 @@ public partial class GameScript : MonoBehaviour
 		/// </summary>
 		private void RefreshBuildTopSprite()
 		{
-				int num = curAction;
+				int action = curAction;
 				if (isIndoor) {
-						if (num == 2) {
+						if (action == 2) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [5];
 								this.buildTopImage [1].sprite = this.buildTopSprite [7];
 								this.buildTopObj [0].SetActive (true);
@@ -510,7 +510,7 @@ public partial class GameScript : MonoBehaviour
 								this.buildTopObj [2].SetActive (false);
 								this.buildTopObj [3].SetActive (false);
 								this.buildTopObj [4].SetActive (false);
-						} else if (num == 3) {
+						} else if (action == 3) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [9];
 								this.buildTopImage [1].sprite = this.buildTopSprite [10];
 								this.buildTopImage [2].sprite = this.buildTopSprite [11];
@@ -520,7 +520,7 @@ public partial class GameScript : MonoBehaviour
 								this.buildTopObj [2].SetActive (true);
 								this.buildTopObj [3].SetActive (true);
 								this.buildTopObj [4].SetActive (false);
-						} else if (num == 4) {
+						} else if (action == 4) {
 								this.buildTopImage [0].sprite = this.buildTopSprite [13];
 								this.buildTopImage [1].sprite = this.buildTopSprite [14];
 								this.buildTopImage [2].sprite = this.buildTopSprite [15];
@@ -531,14 +531,14 @@ public partial class GameScript : MonoBehaviour
 								this.buildTopObj [3].SetActive (true);
 								this.buildTopObj [4].SetActive (false);
 						}
-				} else if (num == 2) {
+				} else if (action == 2) {
 						this.buildTopImage [0].sprite = this.buildTopSprite [0];
 						this.buildTopObj [0].SetActive (true);
 						this.buildTopObj [1].SetActive (false);
 						this.buildTopObj [2].SetActive (false);
 						this.buildTopObj [3].SetActive (false);
 						this.buildTopObj [4].SetActive (false);
-				} else if (num == 3) {
+				} else if (action == 3) {
 						this.buildTopImage [0].sprite = this.buildTopSprite [1];
 						this.buildTopImage [1].sprite = this.buildTopSprite [2];
 						this.buildTopObj [0].SetActive (true);
@@ -546,7 +546,7 @@ public partial class GameScript : MonoBehaviour
 						this.buildTopObj [2].SetActive (false);
 						this.buildTopObj [3].SetActive (false);
 						this.buildTopObj [4].SetActive (false);
-				} else if (num == 4) {
+				} else if (action == 4) {
 						this.buildTopImage [0].sprite = this.buildTopSprite [3];
 						this.buildTopImage [1].sprite = this.buildTopSprite [17];
 						this.buildTopImage [2].sprite = this.buildTopSprite [4];
@@ -562,85 +562,85 @@ public partial class GameScript : MonoBehaviour
 
 		private void RefreshBuildPanel()
 		{
-				int b = 0;
+				int pageStart = 0;
 				if (isIndoor) {
 						if (curAction == 2) {
 								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "Wallpaper";
-										b = 240;
+										pageStart = 240;
 								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "Flooring";
-										b = 280;
+										pageStart = 280;
 								}
 						} else if (curAction == 3) {
 								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "Beds";
-										b = 320;
+										pageStart = 320;
 								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "Tables";
-										b = 360;
+										pageStart = 360;
 								} else if (curBuildPage == 2) {
 										this.txtBuildPage.text = "Chairs";
-										b = 400;
+										pageStart = 400;
 								} else if (curBuildPage == 3) {
 										this.txtBuildPage.text = "Lamps";
-										b = 440;
+										pageStart = 440;
 								}
 						} else if (curAction == 4) {
 								if (curBuildPage == 0) {
 										this.txtBuildPage.text = "装饰 1";
-										b = 480;
+										pageStart = 480;
 								} else if (curBuildPage == 1) {
 										this.txtBuildPage.text = "装饰 2";
-										b = 520;
+										pageStart = 520;
 								} else if (curBuildPage == 2) {
 										this.txtBuildPage.text = "装饰 3";
-										b = 560;
+										pageStart = 560;
 								} else if (curBuildPage == 3) {
 										this.txtBuildPage.text = "Paintings";
-										b = 600;
+										pageStart = 600;
 								}
 						}
 				} else if (curAction == 2) {
 						this.txtBuildPage.text = "Ground";
-						b = 0;
+						pageStart = 0;
 				} else if (curAction == 3) {
 						if (curBuildPage == 0) {
 								this.txtBuildPage.text = "树和矿石";
-								b = 40;
+								pageStart = 40;
 						} else {
 								this.txtBuildPage.text = "Crops";
-								b = 80;
+								pageStart = 80;
 						}
 				} else if (curAction == 4) {
 						if (curBuildPage == 0) {
 								this.txtBuildPage.text = "Houses";
-								b = 120;
+								pageStart = 120;
 						} else if (curBuildPage == 1) {
 								this.txtBuildPage.text = "Structures";
-								b = 160;
+								pageStart = 160;
 						} else if (curBuildPage == 2) {
 								this.txtBuildPage.text = "栅栏 + 独特小镇装饰";
-								b = 200;
+								pageStart = 200;
 						} else if (curBuildPage == 3) {
 								this.txtBuildPage.text = "小镇装饰 1";
-								b = 640;
+								pageStart = 640;
 						} else {
 								this.txtBuildPage.text = "小镇装饰 2";
-								b = 680;
+								pageStart = 680;
 						}
 				}
-				// Every page is a 40-slot block starting at b, so indoor "Chairs" shows entries
+				// Every page is a 40-slot block starting at pageStart, so indoor "Chairs" shows entries
 				// 400 to 439. discoverLevel 1 shows the item, 2 shows it with a check mark, and
-				// anything else hides the slot. The highest b is 680, so discoverLevel and
+				// anything else hides the slot. The highest pageStart is 680, so discoverLevel and
 				// buildIconSprite need at least 720 entries.
 				for (int i = 0; i < 40; i++) {
-						if (discoverLevel [i + b] == 1) {
-								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + b];
+						if (discoverLevel [i + pageStart] == 1) {
+								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + pageStart];
 								this.bBuildOption [i].SetActive (true);
 								this.buildCheck [i].SetActive (false);
-						} else if (discoverLevel [i + b] == 2) {
-								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + b];
+						} else if (discoverLevel [i + pageStart] == 2) {
+								this.buildOptionIcon [i].sprite = this.buildIconSprite [i + pageStart];
 								this.bBuildOption [i].SetActive (true);
 								this.buildCheck [i].SetActive (true);
 						} else {
@@ -697,80 +697,80 @@ public partial class GameScript : MonoBehaviour
 						this.spawnedForestChunkObj [k] = (UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Forest Chunk Base"), new Vector3 (this.forestNodeList [k].x * 0.9f, this.forestNodeList [k].y * 0.9f, this.forestNodeList [k].y * 0.9f * 0.001f), Quaternion.identity) as GameObject);
 						this.spawnedForestChunkObj [k].transform.SetParent (this.forestParentObj.transform);
 						this.spawnedForestChunkObj [k].name = "Chunk " + k;
-						int num;
+						int layout;
 						// There is a 1% chance per chunk of becoming the event chunk, and at most
 						// one can. The integer Random.Range excludes its max, so (100, 101) always
 						// yields 100 and loads "Forest Chunk 100". Ordinary chunks use layouts 0
 						// to 5.
 						if (UnityEngine.Random.Range (0, 100) < 1 && this.forestEventChunk == -1) {
 								this.forestEventChunk = k;
-								num = UnityEngine.Random.Range (100, 101);
+								layout = UnityEngine.Random.Range (100, 101);
 						} else {
-								num = UnityEngine.Random.Range (0, 6);
+								layout = UnityEngine.Random.Range (0, 6);
 						}
-						GameObject gameObject = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Forest Chunks/Forest Chunk " + num), this.spawnedForestChunkObj [k].transform.position, Quaternion.identity) as GameObject;
-						gameObject.transform.SetParent (this.spawnedForestChunkObj [k].transform);
+						GameObject chunkLayout = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Forest Chunks/Forest Chunk " + layout), this.spawnedForestChunkObj [k].transform.position, Quaternion.identity) as GameObject;
+						chunkLayout.transform.SetParent (this.spawnedForestChunkObj [k].transform);
 				}
 		}
 
 		private void SpawnForestEdgeNodes()
 		{
 				Vector2 origin = new Vector2 (0f, 0f);
-				RaycastHit2D raycastHit2D = new RaycastHit2D ();
-				string text = string.Empty;
+				RaycastHit2D hit = new RaycastHit2D ();
+				string cornerHits = string.Empty;
 				// The scan runs one row and one column past the forest size so the outer border of
 				// the last chunks also gets edge nodes.
 				for (int i = 0; i < this.forestHeight + 2; i++) {
 						for (int j = 0; j < this.forestWidth + 2; j++) {
-								text = string.Empty;
+								cornerHits = string.Empty;
 								// It samples four points offset by 0.4 around grid point (j, i) in
 								// the order bottom-left, top-left, top-right, bottom-right. Each
 								// one adds a "1" if it hits a chunk and a "0" if not.
 								// GetForestSpriteIndex relies on this order.
-								origin = new Vector2 ((float)j * 0.9f - 0.4f, (float)i * 0.9f - 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f - 0.4f, i * 0.9f - 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
-								origin = new Vector2 ((float)j * 0.9f - 0.4f, (float)i * 0.9f + 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f - 0.4f, i * 0.9f + 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
-								origin = new Vector2 ((float)j * 0.9f + 0.4f, (float)i * 0.9f + 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f + 0.4f, i * 0.9f + 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
-								origin = new Vector2 ((float)j * 0.9f + 0.4f, (float)i * 0.9f - 0.4f);
-								raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
-								if (raycastHit2D) {
-										text += "1";
+								origin = new Vector2 (j * 0.9f + 0.4f, i * 0.9f - 0.4f);
+								hit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+								if (hit) {
+										cornerHits += "1";
 								} else {
-										text += "0";
+										cornerHits += "0";
 								}
 								// "0000" is outside the forest and gets nothing. "1111" is fully
 								// inside and gets a node only half the time, which thins out the
 								// interior.
-								if (!(text == "0000")) {
-										if (text == "1111") {
+								if (!(cornerHits == "0000")) {
+										if (cornerHits == "1111") {
 												if (UnityEngine.Random.Range (0, 2) == 0) {
-														GameObject gameObject = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 ((float)j * 0.9f, (float)i * 0.9f, (float)i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
-														int forestSpriteIndex = this.GetForestSpriteIndex (text);
-														gameObject.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex]);
-														gameObject.transform.SetParent (this.forestParentObj.transform);
+														GameObject edgeNode = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 (j * 0.9f, i * 0.9f, i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
+														int forestSpriteIndex = this.GetForestSpriteIndex (cornerHits);
+														edgeNode.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex]);
+														edgeNode.transform.SetParent (this.forestParentObj.transform);
 												}
 										} else {
-												GameObject gameObject2 = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 ((float)j * 0.9f, (float)i * 0.9f, (float)i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
-												int forestSpriteIndex2 = this.GetForestSpriteIndex (text);
-												gameObject2.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex2]);
-												gameObject2.transform.SetParent (this.forestParentObj.transform);
+												GameObject edgeNode = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("forestEdgeNode"), new Vector3 (j * 0.9f, i * 0.9f, i * 0.9f * 0.001f), Quaternion.identity) as GameObject;
+												int forestSpriteIndex = this.GetForestSpriteIndex (cornerHits);
+												edgeNode.SendMessage ("SetSprite", this.forestEdgeNodeSprites [forestSpriteIndex]);
+												edgeNode.transform.SetParent (this.forestParentObj.transform);
 										}
 								}
 						}
@@ -818,60 +818,60 @@ public partial class GameScript : MonoBehaviour
 						// The order is below, left, above, right, with 1 meaning a chunk exists in
 						// that neighbouring cell. The bounds checks keep the neighbour lookups
 						// inside forestMap at the grid edges.
-						int[] array = new int[4];
-						int num = (int)this.forestNodeList [i].x;
-						int num2 = (int)this.forestNodeList [i].y;
-						if (num2 != 0) {
-								if (this.forestMap [num, num2 - 1] == 1) {
-										array [0] = 1;
+						int[] walls = new int[4];
+						int x = (int)this.forestNodeList [i].x;
+						int y = (int)this.forestNodeList [i].y;
+						if (y != 0) {
+								if (this.forestMap [x, y - 1] == 1) {
+										walls [0] = 1;
 								}
 						}
-						if (num != 0) {
-								if (this.forestMap [num - 1, num2] == 1) {
-										array [1] = 1;
+						if (x != 0) {
+								if (this.forestMap [x - 1, y] == 1) {
+										walls [1] = 1;
 								}
 						}
-						if (num2 != this.forestHeight - 1) {
-								if (this.forestMap [num, num2 + 1] == 1) {
-										array [2] = 1;
+						if (y != this.forestHeight - 1) {
+								if (this.forestMap [x, y + 1] == 1) {
+										walls [2] = 1;
 								}
 						}
-						if (num != this.forestWidth - 1) {
-								if (this.forestMap [num + 1, num2] == 1) {
-										array [3] = 1;
+						if (x != this.forestWidth - 1) {
+								if (this.forestMap [x + 1, y] == 1) {
+										walls [3] = 1;
 								}
 						}
 						// Index i refers to the same chunk here as in spawnedForestChunkObj,
 						// because both follow forestNodeList order.
-						this.spawnedForestChunkObj [i].SendMessage ("SetWalls", array);
+						this.spawnedForestChunkObj [i].SendMessage ("SetWalls", walls);
 				}
 		}
 
 		private void SpawnForestExtras()
 		{
 				for (int i = 0; i < this.forestNodeList.Count; i++) {
-						bool flag = false;
+						bool getsExtras = false;
 						// Every chunk except the event chunk receives extras. When no event chunk
 						// was chosen, all of them do.
 						if (this.forestEventChunk == -1) {
-								flag = true;
+								getsExtras = true;
 						}
 						else if (i != this.forestEventChunk) {
-								flag = true;
+								getsExtras = true;
 						}
-						if (flag) {
+						if (getsExtras) {
 								// The integer Range excludes the max, so a chunk gets from 0 to
 								// maxNumOfForestExtras - 1 extras.
-								int num = UnityEngine.Random.Range (0, this.maxNumOfForestExtras);
-								for (int j = 0; j < num; j++) {
+								int extraCount = UnityEngine.Random.Range (0, this.maxNumOfForestExtras);
+								for (int j = 0; j < extraCount; j++) {
 										string forestExtraObjName = this.GetForestExtraObjName ();
 										Vector3 emptyForestSpace = this.GetEmptyForestSpace (this.forestNodeList [i]);
 										// -999 means the chunk had no free spot, so that extra is
 										// simply skipped.
 										if (emptyForestSpace.x != -999f) {
-												GameObject gameObject = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + forestExtraObjName), emptyForestSpace, Quaternion.identity) as GameObject;
-												gameObject.name = forestExtraObjName;
-												gameObject.transform.SetParent (this.forestParentObj.transform);
+												GameObject extra = UnityEngine.Object.Instantiate (Resources.Load<GameObject> ("Object/" + forestExtraObjName), emptyForestSpace, Quaternion.identity) as GameObject;
+												extra.name = forestExtraObjName;
+												extra.transform.SetParent (this.forestParentObj.transform);
 										}
 								}
 						}
@@ -880,30 +880,29 @@ public partial class GameScript : MonoBehaviour
 
 		private Vector3 GetEmptyForestSpace(Vector2 chunk)
 		{
-				Vector3 vector = new Vector3 (chunk.x * 0.9f, chunk.y * 0.9f, chunk.y * 0.9f * 0.001f);
-				List<Vector3> list = new List<Vector3> ();
+				Vector3 chunkPos = new Vector3 (chunk.x * 0.9f, chunk.y * 0.9f, chunk.y * 0.9f * 0.001f);
+				List<Vector3> emptySpaces = new List<Vector3> ();
 				// Candidates form an 8 by 8 grid at 0.1 steps, from 0.1 to 0.8 inside the chunk.
 				// Each one is probed 0.05 below its position. It is kept only if nothing on the
 				// 19968 mask is there and the chunk mask used for edge nodes is hit, so the point
 				// lies on the forest floor.
 				for (int i = 1; i < 9; i++) {
 						for (int j = 1; j < 9; j++) {
-								Vector2 origin = new Vector2 (vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f - 0.05f);
-								RaycastHit2D raycastHit2D = Physics2D.Raycast (origin, Vector2.zero, 0f, 19968);
-								if (!raycastHit2D) {
-										Vector2 origin2 = new Vector2 (vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f - 0.05f);
-										RaycastHit2D raycastHit2D2 = Physics2D.Raycast (origin2, Vector2.zero, 0f, 524288);
-										if (raycastHit2D2) {
+								Vector2 origin = new Vector2 (chunkPos.x + j * 0.1f, chunkPos.y + i * 0.1f - 0.05f);
+								RaycastHit2D objectHit = Physics2D.Raycast (origin, Vector2.zero, 0f, 19968);
+								if (!objectHit) {
+										RaycastHit2D chunkHit = Physics2D.Raycast (origin, Vector2.zero, 0f, 524288);
+										if (chunkHit) {
 												// The returned point is the unshifted grid position,
 												// with z = y * 0.001 for depth sorting.
-												list.Add (new Vector3 (vector.x + (float)j * 0.1f, vector.y + (float)i * 0.1f, (vector.y + (float)i * 0.1f) * 0.001f));
+												emptySpaces.Add (new Vector3 (chunkPos.x + j * 0.1f, chunkPos.y + i * 0.1f, (chunkPos.y + i * 0.1f) * 0.001f));
 										}
 								}
 						}
 				}
-				if (list.Count > 0) {
-						int index = UnityEngine.Random.Range (0, list.Count);
-						return list [index];
+				if (emptySpaces.Count > 0) {
+						int index = UnityEngine.Random.Range (0, emptySpaces.Count);
+						return emptySpaces [index];
 				}
 				// This sentinel is checked by x only in SpawnForestExtras.
 				return new Vector3 (-999f, -999f, -999f);
@@ -918,35 +917,35 @@ public partial class GameScript : MonoBehaviour
 				// the band after it. At level 0 the odds are chest 10, bug 20, magic 15, golden 5,
 				// stone 10, weeds 36 and fruit 4. At level 10 they are chest 10, bug 15, magic 20,
 				// golden 10, stone 5, weeds 31 and fruit 9.
-				int num = UnityEngine.Random.Range (0, 100);
+				int roll = UnityEngine.Random.Range (0, 100);
 				int[] upgradeLevelAndRemainder = this.GetUpgradeLevelAndRemainder (structureUpgradeEXP [50]);
-				int num2 = 0;
-				int num3 = 0;
-				int num4 = 0;
+				int fruitBonus = 0;
+				int magicBonus = 0;
+				int goldenBonus = 0;
 				if (upgradeLevelAndRemainder [0] >= 3) {
-						num2 = 5;
+						fruitBonus = 5;
 				}
 				if (upgradeLevelAndRemainder [0] >= 6) {
-						num3 = 5;
+						magicBonus = 5;
 				}
 				if (upgradeLevelAndRemainder [0] >= 10) {
-						num4 = 5;
+						goldenBonus = 5;
 				}
-				if (num < 10) {
+				if (roll < 10) {
 						result = "Forest Chest";
-				} else if (num < 20) {
+				} else if (roll < 20) {
 						result = "Bug";
-				} else if (num < 35 + num3) {
+				} else if (roll < 35 + magicBonus) {
 						result = this.GetRandomMagicTree ();
-				} else if (num < 45) {
+				} else if (roll < 45) {
 						result = "Bug";
-				} else if (num < 50 + num4) {
+				} else if (roll < 50 + goldenBonus) {
 						result = this.GetRandomGoldenTree ();
-				} else if (num < 60) {
+				} else if (roll < 60) {
 						result = "Stone Deposit";
-				} else if (num < 70) {
+				} else if (roll < 70) {
 						result = "Weeds";
-				} else if (num < 74 + num2) {
+				} else if (roll < 74 + fruitBonus) {
 						result = this.GetRandomFruitTree ();
 				} else {
 						result = "Weeds";
@@ -957,21 +956,21 @@ public partial class GameScript : MonoBehaviour
 		private string GetRandomFruitTree()
 		{
 				// This returns the name of build item 40, 41, 42 or 43, since the max is excluded.
-				int a = UnityEngine.Random.Range (40, 44);
-				return this.GetBuildItemName (a);
+				int buildItemID = UnityEngine.Random.Range (40, 44);
+				return this.GetBuildItemName (buildItemID);
 		}
 
 		private string GetRandomMagicTree()
 		{
 				// Each of the four names is equally likely.
-				int num = UnityEngine.Random.Range (0, 4);
-				if (num == 0) {
+				int roll = UnityEngine.Random.Range (0, 4);
+				if (roll == 0) {
 						return "Magic Stump";
 				}
-				if (num == 1) {
+				if (roll == 1) {
 						return "Small Magic Tree";
 				}
-				if (num == 2) {
+				if (roll == 2) {
 						return "Medium Magic Tree";
 				}
 				return "Tall Magic Tree";
@@ -979,14 +978,14 @@ public partial class GameScript : MonoBehaviour
 
 		private string GetRandomGoldenTree()
 		{
-				int num = UnityEngine.Random.Range (0, 4);
-				if (num == 0) {
+				int roll = UnityEngine.Random.Range (0, 4);
+				if (roll == 0) {
 						return "Golden Stump";
 				}
-				if (num == 1) {
+				if (roll == 1) {
 						return "Small Golden Tree";
 				}
-				if (num == 2) {
+				if (roll == 2) {
 						return "Medium Golden Tree";
 				}
 				return "Tall Golden Tree";
