@@ -15,8 +15,7 @@ public partial class GameScript : MonoBehaviour
 						this.lastSelectedAction = a;
 						this.buildOptionBar.SetActive (false);
 						if (!isIndoor) {
-								int action = a;
-								switch (action) {
+								switch (a) {
 								case 0:
 										this.SelectElevateAndMove ();
 										this.menuBuildOptions.SetActive (false);
@@ -46,8 +45,7 @@ public partial class GameScript : MonoBehaviour
 								this.comingFromBottom = false;
 								this.RefreshBuildTopSprite ();
 								this.RefreshBuildPanel ();
-								int action = a;
-								switch (action) {
+								switch (a) {
 								case 0:
 										this.SelectIndoorMove ();
 										break;
